@@ -1,0 +1,11 @@
+using System;
+
+namespace AgentMessenger.Model
+{
+    [Serializable]
+    public class HttpRequestMessage
+    {
+        public string Guid { get; set; }
+        public string Url { get; set; }
+    }
+}

@@ -1,0 +1,76 @@
+namespace Pridavex.Model.Antivirus.Alarm
+{
+    using System;
+    using System.Web;
+    using System.Collections.Generic;
+
+    using Pridavex.AlertMgmt;
+    using Pridavex.Commons.Utility.HermesWebService;
+
+    /// <summary>
+    /// Alarm rule for code 1100; the alarm shows the threat name taken from Message1.
+    /// </summary>
+    public class ThreatCleanFailedAlarmRule : IAVAlarmRule
+    {
+        private AlarmType _AlarmTypeValue;
+        private IList<int> _ApplicableEventCodes = new List<int>();
+
+        public ThreatCleanFailedAlarmRule()
+        {
+            ApplicableEventCodes.Add(1100);
+        }
+
+        /// <summary>
+        /// The description uses server local time when this runs; severity is always true.
+        /// </summary>
+        public AVAlarmInformation ProcessEventCode(AVClientEvent theEvent, AVAlarmSetAssignment setAssignment)
+        {
+
+            // Create alarm entry
+            string sSetInfo = "Set Name: " + setAssignment.AlarmSet.Name;
+            string sDesc = String.Format("TELSAVIA generated a Threat Clean Failed Alarm at {0} on {1}", DateTime.Now
+                , setAssignment.Agent.FullName);
+            string sTitle = "Threat Name";
+            // Message1 is used unchecked, so a null or empty name is shown as given.
+            string sMsg = theEvent.Message1;
+
+            return new AVAlarmInformation(sSetInfo, sDesc, "Threat Clean Failed", true, sTitle, sMsg);
+        }
+
+        /// <summary>
+        /// Builds the general alert from the assignment, using 0 and "0" when no script or target
+        /// agent is set.
+        /// </summary>
+        public void processEvent(int alrtRegId, AVClientEvent theEvent, AVAlarmSetAssignment setAssignment)
+        {
+
+            //Create the general alert
+            AgentAlert generalAlert = AlertUtil.CreateAgentAlert(alrtRegId, theEvent.AVFeature.AgentId,
+                    setAssignment.CreateAlarm, setAssignment.CreateTicket,
+                    setAssignment.ScriptToRun != null ? setAssignment.ScriptToRun.Id : 0,
+                    setAssignment.ScriptTargetAgent != null ? setAssignment.ScriptTargetAgent.Id : "0",
+                    setAssignment.SendEmail,
+                    setAssignment.EmailRecipients);
+            //Send the alert
+            string sData = HermesWebServiceHelpers.CreateHermesDataPayload(generalAlert);
+
+            // Routing needs the agent's partition, so AVFeature and Agent must be loaded.
+            string partitionId = theEvent.AVFeature.Agent.PartitionId.ToString();
+            // The reply is ignored, so a FAILURE result goes unnoticed; thrown errors reach the
+            // caller.
+            HermesWebServiceHelpers.MakeMessageSysWSDuplexCall(sData, "GeneralAlert", "AgentHandler", "Alerts", 0, 0, 0, partitionId);
+        }
+
+        public IList<int> ApplicableEventCodes
+        {
+            get { return _ApplicableEventCodes; }
+            set { _ApplicableEventCodes = value; }
+        }
+
+        public AlarmType AlarmTypeValue
+        {
+            get { return _AlarmTypeValue; }
+            set { _AlarmTypeValue = value; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pridavex.Model.Core
+{
+    public enum InstallStatusType
+    {
+        Uninstalled=0,
+        Installed=1,
+        Failure=2
+    }
+}

@@ -1,0 +1,11 @@
+namespace Pridavex.Model.Scripting.Builder
+{
+    public enum OnFailure
+    {
+        /// <summary>
+        /// Ignore continues after a failing step.
+        /// </summary>
+        Ignore = 0,
+        Error = 1
+    }
+}

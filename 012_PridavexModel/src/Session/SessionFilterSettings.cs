@@ -1,0 +1,166 @@
+using NHibernate.Expression;
+using Pridavex.Model.Core;
+
+namespace Pridavex.Model.Session
+{
+    public class SessionFilterSettings
+    {
+        public virtual string Checksum
+        {
+            get
+            {
+                return RawCriteria.ToString();
+            }
+        }
+
+        public virtual ICriterion[] PropertyIn(string propName) {
+            return new ICriterion[] { Subqueries.PropertyIn(propName, Criteria) };
+        }
+
+        public virtual DetachedCriteria Criteria
+        {
+            get
+            {
+                DetachedCriteria criteria = RawCriteria;
+                criteria.SetProjection(Projections.Property("Id"));
+                return criteria;
+            }
+        }
+
+        public virtual DetachedCriteria RawCriteria
+        {
+            get
+            {
+                User user = VSAContext.User;
+                DetachedCriteria criteria = new AgentViewSpecCriteriaAdapter(ViewSpec).RawCriteria;
+
+                criteria.SetProjection(Projections.Property("FullName"));
+
+                if( user != null && ! user.CanAccessAllAgentGroups) {
+                    criteria.Add(Expression.InG("GroupName", user.AccessibleAgentGroupNames));
+                }
+
+                return criteria;
+            }
+        }
+
+        public virtual AgentViewSpecification ViewSpec
+        {
+            get
+            {
+                AgentViewSpecification newSpec = new AgentViewSpecification();
+
+                if (AgentName != "" && AgentName != "*") {
+                    newSpec.AgentName = AgentName;
+                    newSpec.EnableAgentNameFilter = true;
+                }
+
+                if (GroupName != "" && GroupName != "*") {
+                    newSpec.GroupName = GroupName;
+                    newSpec.EnableGroupNameFilter = true;
+                }
+
+                // Merge in underlying agent view spec (for specific edit page values)
+                newSpec.MergeIn(UnderlyingViewSpec);
+
+                // Quit
+                return newSpec;
+
+            }
+        }
+
+        public virtual AgentViewSpecification UnderlyingViewSpec
+        {
+            get
+            {
+                return _UnderlyingViewSpec;
+            }
+            set
+            {
+                _UnderlyingViewSpec = value;
+            }
+        }
+
+        public virtual string AgentName
+        {
+            get
+            {
+                return _AgentName;
+            }
+            set
+            {
+                _AgentName = value;
+            }
+        }
+
+        public virtual string GroupName
+        {
+            get
+            {
+                return _GroupName;
+            }
+            set
+            {
+                _GroupName = value;
+            }
+        }
+
+        public virtual int StartRowIndex
+        {
+            get
+            {
+                return _StartRowIndex;
+            }
+            set
+            {
+                _StartRowIndex = value;
+            }
+        }
+
+        public virtual int MaximumRows
+        {
+            get
+            {
+                return _MaximumRows;
+            }
+            set
+            {
+                _MaximumRows = value;
+            }
+        }
+
+        public virtual int UserId
+        {
+            get
+            {
+                return _UserId;
+            }
+            set
+            {
+                _UserId = value;
+            }
+        }
+
+        public virtual bool Changed
+        {
+            get
+            {
+                return _Changed;
+            }
+            set
+            {
+                _Changed = value;
+            }
+        }
+
+        private int _MaximumRows = 10000;
+
+
+        private AgentViewSpecification _UnderlyingViewSpec;
+        private int _UserId;
+        private string _AgentName;
+        private string _GroupName;
+        private int _StartRowIndex;
+        private bool _Changed;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pridavex.Model.Session {
+    public enum ThreeWayFilterToggle {
+        Disabled = 0,
+        Matches = 1,
+        NotMatches = 2
+    }
+}

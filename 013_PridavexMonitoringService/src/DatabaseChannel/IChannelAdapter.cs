@@ -1,0 +1,7 @@
+namespace Pridavex.Monitoring.Service.DatabaseChannel
+{
+    public interface IChannelAdapter
+    {
+        void RepublishAllPendingMessages();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pridavex.Monitoring.Service.EnvironmentalCleanup
+{
+    public interface IEnvironmentCleaner
+    {
+        void CleanEnvironment();
+    }
+}

@@ -1,0 +1,10 @@
+using Castle.Core.Logging;
+using Pridavex.Monitoring.Service.Collector;
+
+namespace Pridavex.Monitoring.Service.EnvironmentalCleanup
+{
+    public interface IMonitoringToNetworkDiscoveryRenameCruftRemover
+    {
+        void DeleteOldPridavexAddonFileCruft();
+    }
+}

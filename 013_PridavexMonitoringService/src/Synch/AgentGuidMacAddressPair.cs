@@ -1,0 +1,10 @@
+using Pridavex.VSA2.Model.Enterprise._20.AgentDb;
+
+namespace Pridavex.Monitoring.Service.Synch
+{
+    public class AgentGuidMacAddressPair
+    {
+        public decimal AgentGuid { get; set; }
+        public string MacAddress { get; set; }
+    }
+}

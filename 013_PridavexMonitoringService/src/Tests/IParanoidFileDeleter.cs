@@ -1,0 +1,11 @@
+using Pridavex.AppServices.ServiceLocation;
+using Pridavex.Utilities.Location.Windows;
+using Pridavex.VSA2.AppServices;
+
+namespace Pridavex.Monitoring.Service.Tests
+{
+    public interface IParanoidFileDeleter
+    {
+        void RemoveFile(string filename, string expectedMd5Hash);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Pridavex.Service
+{
+    /// <summary>
+    /// Manager-level antivirus tasks that report their status as strings.
+    /// </summary>
+    public interface IAVManagerService
+    {
+        void AddConflictingApps();
+        string ProcessBatchStatus();
+        string CheckForUpdatesStatus();
+    }
+}

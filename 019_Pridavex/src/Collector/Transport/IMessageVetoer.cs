@@ -1,0 +1,9 @@
+using Rhino.ServiceBus.Impl;
+
+namespace Pridavex.Collector.Transport
+{
+	public interface IMessageVetoer
+	{
+		bool ShouldVeto(CurrentMessageInformation messageInfo);
+	}
+}

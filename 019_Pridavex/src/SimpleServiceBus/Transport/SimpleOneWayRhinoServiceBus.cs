@@ -1,0 +1,93 @@
+using System;
+using Rhino.ServiceBus;
+
+namespace Pridavex.SimpleServiceBus.Transport
+{
+	/// <summary>
+	/// One way ServiceBus, has no "master" or "agent" logic so it will just forward whatever you tell it to
+	/// send to both. It assumes you don't subscribe, or try to wait for responses
+	/// </summary>
+	public class SimpleOneWayRhinoServiceBus : ISimpleServiceBus, IDisposable
+	{
+		private readonly IOnewayBus bus;
+
+		public SimpleOneWayRhinoServiceBus(IOnewayBus bus)
+		{
+			this.bus = bus;
+		}
+		
+		#region IDisposable implementation
+		public void Dispose()
+		{
+		}
+		#endregion
+		#region ISimpleServiceBus implementation
+
+
+		public void Start()
+		{
+			throw new NotSupportedException();
+		}
+
+		public void Stop()
+		{
+		}
+
+		public void Publish<T>(T message) where T : class
+		{
+			Send("", message);
+		}
+		
+		public void Subscribe(string inbox)
+		{
+			throw new NotSupportedException();
+		}
+		
+		public void Subscribe(string key, string queue)
+		{
+			throw new NotSupportedException();
+		}
+
+		// this simple adapter is going to switch whether this is a route or not
+		public void Send<T>(string routingKey, T message) where T : class
+		{
+			if (routingKey.StartsWith("agents."))
+			{
+				var rtm = new RouteToAgent
+				{
+					AgentId = decimal.Parse(routingKey.Substring("agents.".Length)),
+					Messages = new T[]{message}
+				};
+				Send("vsa", rtm);
+			}
+			else
+			{
+				bus.Send(message);
+			}
+		}
+		
+		public void BatchSend<T>(string routingKey, params T[] messages) where T : class
+		{
+			if (routingKey.StartsWith("agents."))
+			{
+				var rtm = new RouteToAgent
+				{
+					AgentId = decimal.Parse(routingKey.Substring("agents.".Length)),
+					Messages = messages
+				};
+				Send("vsa", rtm);
+			}
+			else
+			{
+				bus.Send(messages);
+			}
+		}
+		
+		public void Reply<T>(T message) where T : class
+		{
+			throw new NotSupportedException();
+		}
+		#endregion
+		
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Pridavex.VSA2.AppServices.Messaging
+{
+	public class InvalidFacilityOrderingException : Exception
+	{
+		public InvalidFacilityOrderingException(string message) : base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Pridavex.VSA2.AppServices.ScriptManagement
+{
+    public class ScriptBuildContext
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Pridavex.VSA2.Commons.ExtJSHelpers
+{
+    public enum StoreSortDirection
+    {
+        ASC,
+        DESC
+    }
+}

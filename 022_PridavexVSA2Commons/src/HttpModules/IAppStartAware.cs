@@ -1,0 +1,5 @@
+namespace Pridavex.VSA2.Commons.HttpModules {
+    public interface IAppStartAware {
+        void Start();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pridavex.VSA2.Commons.Message
+{
+    public interface IMessageHandler<T>
+    {
+        void Handle(T message);
+    }
+}

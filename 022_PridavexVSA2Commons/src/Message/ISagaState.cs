@@ -1,0 +1,9 @@
+using System;
+
+namespace Pridavex.VSA2.Commons.Message
+{
+    public interface ISagaState
+    {
+        Guid Id { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pridavex.VSA2.Commons.Message
+{
+    public enum ScriptExitPhase
+    {
+        If,
+        Then,
+        Else
+    }
+}

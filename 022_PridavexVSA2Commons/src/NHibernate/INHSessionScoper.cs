@@ -1,0 +1,9 @@
+using NHibernate;
+
+namespace Pridavex.VSA2.Commons.NHibernate
+{
+    public interface INHSessionScoper
+    {
+        void Scope(ISession session);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pridavex.VSA2.Commons.Synch
+{
+    public interface ICloneable<T>
+    {
+        T Clone();
+    }
+}

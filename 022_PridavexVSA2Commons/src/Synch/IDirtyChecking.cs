@@ -1,0 +1,7 @@
+namespace Pridavex.VSA2.Commons.Synch
+{
+    public interface IDirtyChecking<T>
+    {
+        bool HasChangedFrom(T original);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Pridavex.VSA2.Commons.Synch
+{
+    public enum OnSynchError
+    {
+        Continue,
+        Abort
+    }
+}

@@ -1,0 +1,10 @@
+namespace Pridavex.VSA2.Commons.Synch
+{
+    public enum SynchPhase
+    {
+        AddUpdate,
+        Remove,
+        TargetKeyExtraction,
+        SourceKeyExtraction
+    }
+}

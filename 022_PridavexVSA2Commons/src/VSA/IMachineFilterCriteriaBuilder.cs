@@ -1,0 +1,9 @@
+using NHibernate;
+
+namespace Pridavex.VSA2.Commons.VSA
+{
+    public interface IMachineFilterCriteriaBuilder
+    {
+        ICriteria AddContextualFilters(ICriteria criteria);
+    }
+}

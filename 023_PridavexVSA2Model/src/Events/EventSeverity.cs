@@ -1,0 +1,5 @@
+namespace Pridavex.VSA2.Model.Events {
+    public enum EventSeverity {
+        Info, Warning, Error, Critical
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pridavex.VSA2.Web.Controllers.Collectors
+{
+    public interface ICollectorProgressSubscriber
+    {
+        void Subscribe(decimal agentguid);
+    }
+}

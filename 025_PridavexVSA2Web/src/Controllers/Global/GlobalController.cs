@@ -1,0 +1,23 @@
+namespace Pridavex.VSA2.Web.Controllers.Global
+{
+    using Castle.MonoRail.Framework;
+    using Model;
+    using Model.Data;
+    using Model.DataSync;
+    using Model.Targets;
+    using Model.Targets.Snmp;
+    using NHibernate;
+    using NHibernate.Criterion;
+    
+    public class GlobalController : VSAController
+    {
+        [return: JSONReturnBinder]
+        public virtual object GetGlobalStatusSummary()
+        {
+            IFutureValue<int> f1 = NHSession.CreateCriteria(typeof(AgentCollector)).Add(Restrictions.Eq("Disabled", false)).SetProjection(
+                Projections.RowCount()).FutureValue<int>();
+
+            return new { ActiveCollectors = f1.Value };
+        }
+    }
+}

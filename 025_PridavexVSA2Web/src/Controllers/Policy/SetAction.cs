@@ -1,0 +1,7 @@
+namespace Pridavex.VSA2.Web.Controllers.Policy
+{
+    public enum SetAction
+    {
+        Add, Remove
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pridavex.VSA2.Web.Modules
+{
+    public interface IWebContextFactory
+    {
+        WebVSAContext Create();
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Threading;
+using Pridavex.VSA2.AppServices.Serialization;
+using Pridavex.VSA2.Commons.Utility;
+using Pridavex.Commons.Utility.Paths;
+
+namespace Pridavex.NetworkDiscovery.CommandLineUtility.CollectorHotfix
+{
+    public class Collector
+    {
+        public static void ForceHotfix()
+        {
+            String pridavexRoot = PridavexPaths.GetPathPridavexRoot();
+            Console.WriteLine("Pridavex Install Root: {0}", pridavexRoot);
+
+            string pkgManiFest = Path.Combine(pridavexRoot, @"WebPages\ManagedFiles\VSAHiddenFiles\Collector\files\pkg-manifest.xml");
+            Console.WriteLine("Package Manifest File: {0}", pkgManiFest);
+
+            string tempFile = Path.GetTempFileName();
+            Console.WriteLine("Temp File: {0}", tempFile);
+
+            File.Copy(pkgManiFest, tempFile, true);
+            ModifyPackageManifest(pkgManiFest);
+
+            Console.WriteLine("Sleeping 60 seconds.");
+            6.Times(() =>
+                              {
+                                  Console.Write(".");
+                                  Thread.Sleep(1000 * 10);
+                              });
+            Console.WriteLine();
+            
+            Console.WriteLine("Restoring original {0}", pkgManiFest);
+            File.Copy(tempFile, pkgManiFest, true);
+        }
+
+        private static void ModifyPackageManifest(string packageManifest)
+        {
+            AppVersion fauxVersion = new AppVersion(999,999,999,999);
+            XmlMessageSerializer serializer = new XmlMessageSerializer();
+            string xml = serializer.Serialize(fauxVersion);
+
+            Console.WriteLine("Writing The Following to {0}: \n{1}", packageManifest, xml);
+            File.WriteAllText(packageManifest, xml);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pridavex.NetworkDiscovery.CommandLineUtility
+{
+    public interface ICommandPlugin
+    {
+        int Execute(string[] args);
+        void PrintUsage();
+        string CommandKey{ get; }
+    }
+}
