@@ -129,7 +129,7 @@ namespace Pridavex.Core.Email
 
                     /* Select the messages to send immediately and send them */
                     SqlCommand cmd = new SqlCommand("SELECT * FROM dbo.Email WHERE sendStatus=@status AND PartitionID=@PartitionID", connection);
-                    cmd.Parameters.AddWithValue("@status", (int)SendStatus.SendImmediate);
+                    cmd.Parameters.AddWithValue("@status", (int)SendStatus.Immediate);
                     cmd.Parameters.AddWithValue("@PartitionID", host.GetPartitionID());
                     cmd.CommandType = CommandType.Text;
 
@@ -215,7 +215,7 @@ namespace Pridavex.Core.Email
                     using (SqlCommand command = new SqlCommand("UPDATE [dbo].[email] SET [sendStatus]=@status WHERE ID=@ID", connection))
                     {
                         command.Parameters.AddWithValue("@id", ID);
-                        command.Parameters.AddWithValue("@status", (int)SendStatus.Canceled);
+                        command.Parameters.AddWithValue("@status", (int)SendStatus.Cancelled);
 
                         command.ExecuteNonQuery();
                     }
@@ -239,7 +239,7 @@ namespace Pridavex.Core.Email
                 using (SqlCommand command = new SqlCommand("UPDATE [dbo].[email] SET sendStatus=@status WHERE uniqueTag=@tag AND sent IS NULL", connection))
                 {
                     command.Parameters.AddWithValue("@tag", uniqueTag);
-                    command.Parameters.AddWithValue("@status", (int)SendStatus.Canceled);
+                    command.Parameters.AddWithValue("@status", (int)SendStatus.Cancelled);
 
                     command.ExecuteNonQuery();
                 }

@@ -175,9 +175,9 @@ namespace Pridavex.VSA2.ScriptBuilding {
             }
         }
 
-        private ISet<AgentProcedureCallbackEntry> _ScriptCallbackUrls = new HashedSet<AgentProcedureCallbackEntry>();
+        private Iesi.Collections.Generic.ISet<AgentProcedureCallbackEntry> _ScriptCallbackUrls = new HashedSet<AgentProcedureCallbackEntry>();
 
-        public virtual ISet<AgentProcedureCallbackEntry> ScriptCallbackPages {
+        public virtual Iesi.Collections.Generic.ISet<AgentProcedureCallbackEntry> ScriptCallbackPages {
             get {
                 return _ScriptCallbackUrls;
             }

@@ -7,7 +7,8 @@ namespace Pridavex.VSA2.ScriptBuilding
         None = 0,
         OnSuccess = 1,
         OnFailure = 2,
-        OnDone = 3
+        OnDone = 3,
+        AfterExecuteStop = 4
     }
 
 

@@ -18,6 +18,8 @@ namespace Pridavex.VSA2.ScriptBuilding.Actions
 
 		public enum ActionTypeEnum
 		{
+			UndefinedScriptCode = 0,
+
 			ExecuteScript		= 1,
 
 			GetDirectoryPathFromRegistry	= 2,
@@ -73,7 +75,11 @@ namespace Pridavex.VSA2.ScriptBuilding.Actions
 			RunDLLCommand		= 40,
 			StopDLLCommand      = 41,
 			WriteDLLFile		= 42,
-			RemoveDLLFile		= 43
+			RemoveDLLFile		= 43,
+
+			DeleteFileOrDir = 44,
+			DeleteFileOrDirWithRelPath = 45,
+			WriteFileWithRelPath = 46
 		}
 
 		private AgentProcedure agentProcedure;

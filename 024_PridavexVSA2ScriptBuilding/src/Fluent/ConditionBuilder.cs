@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Pridavex.VSA2.ScriptBuilding;
-using Pridavex.VSA2.ScriptBuilding.Fluent.FunctionHelpers;
 using System.IO;
 using Pridavex.VSA2.ScriptBuilding.Actions;
 using Pridavex.VSA2.ScriptBuilding.Fluent;

@@ -4,7 +4,9 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
     public enum OnFailure
     {
         Ignore = 0,
-        Error
+        Error,
+        Abort,
+        ContinueAndLogAsError
     }
     
     /// <summary>

@@ -1,4 +1,3 @@
-using Pridavex.VSA2.ScriptBuilding.Fluent.FunctionHelpers;
 using Pridavex.VSA2.ScriptBuilding.Actions;
 
 namespace Pridavex.VSA2.ScriptBuilding.Fluent 
