@@ -1,6 +1,5 @@
 using System;
 using FluentNHibernate.Mapping;
-using Pridavex.VSA2.Commons.Common;
 
 namespace Pridavex.Collector.Monitoring.Model
 {

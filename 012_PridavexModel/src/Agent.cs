@@ -318,6 +318,25 @@ namespace Pridavex.Model
 
         #endregion
 
+        #region (Hibernate Property) RebootStats
+
+        private Core.RebootStats _RebootStats;
+
+        public virtual Core.RebootStats RebootStats
+        {
+            get
+            {
+                if (_RebootStats == null)
+                {
+                    _RebootStats = new Core.RebootStats { Agent = this };
+                }
+                return _RebootStats;
+            }
+            set { _RebootStats = value; }
+        }
+
+        #endregion
+
         #region (Hibernate Property) Applications
 
         public virtual Iesi.Collections.Generic.ISet<Application> Applications

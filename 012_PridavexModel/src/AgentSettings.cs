@@ -1,4 +1,3 @@
-using Pridavex.Model.SystemAudit;
 
 namespace Pridavex.Model
 {

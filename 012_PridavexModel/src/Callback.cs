@@ -5,6 +5,9 @@ namespace Pridavex.Model
         /// <summary>
         /// None means no callback is made.
         /// </summary>
-        None = 0, OnSuccess = 1, OnFailure = 2, OnDone = 3
+        None = 0, OnSuccess = 1, OnFailure = 2, OnDone = 3,
+        Agent = 4,
+        GENERATE_EVENT = 5,
+        System = 6,
     }
 }

@@ -10,5 +10,12 @@ namespace Pridavex.Model
         Connected = 2,
         LoggedIn = 3,
         Idle = 4,
+        InvalidAccount = 5,
+        Never = NeverCheckedIn,
+        Offline = Disconnected,
+        Online = Connected,
+        Unknown = 9,
+        UserIdle = Idle,
+        UserLoggedIn = LoggedIn,
     }
 }

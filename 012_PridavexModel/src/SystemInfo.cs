@@ -127,6 +127,48 @@ namespace Pridavex.Model
             }
         }
 
+        public virtual string GatewayIp
+        {
+            get
+            {
+                return this._GatewayIp;
+            }
+            set
+            {
+                this._GatewayIp = value;
+            }
+        }
+
+        public virtual string IpAddress
+        {
+            get
+            {
+                return this._IpAddress;
+            }
+            set
+            {
+                this._IpAddress = value;
+            }
+        }
+
+        public virtual bool IsServerOs
+        {
+            get
+            {
+                return this._IsServerOs;
+            }
+            set
+            {
+                this._IsServerOs = value;
+            }
+        }
+
+        private string _GatewayIp;
+
+        private string _IpAddress;
+
+        private bool _IsServerOs;
+
         #endregion
     }
 }

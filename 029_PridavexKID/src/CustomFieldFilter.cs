@@ -51,9 +51,11 @@ namespace Pridavex.KID {
             nsmgr.AddNamespace("k", ServiceDeskNamespace);
 
             XPathContext context = new XPathContext(nsmgr);
-            // XPath is tried first because it evaluates fastest. Text that fails to compile, or
-            // that does not return a boolean, falls back to the field comparison parser, whose
-            // ParseException reaches the caller if that also fails.
+            // Older grid text such as Customer = "Name" also compiles as XPath, so the field
+            // comparison parser takes the text it accepts first. Other text is tried as XPath, which
+            // evaluates fastest; text that fails to compile, or that does not return a boolean,
+            // falls back to the field comparison parser, whose ParseException reaches the caller.
+            try { filterExpr = Expression.Parse(filterBuilder.ToString()); return; } catch (ParseException) { }
             try {
                 xpathExpr = XPathExpression.Compile(filterBuilder.ToString());
                 xpathExpr.SetContext(context);

@@ -2,12 +2,11 @@ using System;
 
 namespace Pridavex.KID {
     /// <summary>
-    /// Starts from a 15-digit random string, which the Random type only parses if it is 26
-    /// characters long.
+    /// Starts from a 26-digit random string, the length the Random type parses.
     /// </summary>
     public class KRandomID : PridavexID {
         public KRandomID() 
-            : base(IdTypes.Random, Functions.GenerateKid()) {
+            : base(IdTypes.Random, Functions.GenerateRandomNumber(26)) {
             
         }
         public KRandomID(string sRandomId) 

@@ -22,7 +22,8 @@ namespace Pridavex.Collector.Monitoring.Model.Messages
             ScanSweep = 2,
             SNMPWalk = 3,
             Complete = 4,
-            EngineStarted = 5
+            EngineStarted = 5,
+            PingScan = PingSweep, OsScan = EndpointScan, PortScan = ScanSweep, SnmpScan = SNMPWalk, ScanComplete = Complete
         }
 
         [ProtoMember(1)]

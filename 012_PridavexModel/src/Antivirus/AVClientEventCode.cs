@@ -187,5 +187,18 @@ namespace Pridavex.Model.Antivirus
         
         // System error
         FailedToProcessLogEntry = 20000,
+        ConfigurationScriptDidNotTriggerClient = 20001,
+        DaysBeforeLicenseExpires = 20002,
+        EmptyVaultScriptDidNotTriggerClient = 20003,
+        EnableDisableScriptDidNotTriggerClient = 20004,
+        InstallerScriptDidNotTriggerClient = 20005,
+        MailMonitorScriptFailed = 20006,
+        ProfileScriptFailed = 20007,
+        ScanFeatureScriptDidNotTriggerClient = 20008,
+        ScanScriptFailed = 20009,
+        ThreatScriptDidNotTriggerClient = 20010,
+        UninstallScriptError = 20011,
+        UninstallSuccess = 20012,
+        UpdaterScriptDidNotTriggerClient = 20013,
     }
 }

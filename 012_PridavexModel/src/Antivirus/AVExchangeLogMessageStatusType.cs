@@ -12,5 +12,6 @@ namespace Pridavex.Model.Antivirus
         /// </summary>
         MailboxCountMessage = 0,
         TamperedFileMessage = 1,
+        Success = 2,
     }
 }

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using Iesi.Collections.Generic;
-using Pridavex.AlertMgmt.Dto;
-using Pridavex.AlertMgmt.Model;
-using Pridavex.Commons.Extensions;
 using Pridavex.CoreFacilities;
 using Pridavex.CoreFacilities.Repository;
 using Pridavex.Model.Antivirus.Alarm;
@@ -13,7 +10,6 @@ using Pridavex.Model.Session;
 using Pridavex.Utilities;
 using log4net;
 using NHibernate.Mapping;
-using Pridavex.Utilities.Xml;
 
 namespace Pridavex.Model.Antivirus
 {

@@ -4,10 +4,8 @@ using System.Timers;
 
 using Iesi.Collections.Generic;
 
-using Pridavex.AlertMgmt.Model;
 using Pridavex.CoreFacilities;
 using Pridavex.CoreFacilities.Repository;
-using Pridavex.KIM;
 
 using NHibernate.Criterion;
 
@@ -270,6 +268,7 @@ namespace Pridavex.Model.Antivirus
             ExchangeAnd85,
             CanUpgrade,
             RequireExchangeLicense,
+            NoAntivirusInstalled = 8,
         }
 
         public virtual CanInstallAVFeatureStatus GetCanInstallAVFeatureStatus(
@@ -511,7 +510,9 @@ namespace Pridavex.Model.Antivirus
             Downloading,
             Waiting,
             Completed,
-            Failed
+            Failed,
+            DownloadFailure = Failed,
+            Downloaded = 5,
         };
 
         /// <summary>
@@ -597,6 +598,8 @@ namespace Pridavex.Model.Antivirus
         {
             Evaluation,
             Permanent,
+            TELSAVIAEvaluation = Evaluation,
+            TELSAVIAStandard = Permanent,
         }
 
 

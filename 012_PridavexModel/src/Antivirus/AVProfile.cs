@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Iesi.Collections.Generic;
-using Pridavex.Model.Alerting;
 
 namespace Pridavex.Model.Antivirus
 {
@@ -30,9 +29,9 @@ namespace Pridavex.Model.Antivirus
         private bool _SilentDeleteCookies = true;
         private String _TELSAVIAVersion;
 
-		private ISet<String> _ExcludePaths = new SortedSet<String>();
-		private ISet<AVFileExclusion> _ExcludeFiles = new SortedSet<AVFileExclusion>();
-        private ISet<AVPupExclusion> _ExcludePUPs = new SortedSet<AVPupExclusion>();
+		private Iesi.Collections.Generic.ISet<String> _ExcludePaths = new Iesi.Collections.Generic.SortedSet<String>();
+		private Iesi.Collections.Generic.ISet<AVFileExclusion> _ExcludeFiles = new Iesi.Collections.Generic.SortedSet<AVFileExclusion>();
+        private Iesi.Collections.Generic.ISet<AVPupExclusion> _ExcludePUPs = new Iesi.Collections.Generic.SortedSet<AVPupExclusion>();
 
         private TELSAVIANotificationSettings _NotificationSettings;
         private AVUpdateSettings _UpdateSettings;
@@ -236,13 +235,13 @@ namespace Pridavex.Model.Antivirus
 		/// The setters accept any ISet, including a null one or one without sorting. Both
 		/// CopySettings and WriteXml assume a non-null set.
 		/// </summary>
-		public virtual ISet<String> ExcludePaths
+		public virtual Iesi.Collections.Generic.ISet<String> ExcludePaths
 		{
 			get { return _ExcludePaths; }
             set { _ExcludePaths = value; }
 		}
 
-		public virtual ISet<AVFileExclusion> ExcludeFiles
+		public virtual Iesi.Collections.Generic.ISet<AVFileExclusion> ExcludeFiles
 		{
 			get { return _ExcludeFiles; }
             set { _ExcludeFiles = value; }
@@ -279,7 +278,7 @@ namespace Pridavex.Model.Antivirus
             set { _SilentDeleteCookies = value; }
         }
 
-        public virtual ISet<AVPupExclusion> ExcludePUPs
+        public virtual Iesi.Collections.Generic.ISet<AVPupExclusion> ExcludePUPs
 		{
 			get { return _ExcludePUPs; }
             set { _ExcludePUPs = value; }

@@ -21,7 +21,15 @@ namespace Pridavex.Model.Antivirus
             Completed = 4,
             Cancelling = 5,     // A command to stop the running scan has been sent.
             CancelScriptExecuted = 6,
-            Cancelled = 7
+            Cancelled = 7,
+            Aborted = 8,
+            CompletedNoConflict = 9,
+            Error = 10,
+            None = 11,
+            PendingScan = 12,
+            Running = 13,
+            ScanStarted = 14,
+            Scanning = 15,
         }
 
         private DateTime? _BeganAt;

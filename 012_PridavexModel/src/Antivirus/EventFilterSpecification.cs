@@ -64,17 +64,17 @@ namespace Pridavex.Model.Antivirus
         /// codes allowed by severity. If no category is enabled the result is empty, whatever the
         /// severity.
         /// </summary>
-        public virtual ISet<AVClientEventCode> CombinedCodes
+        public virtual Iesi.Collections.Generic.ISet<AVClientEventCode> CombinedCodes
         {
             get
             {
                 // Some codes appear in more than one category, such as ConfigChanged, AVGActive,
                 // RebootNeeded and ErrorQuarantineFull. The set keeps each code once, so a code
                 // stays allowed while any category that lists it is enabled.
-                ISet<AVClientEventCode> enableRestriction = new HashedSet<AVClientEventCode>();//The set of codes that it is possible to retrieve with the categories we have.
+                Iesi.Collections.Generic.ISet<AVClientEventCode> enableRestriction = new HashedSet<AVClientEventCode>();//The set of codes that it is possible to retrieve with the categories we have.
                 // Severity side of the filter, built up in tiers. A lower threshold takes in every
                 // tier above it as well.
-                ISet<AVClientEventCode> codes = new HashedSet<AVClientEventCode>();
+                Iesi.Collections.Generic.ISet<AVClientEventCode> codes = new HashedSet<AVClientEventCode>();
                 if (enableConfigure)
                 {
                     enableRestriction.Add(AVClientEventCode.ErrorLoadingConfiguration);

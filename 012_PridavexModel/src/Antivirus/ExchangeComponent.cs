@@ -1,7 +1,6 @@
 using System;
 using Pridavex.CoreFacilities;
 using Pridavex.Utilities;
-using Pridavex.Model.Common;
 using System.Web;
 
 

@@ -27,7 +27,20 @@ namespace Pridavex.Model.Antivirus
             UnSupportedAVGVersion,
             UnInstallScriptFailed,
             UpgradeScriptError,
-            UpgradeUnInstallScriptFailed
+            UpgradeUnInstallScriptFailed,
+            AgentGuidMismatch76 = 13,
+            CannotCopy91 = 14,
+            CannotStartInstaller = 15,
+            ConflictAVG9101112 = 16,
+            ExpectedReboot18 = 17,
+            FailedToUninstallAgentProcedure = 18,
+            FailedToUpgradeAVG9AgentProcedure = 19,
+            FailedToUpgradeAgentProcedure = 20,
+            InstallerDidNotFinish = 21,
+            InstallerExecutionError = 22,
+            InternalError9 = 23,
+            OsServicePack2008 = 24,
+            UnknownFailure = 25,
         }
 
         private FailureReasonType failureReason;

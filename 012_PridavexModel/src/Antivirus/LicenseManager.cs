@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using NHibernate;
 
-using Pridavex.Model.Client;
 using Pridavex.CoreFacilities.Repository;
 using Pridavex.CoreFacilities;
 

@@ -12,5 +12,8 @@ namespace Pridavex.Model.Antivirus
         NotInstalled = 4,
         Unverified = 5,
         Unknown = 6,
+        Enabled = On,
+        NotVerified = Unverified,
+        Unsure = 9,
     }
 }

@@ -8,5 +8,7 @@ namespace Pridavex.Model.Antivirus
         Quarantined = 0,
         NonQuarantined = 1,
         Both = 2,
+        IN_QUARANTINE = Quarantined,
+        NOT_IN_QUARANTINE = NonQuarantined,
     }
 }

@@ -26,5 +26,12 @@ namespace Pridavex.Model.Antivirus
         Purge = 5,
         // Not valid action type. Just added for Properties sake.
         Unverified = 6,
+        ADD_TO_QUARANTINE = 7,
+        CLEAN = Heal,
+        DELETE = Delete,
+        NONE = None,
+        REBOOT_AND_DELETE = 11,
+        REMOVE_FROM_QUARANTINE = 12,
+        RESTORE = Restore,
     }
 }

@@ -302,7 +302,15 @@ namespace Pridavex.Model.Antivirus
             Available, //previously owned by a license machine but no longer and ready to be reapplied
             Tampered, //previously owned by a license machine but no longer and tampered with so it needs to be logged
             Extended, //fresh license that was previously held on by the license machine but no longer
-            Dummy
+            Dummy,
+            Activated = 6,
+            Active = 7,
+            Confirmed = 8,
+            Denied = 9,
+            Expired = 10,
+            Floating = 11,
+            ReadyForUse = 12,
+            Reserved = 13,
         }
 
         #region Variables

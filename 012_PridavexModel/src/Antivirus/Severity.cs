@@ -9,5 +9,7 @@ namespace Pridavex.Model.Antivirus
         Info = 1,
         Warn = 2,
         Error = 3,
+        Debug = Detail,
+        Warning = Warn,
     }
 }

@@ -14,5 +14,6 @@ namespace Pridavex.Model.Antivirus
         Antivirus = 1,
         Antispy = 2,
         EmailServer = 3,
+        PUP = 4,
     }
 }

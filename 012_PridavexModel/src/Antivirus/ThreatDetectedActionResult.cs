@@ -12,5 +12,6 @@ namespace Pridavex.Model.Antivirus
         ThreatDeleted = 104,
         FailedToRemoveRootkitThreat = 500,
         FailedToHealThreat = 501,
+        NotCleanedNoActionPending = 502,
     }
 }

@@ -12,5 +12,7 @@ namespace Pridavex.Model.Antivirus
         KServer = 0,
         FileRepository = 1,
         CentralInternetSite = 2,
+        AVServer = 3,
+        LANServer = 4,
     }
 }

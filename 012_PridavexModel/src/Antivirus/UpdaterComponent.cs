@@ -1,6 +1,5 @@
 using System;
 using Iesi.Collections.Generic;
-using Pridavex.Commons.Utility.Lang;
 using Pridavex.CoreFacilities;
 using Pridavex.CoreFacilities.Repository;
 
@@ -245,7 +244,9 @@ namespace Pridavex.Model.Antivirus {
             DefaultSource,
             LanUpdate,
             InternetUpdate,
-            ForceLatestVersion
+            ForceLatestVersion,
+            Default = 4,
+            UpdateFromInternet = 5,
         }
 
         public enum FailureReasonType
@@ -254,7 +255,8 @@ namespace Pridavex.Model.Antivirus {
             BadCredentials,
             Timeout,
             InternetError,
-            FileSourceAgentMissing
+            FileSourceAgentMissing,
+            OtherFailure = 5,
         }
 
         /// <summary>

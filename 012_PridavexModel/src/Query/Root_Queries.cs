@@ -146,7 +146,7 @@ namespace Pridavex.Model.Query
 		/// typed against that entity.
 		/// </summary>
 		[CLSCompliant(false)]
-		public class Root_Query_Script : Query_Script<Pridavex.Model.Scripting.Script>
+		public class Root_Query_Script : Query_Script<Pridavex.Model.Script>
 		{
 			/// <summary>
 			/// This constructor does not forward to a base constructor, so it relies on a

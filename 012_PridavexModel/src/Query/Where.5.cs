@@ -4,8 +4,6 @@ using NHibernate.Expression;
 using Iesi.Collections.Generic;
 using Iesi.Collections;
 using NHibernate.SqlCommand;
-using Pridavex.Commons.Query;
-using Pridavex.Model.Query.Projection;
 
 namespace Pridavex.Model.Query
 {

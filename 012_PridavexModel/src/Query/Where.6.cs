@@ -498,7 +498,7 @@ namespace Pridavex.Model.Query
         /// against a same-named type inside Pridavex.Model.Query.
         /// </summary>
         [System.CLSCompliant(false)]
-        public class Root_Query_ScriptCallbackPage: Query_ScriptCallbackPage<global::ScriptCallbackPage>
+        public class Root_Query_ScriptCallbackPage: Query_ScriptCallbackPage<Pridavex.Model.ScriptCallbackPage>
         {
             public Root_Query_ScriptCallbackPage()
                 : base(null, "this", null)
@@ -1142,7 +1142,7 @@ namespace Pridavex.Model.Query
         /// type lives in the global namespace.
         /// </summary>
         [System.CLSCompliant(false)]
-        public class Root_Query_ScriptStatus: Query_ScriptStatus<global::ScriptStatus>
+        public class Root_Query_ScriptStatus: Query_ScriptStatus<Pridavex.Model.ScriptStatus>
         {
             public Root_Query_ScriptStatus()
                 : base(null, "this", null)

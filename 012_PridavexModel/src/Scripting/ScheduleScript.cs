@@ -1,5 +1,4 @@
 using System;
-using Pridavex.Model.Core;
 
 namespace Pridavex.Model.Scripting
 {

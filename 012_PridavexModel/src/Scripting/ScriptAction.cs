@@ -28,7 +28,7 @@ namespace Pridavex.Model.Scripting
 		private string _ScriptName;
 		private bool _IsElseAction = false;
 		private int _StepNumber;
-		Core.Script _Script;
+		Script _Script;
 		ActionTypeEnum _ActionType;
 		#endregion
 
@@ -69,6 +69,8 @@ namespace Pridavex.Model.Scripting
 			GetURL=34,
 			GetWindowsServices=35,
 			GetWindowsAddRemovePrograms=36,
+			AppendTextFileFromTarget = 37,
+			GetCIDproperty = 38,
 
 		}
 
@@ -78,7 +80,7 @@ namespace Pridavex.Model.Scripting
 
 		#region Public Properties
 
-		public virtual Core.Script Script
+		public virtual Script Script
 		{
 			get { return _Script; }
 			set { _Script = value; }
@@ -201,6 +203,19 @@ namespace Pridavex.Model.Scripting
 		{
 			// Enum name followed by the raw params, e.g. "DeleteFile ( C:\a.txt, , )".
 			return string.Format( "{0} ( {1}, {2}, {3}){4}", ActionType, Param1, Param2, Param3, ContinueOnFailureString);
+		}
+		#endregion
+
+		#region UpdateParametersFrom
+		/// <summary>
+		/// Takes the parameters of an action of the same kind, so a stored step follows a rebuilt one.
+		/// </summary>
+		public virtual ScriptAction UpdateParametersFrom(ScriptAction otherAction)
+		{
+			Param1 = otherAction.Param1;
+			Param2 = otherAction.Param2;
+			Param3 = otherAction.Param3;
+			return this;
 		}
 		#endregion
 	}

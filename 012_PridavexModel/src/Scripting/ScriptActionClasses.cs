@@ -515,25 +515,25 @@ namespace Pridavex.Model.Scripting
 	public class ExecuteScript: ScriptAction
 	{
 		string _DelayVariable;
-		Core.Script _TargetScript;
+		Script _TargetScript;
 		DelayUnitEnum _DelayUnit;
 		float _Delay = 0;
 		#region constructors
 		public ExecuteScript()
 		{
 		}
-		public ExecuteScript(Core.Script targetScript)
+		public ExecuteScript(Script targetScript)
 			: this(targetScript,  0, DelayUnitEnum.Immediate)
 		{
 		}
-		public ExecuteScript(Core.Script targetScript, float delay, DelayUnitEnum delayUnit)
+		public ExecuteScript(Script targetScript, float delay, DelayUnitEnum delayUnit)
 			:this()
 		{
             this.TargetScript =targetScript;
 			this.Delay = delay;
 			this.DelayUnit = delayUnit;
 		}
-		public ExecuteScript(Core.Script targetScript, string delayVariable, DelayUnitEnum delayUnit)
+		public ExecuteScript(Script targetScript, string delayVariable, DelayUnitEnum delayUnit)
             : this()
 		{
             this.TargetScript = targetScript;
@@ -551,7 +551,7 @@ namespace Pridavex.Model.Scripting
 		#endregion
 
 		#region TargetScript
-		public virtual Core.Script TargetScript
+		public virtual Script TargetScript
 		{
 			get { return _TargetScript; }
 			set { _TargetScript=value; }
@@ -857,7 +857,7 @@ namespace Pridavex.Model.Scripting
         /// Exists and Absent are fixed at 1 and 2; the remaining members count up from 3, in the
         /// order they are listed.
         /// </summary>
-        public enum ComparatorType { None = 0, Exists=1, Absent=2, Equals, NotEquals, GreaterThan, GreaterThanOrEqualTo, LessThan, LessThanOrEqualTo, Contains, NotContains }
+        public enum ComparatorType { None = 0, Exists=1, Absent=2, Equals, NotEquals, GreaterThan, GreaterThanOrEqualTo, LessThan, LessThanOrEqualTo, Contains, NotContains, DoesNotEqualString = NotEquals, Equal = Equals, EqualToString = Equals }
 		/// <summary>
 		/// Each member name is a comparator, and its value is the numeric value of that
 		/// comparator's opposite. OppositeComparator relies on the two enums sharing names and
@@ -874,7 +874,7 @@ namespace Pridavex.Model.Scripting
 		private string _Param3 = "";
 		private ComparatorType _Comparator = ComparatorType.None;
 		private string _CompareToValue = "";
-		Pridavex.Model.Core.Script _Script;
+		Pridavex.Model.Script _Script;
 
 		#endregion
 		
@@ -943,7 +943,7 @@ namespace Pridavex.Model.Scripting
 		#region Public Properties
 		#region Script
 		[XmlIgnore()]
-		public virtual Pridavex.Model.Core.Script  Script
+		public virtual Pridavex.Model.Script  Script
 		{
 			get { return _Script; }
 			// Keeps the link both ways: attaching a condition also makes it the script's

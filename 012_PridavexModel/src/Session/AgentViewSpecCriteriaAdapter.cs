@@ -6,8 +6,7 @@ namespace Pridavex.Model.Session
 
     using NHibernate.Expression;
     using CoreFacilities.Repository;
-    using Pridavex.Model.Core;
-    using Expr = NHibernate.Expression.Expression;
+    using Expr = NHibernate.Criterion.Expression;
 
     /// <summary>
     ///   <para>
@@ -204,13 +203,13 @@ namespace Pridavex.Model.Session
                 {
                     crit.CreateCriteria("ScriptStatus", "scriptStatus").Add(Expr.Eq("Successful", true))
                         .CreateCriteria("scriptStatus.Script", "scriptStatusScript")
-                        .Add(NHibernate.Expression.Expression.IdEq(ScriptId));
+                        .Add(NHibernate.Criterion.Expression.IdEq(ScriptId));
                 }
                 else if (ToggleScriptResult == ThreeWayFilterToggle.NotMatches)
                 {
                     crit.CreateCriteria("ScriptStatus", "scriptStatus").Add(Expr.Eq("Successful", false))
                         .CreateCriteria("scriptStatus.Script", "scriptStatusScript")
-                        .Add(NHibernate.Expression.Expression.IdEq(ScriptId));
+                        .Add(NHibernate.Criterion.Expression.IdEq(ScriptId));
                 }
                 // script since filter
                 if (ToggleScriptSince == ThreeWayFilterToggle.Matches)
@@ -218,7 +217,7 @@ namespace Pridavex.Model.Session
                     crit.CreateCriteria("ScriptStatus", "scriptStatus")
                         .Add(Expr.Ge("LastExecutionTime", DateTime.Now.AddMinutes(-ScriptSinceMinutes)))
                         .CreateCriteria("scriptStatus.Script", "scriptStatusScript")
-                        .Add(NHibernate.Expression.Expression.IdEq(ScriptId)); 
+                        .Add(NHibernate.Criterion.Expression.IdEq(ScriptId)); 
                 }
                 else if (ToggleScriptSince == ThreeWayFilterToggle.NotMatches)
                 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pridavex.Model.Utilities;
 using Iesi.Collections.Generic;
 using NHibernate.Expression;
 
@@ -250,8 +249,8 @@ namespace Pridavex.Model.Session
         /// Starts out empty, so MergeIn can add to it without a null check. Assigning null here
         /// would break MergeIn.
         /// </summary>
-        private ISet<AdvancedFilterItem> _AdvancedFilterSet = new HashedSet<AdvancedFilterItem>();
-        public virtual ISet<AdvancedFilterItem> AdvancedFilterSet {
+        private Iesi.Collections.Generic.ISet<AdvancedFilterItem> _AdvancedFilterSet = new HashedSet<AdvancedFilterItem>();
+        public virtual Iesi.Collections.Generic.ISet<AdvancedFilterItem> AdvancedFilterSet {
             get { return _AdvancedFilterSet; }
             set { _AdvancedFilterSet = value; }
         }

@@ -4,6 +4,7 @@ namespace Pridavex.Model.Session
         Disable = 0,
         GreaterThan = 1,
         LessThan = 2,
-        EqualTo = 3
+        EqualTo = 3,
+        AnyState = 4,
     }
 }

@@ -1,5 +1,6 @@
 using NHibernate.Expression;
-using Pridavex.Model.Core;
+using Pridavex.CoreFacilities.Repository;
+using Pridavex.Model.Antivirus;
 
 namespace Pridavex.Model.Session
 {
@@ -15,6 +16,26 @@ namespace Pridavex.Model.Session
 
         public virtual ICriterion[] PropertyIn(string propName) {
             return new ICriterion[] { Subqueries.PropertyIn(propName, Criteria) };
+        }
+
+        /// <summary>
+        /// Limits a query whose antivirus feature has the alias "av" to the agents in view.
+        /// </summary>
+        public virtual void AddViewCriteria(PipelineCriteria criteria)
+        {
+            criteria.Add(Subqueries.PropertyIn("av.AgentId", Criteria));
+        }
+
+        /// <summary>
+        /// Limits a seat licence query to the licences of agents in view.
+        /// </summary>
+        public virtual DetachedCriteria AddViewCriteriaForLicense(DetachedCriteria query)
+        {
+            DetachedCriteria features = DetachedCriteria.For<AVFeature>()
+                .Add(Subqueries.PropertyIn("AgentId", Criteria))
+                .SetProjection(Projections.Id());
+            query.Add(Subqueries.PropertyIn("AVFeature", features));
+            return query;
         }
 
         public virtual DetachedCriteria Criteria

@@ -2,6 +2,7 @@ namespace Pridavex.Model.Session {
     public enum ThreeWayFilterToggle {
         Disabled = 0,
         Matches = 1,
-        NotMatches = 2
+        NotMatches = 2,
+        AnyState = 3,
     }
 }

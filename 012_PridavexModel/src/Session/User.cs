@@ -41,7 +41,7 @@ namespace Pridavex.Model.Session {
             get { return _Id; }
             set { _Id = value; }
         }
-        public virtual ISet<UserGroup> Groups
+        public virtual Iesi.Collections.Generic.ISet<UserGroup> Groups
         {
             get { return _Groups; }
             set { _Groups = value; }
@@ -114,7 +114,7 @@ namespace Pridavex.Model.Session {
         private bool _IsMasterAdmin;
         private string _Username;
         private int _Id;
-        private ISet< UserGroup > _Groups;
+        private Iesi.Collections.Generic.ISet< UserGroup > _Groups;
         private int _LangId;
     }
 

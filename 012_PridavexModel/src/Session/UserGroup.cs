@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Iesi.Collections.Generic;
-using Pridavex.Model.Core;
 
 namespace Pridavex.Model.Session
 {
@@ -21,19 +20,19 @@ namespace Pridavex.Model.Session
             set { _Id = value; }
         }
 
-        public virtual ISet< User > Users
+        public virtual Iesi.Collections.Generic.ISet< User > Users
         {
             get { return _Users; }
             set { _Users = value; }
         }
 
-        public virtual ISet< AgentGroup > AccessibleAgentGroups
+        public virtual Iesi.Collections.Generic.ISet< AgentGroup > AccessibleAgentGroups
         {
             get { return _AccessibleAgentGroups; }
             set { _AccessibleAgentGroups = value; }
         }
 
-        public virtual ISet<string> AccessibleAgentGroupNames
+        public virtual Iesi.Collections.Generic.ISet<string> AccessibleAgentGroupNames
         {
             get { return _AccessibleAgentGroupNames; }
             set { _AccessibleAgentGroupNames = value; }
@@ -41,8 +40,8 @@ namespace Pridavex.Model.Session
 
         private string _Name;
         private int _Id;
-        private ISet<User> _Users;
-        private ISet<AgentGroup> _AccessibleAgentGroups;
-        private ISet<string> _AccessibleAgentGroupNames;
+        private Iesi.Collections.Generic.ISet<User> _Users;
+        private Iesi.Collections.Generic.ISet<AgentGroup> _AccessibleAgentGroups;
+        private Iesi.Collections.Generic.ISet<string> _AccessibleAgentGroupNames;
     }
 }

@@ -51,7 +51,15 @@ namespace Pridavex.Model.Session
             get { return Session.Filter; }
         }
 
+        /// <summary>
+        /// Maps paths of the web application to files on this server.
+        /// </summary>
+        public static VSAServer Server {
+            get { return server; }
+        }
+
         private static VSASession dummySession;
+        private static readonly VSAServer server = new VSAServer();
     }
 
     /// <summary>

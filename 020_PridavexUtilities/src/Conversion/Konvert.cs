@@ -60,7 +60,7 @@ namespace Pridavex.Utilities.Conversion
                 concrete.Add(item);
             }
 
-            if (concrete.Contains(""))
+            while (concrete.Contains(""))
             {
                 concrete.Remove("");
             }

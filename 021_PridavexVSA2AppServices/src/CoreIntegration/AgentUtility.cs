@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using Pridavex.VSA2.Commons;
-using Pridavex.VSA2.Commons.Agent;
-using Pridavex.VSA2.Commons.Logging;
 using NHibernate;
 using NHibernate.Linq;
 

@@ -12,7 +12,7 @@ namespace Pridavex.VSA2.Commons.NHibernate
         void UseSession(ISession session, Action<ISession> action);
 
         /// <summary>
-        /// Binds the session to the context for usage within the current transaction and returns the previous value.
+        /// Binds the session to the context for usage within the current transaction and returns it.
         /// </summary>
         ISession Bind(ISession value);
 

@@ -11,7 +11,10 @@ namespace Pridavex.VSA2.Commons.VSA
         // Access to one's own machines by group and machine id
         ByGroupAndNamedMachinesInScope,
 
-        Unrestricted
+        Unrestricted,
+
+        // names the scopers and the web context use
+        FullAccess = Unrestricted, WhiteList = Unrestricted, RestrictedGroup = ByGroupAndNamedMachinesInScope, MachineGroups = ByGroupAndNamedMachinesInScope, AllAgents = NamedMachinesInScope
 
     }
 }

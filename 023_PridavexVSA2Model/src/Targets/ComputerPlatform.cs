@@ -5,7 +5,7 @@ namespace Pridavex.VSA2.Model.Targets {
         public NetworkedDevice Device { get; set; }
 
         public AgentCollector AgentCollector {
-            get { return agentCollector ?? NullCollector.Instance; }
+            get { return agentCollector; }
             protected set { agentCollector = value; }
         }
 

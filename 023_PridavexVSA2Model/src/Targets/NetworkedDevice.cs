@@ -161,10 +161,10 @@ namespace Pridavex.VSA2.Model.Targets
 
         public enum NotifyEventMatchCriteria
         {
-            CategoryOnly = 0, CategoryAndName = 1
+            CategoryOnly = 0, CategoryAndName = 1, Default = 2, NotifyNewIpServicePort = 3
         }
 
-        public virtual void NotifyEvent(NetworkedDevice reportingDevice, DateTime eventTimeUTC, string category, string eventName, string description, EventSeverity severity, bool accumulates, params string[] closes)
+        public virtual void NotifyEvent(NetworkedDevice reportingDevice, DateTime eventTimeUTC, string category, string eventName, string description, EventSeverity severity, bool accumulates = false, params string[] closes)
         {
             NotifyEvent(reportingDevice, eventTimeUTC, category, eventName, description, severity, accumulates, NotifyEventMatchCriteria.CategoryOnly, closes);
         }

@@ -11,7 +11,7 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
 
 		private string baseScriptName = "";
 
-		public enum BuildStepType {Init, GoingLeft, GoingRight, GoingUp, Done, Builder, ReleaseThenLocks};
+		public enum BuildStepType {Init, GoingLeft, GoingRight, GoingUp, Done, ReleaseThenLocks, Builder = Init};
 
 		private BuildStepType buildStep = BuildStepType.Init;
 

@@ -22,6 +22,17 @@ namespace Pridavex.Model.Antivirus.Alarm
         RemovedByUser = 21,
 
         LicenseExpiring = 22,
+        ConfigurationChanged = 450,
+        InfectionsDetected = 451,
+        MalfunctioningDetected = 452,
+        ServiceNotRunning = 453,
+        ScanTimeTooLong = 454,
+        ScanWasAborted = 455,
+        ScanStarted = 456,
+        ScanInterruptedRestartSuccess = 457,
+        ScanInterruptedSystemRestarted = 458,
+        DeviceControlAction = 459,
+        WebControlAction = 460,
     }
     /// <summary>
     /// A rule reacts only to the event codes in ApplicableEventCodes.

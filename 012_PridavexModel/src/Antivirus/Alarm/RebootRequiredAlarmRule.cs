@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pridavex.CoreFacilities.DataLayer;
-using Pridavex.CoreFacilities.Plugin;
 using log4net;
 using Pridavex.AlertMgmt;
 using Pridavex.Commons.Utility.HermesWebService;

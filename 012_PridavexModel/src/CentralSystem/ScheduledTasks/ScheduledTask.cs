@@ -258,6 +258,9 @@ namespace Pridavex.Model.CentralSystem.ScheduledTasks
         EveryFewHours = 3 * 60 * 60, // 3 hrs
         EveryDay = 24 * 60 * 60, // 24 hrs
         EveryMonth = 30 * 24 * 60 * 60, // 30 days
+        Default = EveryDay,
+        EveryTwoHours = 2 * 60 * 60, // 2 hrs
+        Frequent = Every15Minutes,
     }
     /// <summary>
     /// Higher values mean higher priority.
@@ -268,5 +271,6 @@ namespace Pridavex.Model.CentralSystem.ScheduledTasks
         Medium = 1,
         High = 2,
         Critical = 3,
+        Normal = Medium,
     }
 }

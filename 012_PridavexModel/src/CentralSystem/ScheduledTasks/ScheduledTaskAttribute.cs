@@ -18,6 +18,14 @@ namespace Pridavex.Model.CentralSystem.ScheduledTasks
         {
             this.interval = interval;
         }
+
+        /// <summary>
+        /// The interval in seconds, as TaskInterval counts it.
+        /// </summary>
+        public ScheduledTaskAttribute(int intervalSeconds)
+            : this((TaskInterval)intervalSeconds)
+        {
+        }
         public TaskInterval Interval
         {
             get { return interval; }

@@ -178,7 +178,10 @@ namespace Pridavex.Model.Scripting.Builder
             GoingRight,
             GoingUp,            
             /// the end
-            Done
+            Done,
+            Start = 5,
+            Test = 6,
+            End = 7,
         }
 
     }

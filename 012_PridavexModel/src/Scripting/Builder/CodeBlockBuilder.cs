@@ -66,13 +66,13 @@ namespace Pridavex.Model.Scripting.Builder
 
         public CodeBlockBuilder Pause(float duration)
         {
-            AddStep(new Pause(duration), OnFailure);
+            AddStep(new Pause((int)Math.Round(duration)), OnFailure);
             return this;
         }
 
         public CodeBlockBuilder Pause(float duration, OnFailure onFailure)
         {
-            AddStep(new Pause(duration), onFailure);
+            AddStep(new Pause((int)Math.Round(duration)), onFailure);
             return this;
         }
 

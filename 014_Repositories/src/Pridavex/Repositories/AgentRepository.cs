@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Pridavex.DataAccess;
 using Pridavex.DataAccess.NHRepository;
 using Pridavex.DataAccess.UnitOfWork;
-using Pridavex.Model.Core;
+using Pridavex.Model;
 using Pridavex.Model.Session;
 using NHibernate;
 using NHibernate.Expression;
@@ -27,7 +27,7 @@ namespace Pridavex.Repositories
         /// becomes a new query over all agents; otherwise the caller's criteria object is itself
         /// extended, so reusing it afterwards carries this order and filter.
         /// </summary>
-        protected DetachedCriteria UseAgentFilter(DetachedCriteria criteria, AgentViewSpecification viewSpec)
+        protected DetachedCriteria UseAgentFilter(DetachedCriteria criteria, SessionFilterSettings filter)
         {
             if (criteria == null)
             {
@@ -35,7 +35,7 @@ namespace Pridavex.Repositories
             }
 
             return
-                criteria.AddOrder(Order.Asc("FullName")).Add(viewSpec.AgentIdPropertyIn("Id"));
+                criteria.AddOrder(Order.Asc("FullName")).Add(Subqueries.PropertyIn("Id", filter.Criteria));
         }
 
         #endregion
@@ -47,24 +47,29 @@ namespace Pridavex.Repositories
         /// </summary>
         public ICollection<Agent> FindAllFiltered(DetachedCriteria criteria, int startRowIndex, int maximumRows)
         {
-            return FindAllFiltered(criteria, VSAContext.Filter.ViewSpec, startRowIndex, maximumRows);
+            return FindAllFiltered(criteria, VSAContext.Filter, startRowIndex, maximumRows);
+        }
+
+        public ICollection<Agent> FindAllFiltered(int startRowIndex, int maximumRows)
+        {
+            return FindAllFiltered(null, VSAContext.Filter, startRowIndex, maximumRows);
         }
 
         public ICollection<Agent> FindAllFiltered(DetachedCriteria criteria,
-                                                                       AgentViewSpecification viewSpec,
+                                                                       SessionFilterSettings filter,
                                                                        int startRowIndex,
                                                                        int maximumRows)
         {
             // The filter is applied before paging, so the row window counts only visible agents in
             // name order.
-            criteria = UseAgentFilter(criteria, viewSpec);
+            criteria = UseAgentFilter(criteria, filter);
             return FindAll(criteria, startRowIndex, maximumRows);
         }
     
         public ICollection<string> ReportAllKeysFiltered(DetachedCriteria criteria,
-                                                                      AgentViewSpecification viewSpec)
+                                                                      SessionFilterSettings filter)
         {
-            criteria = UseAgentFilter(criteria, viewSpec);
+            criteria = UseAgentFilter(criteria, filter);
             // Projecting only Id returns keys without loading whole agents, in the same name order
             // as the full listing.
             ProjectionList projectionList = Projections.ProjectionList().Add(Projections.Property("Id"));
@@ -73,12 +78,12 @@ namespace Pridavex.Repositories
 
         public ICollection<string> ReportAllKeysFiltered(DetachedCriteria criteria)
         {
-            return ReportAllKeysFiltered(criteria, VSAContext.Filter.ViewSpec);
+            return ReportAllKeysFiltered(criteria, VSAContext.Filter);
         }
 
         public ICollection<string> ReportAllKeysFiltered()
         {
-            return ReportAllKeysFiltered(null, VSAContext.Filter.ViewSpec);
+            return ReportAllKeysFiltered(null, VSAContext.Filter);
         }
 
         public ICollection<Agent> GetAll(IList<String> agentKeys)
@@ -97,12 +102,12 @@ namespace Pridavex.Repositories
         /// </summary>
         public new Agent Get(object id)
         {
-            return Get((string) id);
+            return base.Get((string) id);
         }
 
         public new Agent Load(object id)
         {
-            return Get((string) id);
+            return base.Load((string) id);
         }
     }
 }

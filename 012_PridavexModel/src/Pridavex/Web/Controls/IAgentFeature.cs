@@ -1,4 +1,4 @@
-using Pridavex.Model.Core;
+using Pridavex.Model;
 
 namespace Pridavex.Web.Controls
 {

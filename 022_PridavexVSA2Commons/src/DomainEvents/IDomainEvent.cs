@@ -1,0 +1,6 @@
+namespace Pridavex.VSA2.Commons.DomainEvents
+{
+    public interface IDomainEvent
+    {
+    }
+}

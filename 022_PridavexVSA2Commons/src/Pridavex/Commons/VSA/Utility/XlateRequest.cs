@@ -1,0 +1,6 @@
+namespace Pridavex.Commons.VSA.Utility
+{
+    public class XlateRequest
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Pridavex.VSA2.Model.Messages
+{
+    [Serializable]
+    public class ChangeMonitoringOfDevice
+    {
+        public long[] DeviceIDs { get; set; }
+        public bool Ignore { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Pridavex.VSA2.Model.Messages
+{
+    [Serializable]
+    public class ChangeSNMPCommunity
+    {
+        public long[] DeviceIDs { get; set; }
+        public string Community { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Pridavex.VSA2.Model.Messages
+{
+    [Serializable]
+    public class EmptyMessage
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace SNMPWalkMonitor
+{
+    public class IdAndMac
+    {
+        public long Id { get; set; }
+        public string Mac { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using Pridavex.VSA2.Commons.Utility;
+
+namespace Pridavex.VSA2.Model.Site
+{
+    public class SiteStatus
+    {
+        public virtual int Id { get; set; }
+
+        /// <summary>
+        /// The collector version the server hands out to collectors.
+        /// </summary>
+        public virtual AppVersion DeployableCollectorVersion { get; set; }
+    }
+}

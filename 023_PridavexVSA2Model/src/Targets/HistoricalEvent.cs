@@ -1,0 +1,6 @@
+namespace Pridavex.VSA2.Model.Targets
+{
+    public class HistoricalEvent : DeviceEvent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Castle.Components.Scheduler: the scheduler.
+namespace Castle.Components.Scheduler
+{
+    public interface IScheduler
+    {
+        bool CreateJob(JobSpec jobSpec, CreateJobConflictAction conflictAction);
+        string[] ListJobNames();
+        void Start();
+    }
+}

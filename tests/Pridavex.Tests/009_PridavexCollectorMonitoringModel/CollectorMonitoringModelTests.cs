@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using Pridavex.Collector.Monitoring.Model.Messages;
+using ProtoBuf;
+using Xunit;
+
+namespace Pridavex.Tests.P009
+{
+    public class CollectorMonitoringModelTests
+    {
+        public static IEnumerable<object[]> Contracts()
+        {
+            return typeof(DiscoveryProgress).Assembly.GetTypes()
+                .Where(t => t.IsDefined(typeof(ProtoContractAttribute), false) && !t.IsAbstract)
+                .Select(t => new object[] { t.FullName });
+        }
+
+        [Theory]
+        [MemberData(nameof(Contracts))]
+        public void EachContractRoundTripsThroughProtobuf(string typeName)
+        {
+            var type = typeof(DiscoveryProgress).Assembly.GetType(typeName);
+            var original = Sample(type, 0);
+
+            object copy;
+            using (var stream = new MemoryStream())
+            {
+                Serializer.NonGeneric.Serialize(stream, original);
+                stream.Position = 0;
+                copy = Serializer.NonGeneric.Deserialize(type, stream);
+            }
+
+            var settings = new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Utc };
+            Assert.Equal(JsonConvert.SerializeObject(original, settings), JsonConvert.SerializeObject(copy, settings));
+        }
+
+        // fills every member the contract carries with a value other than its default
+        private static object Sample(Type type, int depth)
+        {
+            if (type == typeof(string)) return "s";
+            if (type == typeof(int) || type == typeof(long) || type == typeof(short)) return Convert.ChangeType(7, type);
+            if (type == typeof(decimal)) return 12.5m;
+            if (type == typeof(double)) return 1.5d;
+            if (type == typeof(bool)) return true;
+            if (type == typeof(Guid)) return new Guid("0f8fad5b-d9cb-469f-a165-70867728950e");
+            if (type == typeof(DateTime)) return new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+            if (Nullable.GetUnderlyingType(type) != null) return Sample(Nullable.GetUnderlyingType(type), depth);
+            if (type.IsEnum) return Enum.GetValues(type).Cast<object>().Last();
+            if (type.IsArray)
+            {
+                var array = Array.CreateInstance(type.GetElementType(), 1);
+                array.SetValue(Sample(type.GetElementType(), depth), 0);
+                return array;
+            }
+            var instance = Activator.CreateInstance(type);
+            if (depth > 3) return instance;
+            foreach (var property in type.GetProperties().Where(p => p.CanWrite && p.IsDefined(typeof(ProtoMemberAttribute), true)))
+                property.SetValue(instance, Sample(property.PropertyType, depth + 1), null);
+            return instance;
+        }
+    }
+}
