@@ -63,4 +63,4 @@ while [ $i -lt 30 ]; do
     sleep 1
     i=$((i + 1))
 done
-echo "serving $APP at http://127.0.0.1:$PORT$VPATH/ (logs in $RUN_DIR)"
+echo "serving $APP at http://127.0.0.1:$PORT${VPATH%/}/ (logs in $RUN_DIR)"

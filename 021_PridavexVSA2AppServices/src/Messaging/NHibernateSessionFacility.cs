@@ -7,7 +7,9 @@ using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Pridavex.VSA2.Commons.NHibernate;
 using Pridavex.VSA2.Commons.Scheduler;
+using Pridavex.VSA2.AppServices.Saga;
 using NHibernate;
+using Rhino.ServiceBus.Internal;
 using Rhino.ServiceBus.MessageModules;
 
 namespace Pridavex.VSA2.AppServices.Messaging
@@ -27,7 +29,8 @@ namespace Pridavex.VSA2.AppServices.Messaging
                 Component.For<IJobModule>().ImplementedBy<NHibernateSessionJobModule>().LifeStyle.Singleton,
 				Component.For<IContainerValue<ISession>>().ImplementedBy<ContainerValue<ISession>>().LifeStyle.Is(lifestyle),
 				Component.For<INHSessionContext, IWritableNHSessionContext>().ImplementedBy<NHSessionContext>().LifeStyle.Transient,
-				Component.For<ISession>().UsingFactoryMethod<ISession>(x => x.Resolve<INHSessionContext>().Current).LifeStyle.Transient
+				Component.For<ISession>().UsingFactoryMethod<ISession>(x => x.Resolve<INHSessionContext>().Current).LifeStyle.Transient,
+				Component.For(typeof(ISagaPersister<>)).ImplementedBy(typeof(NHibSagaPersister<>)).LifeStyle.Transient
 			);
 		}
 

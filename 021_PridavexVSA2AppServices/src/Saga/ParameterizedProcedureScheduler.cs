@@ -51,9 +51,10 @@ namespace Pridavex.VSA2.AppServices.Saga
             return this.Schedule(
                 agentId,
                 scriptId,
-                (object)parameters.GetType()
+                string.Format("Script {0} (PARAMETERS)", scriptId),
+                parameters.GetType()
                     .GetProperties(BindingFlags.Instance | BindingFlags.Public)
-                    .ToDictionary(x => x.Name, x => x.GetValue(parameters, null)));
+                    .ToDictionary(x => x.Name, x => System.Convert.ToString(x.GetValue(parameters, null))));
         }
 
         #endregion

@@ -78,7 +78,13 @@ namespace Castle.MonoRail.Framework
             Response.Redirect(url, false);
         }
 
-        public virtual void Process(IEngineContext engineContext, IControllerContext controllerContext)
+        // explicit, so that "Process" in a controller still names System.Diagnostics.Process
+        void IController.Process(IEngineContext engineContext, IControllerContext controllerContext)
+        {
+            RunAction(engineContext, controllerContext);
+        }
+
+        protected virtual void RunAction(IEngineContext engineContext, IControllerContext controllerContext)
         {
             Initialize(engineContext, controllerContext);
             engineContext.CurrentController = this;
