@@ -1,7 +1,5 @@
 using Rhino.ServiceBus;
 using Pridavex.VSA2.Model.Repositories;
-using Pridavex.VSA2.Model.Entities.Agents;
-using Pridavex.VSA2.Model.Entities;
 using Pridavex.VSA2.Model.Targets;
 using NHibernate;
 using Pridavex.SimpleServiceBus;

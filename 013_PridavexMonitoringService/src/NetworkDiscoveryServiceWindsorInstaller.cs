@@ -7,6 +7,7 @@ using Castle.Facilities.Logging;
 
 using Castle.MicroKernel;
 using Castle.MicroKernel.Registration;
+using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.MicroKernel.SubSystems.Conversion;
 using Castle.Windsor;
 using Castle.Components.Scheduler;
@@ -29,14 +30,12 @@ using Pridavex.VSA2.Commons.DomainEvents;
 using Pridavex.VSA2.Commons.Repositories;
 using Pridavex.VSA2.Model.Repositories;
 using Pridavex.VSA2.Commons.IoCHelpers;
-using Pridavex.VSA2.Commons.NHib;
 using Pridavex.VSA2.Commons.Nav;
 using Pridavex.VSA2.Commons.HttpModules;
 using Pridavex.VSA2.Commons.Scheduler;
                   
 using Pridavex.VSA2.ScriptBuilding;
 using Pridavex.VSA2.ScriptBuilding.Fluent;
-using Pridavex.VSA2.ScriptBuilding.Fluent.Helpers;
 
 using Pridavex.Monitoring.Service.AgentInstallation;
 using Pridavex.Monitoring.Service.Hotfixing;
@@ -74,12 +73,13 @@ namespace Pridavex.Monitoring.Service
 			
             container.Register(
                                 Component.For<NHibInitializer>().DependsOn(new { createSchema = true, createDictionaries = false })
+                                    .DependsOn(Dependency.OnValue("Properties", props.WithPrefix("nhibernate.")))
                                     .LifeStyle.Singleton,
 
                                 Component.For<IDeviceRepository>().ImplementedBy<DeviceRepository>().LifeStyle.Transient,
 
                                 AllTypes.Of<INHConfigureAware>()
-                                    .FromAssemblyNamed(thisAsmName).Configure(x => x.LifeStyle.Transient),
+                                    .FromAssemblyNamed(thisAsmName).Configure(x => x.LifeStyle.Transient).WithService.Base(),
 
 
 				Component.For<IScopedContext>().ImplementedBy<ManualVSAContext>().LifeStyle.PerThread,
@@ -113,7 +113,7 @@ namespace Pridavex.Monitoring.Service
                         .ImplementedBy<SystemScriptMaintainer>()
                         .DependsOn(new
                         {
-                            scriptFilePath = @"MvcControllers/agentListener/MessageFromScript.rails"
+                            callbackUrl = @"MvcControllers/agentListener/MessageFromScript.rails"
                         })
                         .LifeStyle.Transient,
 

@@ -7,28 +7,20 @@ namespace Pridavex.Monitoring.Service {
     using Castle.Facilities.Startable;
     using Castle.MicroKernel;
     using Castle.MicroKernel.Registration;
+    using Castle.MicroKernel.Resolvers.SpecializedResolvers;
     using Castle.Windsor;
     using Pridavex.Collector.Monitoring.Model;
     using Pridavex.Monitoring.Service.AgentRouting;
     using Pridavex.Monitoring.Service.Ping;
-    using Pridavex.Monitoring.Service.ScriptExecution;
     using Pridavex.SimpleServiceBus;
     using Pridavex.Utilities;
     using Pridavex.VSA2.AppServices;
     using Pridavex.VSA2.AppServices.AssemblyGeneration;
-    using Pridavex.VSA2.AppServices.EventGeneration;
-    using Pridavex.VSA2.AppServices.Management;
     using Pridavex.VSA2.AppServices.Messaging;
-    using Pridavex.VSA2.AppServices.NetworkGeneration;
     using Pridavex.VSA2.AppServices.Procedures;
-    using Pridavex.VSA2.AppServices.Reporting;
-    using Pridavex.VSA2.AppServices.Reporting.ReportOutput;
-    using Pridavex.VSA2.AppServices.Reporting.Runners;
     using Pridavex.VSA2.Commons.IoCHelpers;
     using Pridavex.VSA2.Commons.Utility;
-    using Pridavex.VSA2.Commons.Utility.SystemMonitor;
     using Pridavex.VSA2.Model;
-    using Pridavex.VSA2.Model.ScriptManagement;
     using log4net;
     using Microsoft.Practices.ServiceLocation;
     using Rhino.ServiceBus;
@@ -134,8 +126,10 @@ namespace Pridavex.Monitoring.Service {
                 set{ logger = value;}
             }
 
+            private WaitOnEnvironmentLauncher launcher;
+
             public void Start() {
-                var launcher = new WaitOnEnvironmentLauncher(6000, DeferredStart);
+                launcher = new WaitOnEnvironmentLauncher(6000, DeferredStart);
                 Logger.Info("Service started, lazy bootstrapping rest of application.");
                 launcher.Go();
             }
@@ -164,10 +158,13 @@ namespace Pridavex.Monitoring.Service {
 
             public void Stop() {
                 Logger.Info("Stopping...");
-                if (isFullDiscovery) {
+                if (launcher != null)
+                    launcher.Stop();
+                if (isFullDiscovery && scriptRouting != null) {
                     scriptRouting.Stop();
                 }
-                monitoring.Stop();
+                if (monitoring != null) // stopped before the database was ready
+                    monitoring.Stop();
                 Logger.Info("Stopped.");
             }
         }

@@ -12,6 +12,7 @@ namespace Pridavex.Monitoring.Service
         private int interval;
         private readonly Action deferredLaunch;
         private Thread waitThread;
+        private volatile bool stopped;
 
         public WaitOnEnvironmentLauncher(int interval, Action deferredLaunch)
         {
@@ -42,17 +43,26 @@ namespace Pridavex.Monitoring.Service
             }
         }
 
+        /// <summary>
+        /// Gives up waiting (the service stops before the database was ready).
+        /// </summary>
+        public void Stop()
+        {
+            stopped = true;
+        }
+
         public void Go()
         {
             waitThread = new Thread(() =>
                                         {
                                             var isReady = IsReady();
-                                            while (!isReady)
+                                            while (!isReady && !stopped)
                                             {
                                                 Thread.Sleep(interval);
                                                 isReady = IsReady();
                                             }
-                                            deferredLaunch();
+                                            if (!stopped)
+                                                deferredLaunch();
                                         });
             waitThread.Start();
         }

@@ -31,6 +31,12 @@ namespace Pridavex.VSA2.AppServices
 		{
 			return false;
 		}
+
+		// SQLite keeps a temporary table to its connection: bulk HQL on joined subclasses makes it on the session's own
+		public override bool? PerformTemporaryTableDDLInIsolation()
+		{
+			return false;
+		}
 	}
 
 	public class DateMonthName : ISQLFunction

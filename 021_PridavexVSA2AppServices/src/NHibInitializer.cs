@@ -45,12 +45,23 @@ namespace Pridavex.VSA2.AppServices
             set { properties = value; }
         }
 
+        // NHibernate 3.3's type cache is not safe for two configurations built at once
+        private static readonly object Building = new object();
+
         public ISessionFactory CreateConfigurationAndSessionFactory()
+        {
+            lock (Building)
+                return Create();
+        }
+
+        private ISessionFactory Create()
         {
             var cfg = new Configuration();
             cfg.SetProperty(Environment.Dialect, typeof(CustomizedMsSql2005Dialect).AssemblyQualifiedName);
             cfg.SetProperty(Environment.ConnectionDriver, typeof(SqlClientDriver).AssemblyQualifiedName);
             cfg.SetProperty(Environment.Hbm2ddlKeyWords, "none");
+            // a session keeps its connection: bulk HQL on joined subclasses fills a temporary table of the connection
+            cfg.SetProperty(Environment.ReleaseConnections, "on_close");
             foreach (var property in properties)
                 cfg.SetProperty(property.Key, property.Value);
             if (!properties.ContainsKey(Environment.ConnectionString) && !properties.ContainsKey(Environment.ConnectionStringName))

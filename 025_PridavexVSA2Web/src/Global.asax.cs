@@ -9,6 +9,7 @@ namespace Pridavex.VSA2.Web
     using Castle.MicroKernel;
     using Castle.MicroKernel.Facilities;
     using Castle.MicroKernel.Registration;
+    using Castle.MicroKernel.Resolvers.SpecializedResolvers;
     using Castle.Windsor;
     using Castle.MonoRail.WindsorExtension;
     using Commons;
@@ -187,15 +188,16 @@ namespace Pridavex.VSA2.Web
 
                 Component.For<NHibInitializer>()
                     .DependsOn(new { monitorOnly = false, exportSchema = true })
+                    .DependsOn(Dependency.OnValue("Properties", NHibernateSettings.FromAppSettings()))
                     .LifeStyle.Transient,
 
                 //For DateTime Kon and Koff, which is json serializer specific
                 Component.For<LocalDateTimeConverter>().LifeStyle.Singleton,
 
-                Component.For<UserNHSessionScoper>()
+                Component.For<INHSessionScoper, UserNHSessionScoper>().ImplementedBy<UserNHSessionScoper>()
                     .LifeStyle.Transient,
 
-                Component.For<ScopeEntityToUser>().LifeStyle.Singleton,
+                Component.For<INHConfigureAware, ScopeEntityToUser>().ImplementedBy<ScopeEntityToUser>().LifeStyle.Singleton,
 
                 Component.For<ScopeEntityToUser.EventHandler>().LifeStyle.Transient,
 
@@ -245,20 +247,20 @@ namespace Pridavex.VSA2.Web
                     .For<Consumes<FullAgentRosterUpdate>>().ImplementedBy<AgentCacheSubscriber>().LifeStyle.Transient,
 
                 AllTypes.Of(typeof(Consumes<>)).FromAssembly(controllerAssembly)
-                    .Configure(All=>All.LifeStyle.Transient),
+                    .Configure(All=>All.LifeStyle.Transient).WithService.Base(),
 
                 AllTypes.Of<IController>().FromAssembly(controllerAssembly)
                     .Configure(x => x.LifeStyle.Transient),
 
                 AllTypes.Of<IAppStartAware>().FromAssembly(controllerAssembly)
-                    .Configure(x => x.LifeStyle.Transient),
+                    .Configure(x => x.LifeStyle.Transient).WithService.Base(),
 
                 AllTypes.Of<INHConfigureAware>().FromAssembly(controllerAssembly)
-                    .Configure(x => x.LifeStyle.Transient),
+                    .Configure(x => x.LifeStyle.Transient).WithService.Base(),
 
                 //To get all the message handlers
                 AllTypes.Of<IMessageHandler<NavRequestMessage>>().FromAssembly(controllerAssembly)
-                    .Configure(x => x.LifeStyle.Transient),
+                    .Configure(x => x.LifeStyle.Transient).WithService.Base(),
 
                 AllTypes.Of<ViewComponent>().FromAssemblyNamed("Pridavex.VSA2.Commons")
                     .Configure(x => x.LifeStyle.Transient),
@@ -298,12 +300,12 @@ namespace Pridavex.VSA2.Web
                 AllTypes
                     .Of<IPartDefinitionProvider>()
                     .FromAssembly(controllerAssembly)
-                    .Configure(x => x.LifeStyle.Transient),
+                    .Configure(x => x.LifeStyle.Transient).WithService.Base(),
 
                 AllTypes.Of<IService>()
                     .FromAssembly(typeof(NHibInitializer).Assembly)
                     .WithService.FirstInterface()
-                    .Configure(x => x.LifeStyle.Transient.Unless(Component.ServiceAlreadyRegistered))
+                    .Configure(x => x.LifeStyle.Transient.OnlyNewServices())
                 );
 
             RegisterComponentsByConvention(container);
@@ -339,7 +341,7 @@ namespace Pridavex.VSA2.Web
             logger.Info("Adding external modules...");
             //Register for externally supplied IContainerAware HttpModules
             string binPath = System.IO.Path.Combine(Server.MapPath("~"), "bin");
-            var dlls = Directory.GetFiles(binPath, "pridavex.*.web*.dll");
+            var dlls = Array.FindAll(Directory.GetFiles(binPath, "*.dll"), dll => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(dll), @"^pridavex\..*\.web.*\.dll$", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
             foreach (var dll in dlls)
             {
                 logger.InfoFormat("Discovered '{0}", dll);

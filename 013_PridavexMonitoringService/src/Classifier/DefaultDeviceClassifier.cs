@@ -31,7 +31,7 @@ namespace Pridavex.Monitoring.Service.Classifier
                 return "Network";
 
             if (lowers.Contains("esx"))
-                return "Virtual Server/ESX";
+                return "Virtual Server/VMWare";
 
             if (lowers.Contains("mac "))
                 return "Computer/Mac";
@@ -52,7 +52,7 @@ namespace Pridavex.Monitoring.Service.Classifier
                 return "Mobile/Palm";
 
             if (lowers.Contains("android"))
-                return "Android";
+                return "Mobile/Android";
             
             if (lowers.Contains("symbian"))
                 return "Mobile";

@@ -1,6 +1,8 @@
 using Castle.Windsor;
 using Pridavex.VSA2.AppServices.Messaging;
 using Castle.MicroKernel;
+using Castle.MicroKernel.Registration;
+using Castle.MicroKernel.SubSystems.Configuration;
 
 namespace Pridavex.Monitoring.Service.ContainerConfiguration
 {

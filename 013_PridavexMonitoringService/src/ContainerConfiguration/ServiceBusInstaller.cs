@@ -1,5 +1,4 @@
 using System.Reflection;
-using Pridavex.VSA2.AppServices.Extensions;
 using Pridavex.VSA2.AppServices.Messaging;
 using Pridavex.VSA2.Commons.DomainEvents;
 using Pridavex.Monitoring.Service.DatabaseChannel;
@@ -18,6 +17,7 @@ using Rhino.ServiceBus.Sagas;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Castle.MicroKernel;
+using Castle.MicroKernel.SubSystems.Configuration;
 
 namespace Pridavex.Monitoring.Service.ContainerConfiguration
 {

@@ -1,5 +1,4 @@
 using Castle.Core.Logging;
-using Pridavex.Monitoring.Service.Collector;
 
 namespace Pridavex.Monitoring.Service.EnvironmentalCleanup
 {

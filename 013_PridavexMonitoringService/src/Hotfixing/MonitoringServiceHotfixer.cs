@@ -7,7 +7,6 @@ using Castle.Core.Logging;
 using Castle.MicroKernel.Lifestyle;
 using Castle.Windsor;
 using Pridavex.Commons.Utility.Paths;
-using Pridavex.Monitoring.Service.Properties;
 using Pridavex.Monitoring.Service.SystemScripts;
 using Pridavex.VSA2.AppServices.Procedures;
 using Pridavex.VSA2.AppServices.Saga;
@@ -27,6 +26,7 @@ namespace Pridavex.Monitoring.Service.Hotfixing
     public class MonitoringServiceHotfixer
     {
         private volatile bool updateInProgress = false;
+        private int scheduledProcedureId;
 
         private HotfixWatcher watcher;
 
@@ -123,9 +123,10 @@ namespace Pridavex.Monitoring.Service.Hotfixing
                     using (var tx = session.BeginTransaction())
                     {
                         //check if script is already scheduled
-                        if (baseScheduler.IsScheduled(session, VSADbProcedureScheduler.KServerId, script.Id))
+                        if (baseScheduler.IsScheduled(session, VSADbProcedureScheduler.KServerId, scheduledProcedureId))
                         {
                             logger.InfoFormat("A restart is already scheduled.");
+                            updateInProgress = false;
                             return;
                         }
 
@@ -136,7 +137,7 @@ namespace Pridavex.Monitoring.Service.Hotfixing
                         var installDir = Path.Combine(pridavexPath, "mvccontrollers\\knd\\service");
                         var updaterArgs = "\"Pridavex Network Discovery\" " + stagingPath + " " + installDir + " " + servicePath;
 
-                        paramScheduler.Schedule(VSADbProcedureScheduler.KServerId, script.Id, "KND: Update KND Service (PARAMETERS)", new Dictionary<string, string> { { "updaterPath", serviceUpdaterPath }, { "args", updaterArgs } });
+                        scheduledProcedureId = paramScheduler.Schedule(VSADbProcedureScheduler.KServerId, script.Id, "KND: Update KND Service (PARAMETERS)", new Dictionary<string, string> { { "updaterPath", serviceUpdaterPath }, { "args", updaterArgs } });
                         logger.Info("Scheduled update for monitoring service");
                         tx.Commit();
                     }
@@ -155,6 +156,7 @@ namespace Pridavex.Monitoring.Service.Hotfixing
                 {
                 }
             }
+            updateInProgress = false;
         }
     }
 }

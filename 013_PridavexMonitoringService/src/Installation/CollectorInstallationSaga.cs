@@ -7,6 +7,7 @@ using Pridavex.VSA2.Commons.IoCHelpers;
 using Pridavex.VSA2.Commons.Utility;
 using Pridavex.VSA2.Model.Targets;
 using Pridavex.VSA2.Model.Messages;
+using Pridavex.VSA2.Commons.Collector.Messages;
 using log4net;
 using NHibernate;
 using NHibernate.Linq;

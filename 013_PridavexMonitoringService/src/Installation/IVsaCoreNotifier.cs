@@ -1,6 +1,5 @@
 using Pridavex.VSA2.Commons;
 using Pridavex.VSA2.Commons.Collector.Messages;
-using Pridavex.VSA2.Model.UserFilters;
 
 namespace Pridavex.Monitoring.Service.Installation
 {

@@ -1,8 +1,6 @@
 using System.Linq;
 using Pridavex.VSA2.Commons.IoCHelpers;
 using Pridavex.VSA2.Commons.NHibernate;
-using Pridavex.VSA2.Commons.Profiles;
-using Pridavex.VSA2.Commons.Profiles.Maintenance;
 using Pridavex.VSA2.Model.Profiles;
 using Pridavex.VSA2.Model.Targets;
 using NHibernate.Linq;

@@ -12,6 +12,8 @@ namespace Pridavex.Monitoring.Service.Management
         {
             Uri queueUrl = new Uri(queueName);
             var queuePath = MsmqUtil.GetQueuePath(new Endpoint { Uri = queueUrl }).QueuePath;
+            if (Type.GetType("Mono.Runtime") != null)
+                return; // no MSMQ under Mono: the bus keeps each queue as a folder, made when first used
             CreateQueueAndSubQueuesIfNotExists(queuePath, queueType);
         }
 

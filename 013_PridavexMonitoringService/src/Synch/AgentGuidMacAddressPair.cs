@@ -1,4 +1,3 @@
-using Pridavex.VSA2.Model.Enterprise._20.AgentDb;
 
 namespace Pridavex.Monitoring.Service.Synch
 {

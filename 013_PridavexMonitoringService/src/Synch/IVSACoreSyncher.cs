@@ -8,7 +8,6 @@ namespace Pridavex.Monitoring.Service.Synch
 {
     using System;
 
-    using Pridavex.Utilities.NHibernate;
     using Pridavex.VSA2.Model.Services;
 
     public interface IVSACoreSyncher

@@ -1,19 +1,15 @@
 using System.Collections.Generic;
 using Castle.Components.Scheduler;
 using Castle.Core.Logging;
-using Pridavex.Monitoring.Service.AgentInstallation.Handlers;
 using Pridavex.VSA2.Commons;
 using Pridavex.VSA2.Commons.Entity;
-using Pridavex.Utilities.NHibernate;
 using Pridavex.VSA2.Commons.Utility;
 using Pridavex.VSA2.Model;
-using Pridavex.VSA2.Model.Interfaces;
 using Pridavex.VSA2.Model.Services;
 using Pridavex.VSA2.Model.Targets;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Linq;
-using Pridavex.VSA2.ModelExtensions;
 
 namespace Pridavex.Monitoring.Service.Synch
 {

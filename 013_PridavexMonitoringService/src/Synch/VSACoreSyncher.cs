@@ -5,7 +5,6 @@ using Castle.Components.Scheduler;
 using Castle.Windsor;
 using Pridavex.Monitoring.Service.Classifier;
 using Pridavex.Monitoring.Service.Maintenance;
-using Pridavex.VSA2.Commons.BootStrapper;
 using Pridavex.VSA2.Commons.IoCHelpers;
 using Pridavex.VSA2.Commons.NHibernate;
 using Pridavex.VSA2.Commons.Synch;
@@ -19,7 +18,6 @@ using NHibernate.Criterion;
 using NHibernate.Linq;
 using NHibernate.Transform;
 using NHibernate.Validator.Exceptions;
-using SyncServices;
 
 namespace Pridavex.Monitoring.Service.Synch
 {

@@ -22,7 +22,7 @@ namespace Pridavex.Monitoring.Service.SystemScripts
             const string oldCollectorServicePath = @"#agentInstallDir#\..\knetcollector\Pridavex.Collector.exe";
             var collectorServiceBinPath = Path.Combine(collectorPath, @"Pridavex.Collector.exe -service");
 
-            return ScriptManagement.Build.Script("DISCOVERY: Update Collector")
+            return Build.Script("DISCOVERY: Update Collector")
                 // define the script variables and directories
                 .SetVar("agentInstallDir").To(Get.InstallDir())
                 .SetVar("collectorServiceBinPath").To(collectorServiceBinPath)

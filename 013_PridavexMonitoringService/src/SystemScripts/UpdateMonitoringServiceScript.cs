@@ -24,7 +24,7 @@ namespace Pridavex.Monitoring.Service.SystemScripts
 
         public override VSA2.ScriptBuilding.Fluent.BuildRoot Create(ScriptBuildContext context)
         {
-            return ScriptManagement.Build.Script("KAM: Update Kam Service")
+            return Build.Script("KAM: Update Kam Service")
                 .SetVar("rootPridavexPath").To(serviceContext.ServiceRootPath)
                 .ExecuteShellCommand("#updaterPath# #args#", RunAs.System)
                 .EndScript();

@@ -1,5 +1,3 @@
-using Pridavex.AppServices.ServiceLocation;
-using Pridavex.Utilities.Location.Windows;
 using Pridavex.VSA2.AppServices;
 
 namespace Pridavex.Monitoring.Service.Tests

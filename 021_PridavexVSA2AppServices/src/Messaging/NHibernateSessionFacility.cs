@@ -29,7 +29,7 @@ namespace Pridavex.VSA2.AppServices.Messaging
                 Component.For<IJobModule>().ImplementedBy<NHibernateSessionJobModule>().LifeStyle.Singleton,
 				Component.For<IContainerValue<ISession>>().ImplementedBy<ContainerValue<ISession>>().LifeStyle.Is(lifestyle),
 				Component.For<INHSessionContext, IWritableNHSessionContext>().ImplementedBy<NHSessionContext>().LifeStyle.Transient,
-				Component.For<ISession>().UsingFactoryMethod<ISession>(x => x.Resolve<INHSessionContext>().Current).LifeStyle.Transient,
+				Component.For<ISession>().UsingFactoryMethod<ISession>(x => x.Resolve<INHSessionContext>().Current, true).LifeStyle.Transient, // the unit of work owns the session
 				Component.For(typeof(ISagaPersister<>)).ImplementedBy(typeof(NHibSagaPersister<>)).LifeStyle.Transient
 			);
 		}

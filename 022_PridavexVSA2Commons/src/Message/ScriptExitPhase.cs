@@ -4,6 +4,7 @@ namespace Pridavex.VSA2.Commons.Message
     {
         If,
         Then,
-        Else
+        Else,
+        Main
     }
 }

@@ -4,6 +4,11 @@ namespace Pridavex.VSA2.Model.Site
 {
     public class SiteStatus
     {
+        public SiteStatus()
+        {
+            DeployableCollectorVersion = new AppVersion(0, 0, 0, 0);
+        }
+
         public virtual int Id { get; set; }
 
         /// <summary>

@@ -71,7 +71,9 @@ namespace Pridavex.VSA2.Model.Targets
 
         public virtual string PhysicalAddress { get; set; }
 
-        public virtual ComputerPlatform ComputerPlatform { get; set; }
+        private ComputerPlatform computerPlatform;
+        // NHibernate loads a device without a collector role with no platform component
+        public virtual ComputerPlatform ComputerPlatform { get { return computerPlatform ?? (computerPlatform = new ComputerPlatform { Device = this }); } set { computerPlatform = value; } }
 
         public virtual string LegacyFullName { get { return Name + "." + OwningAgent.MachineGroup.ReverseFullPath; } protected set { } }
 

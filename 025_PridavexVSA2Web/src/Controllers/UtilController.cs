@@ -15,7 +15,7 @@ namespace Pridavex.VSA2.Web.Controllers
         [return: JSONReturnBinder]
         public DateTime GetUserTime()
         {
-            return DateTime.Now;
+            return converter.FromKServerTimeToUserTime(DateTime.Now);
         }
 
         [return: JSONReturnBinder]

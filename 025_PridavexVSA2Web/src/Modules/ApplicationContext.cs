@@ -1,4 +1,3 @@
-using Rhino.ServiceBus.Hosting;
 using Castle.Facilities.FactorySupport;
 using Castle.Windsor;
 using Castle.MonoRail.Views.Brail;

@@ -1,10 +1,10 @@
 using Pridavex.VSA2.Commons.Nav;
-using Rhino.ServiceBus.Hosting;
+using Pridavex.VSA2.Commons.Message;
 
 
 namespace Pridavex.VSA2.Web.Modules
 {
-    public class SecurityMonitoringNav
+    public class SecurityMonitoringNav : IMessageHandler<NavRequestMessage>
     {
         public void Handle( NavRequestMessage msg )
         {

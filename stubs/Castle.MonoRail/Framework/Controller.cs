@@ -119,7 +119,7 @@ namespace Castle.MonoRail.Framework
                 return;
             }
 
-            if (method.ReturnParameter.IsDefined(typeof(JSONReturnBinderAttribute), true))
+            if (method.ReturnParameter.IsDefined(typeof(JSONReturnBinderAttribute), false)) // Mono fails on inherit for return parameters
             {
                 CancelView();
                 Response.ContentType = "application/json";

@@ -2,10 +2,7 @@ namespace Pridavex.VSA2.Web.Controllers.Global
 {
     using Castle.MonoRail.Framework;
     using Model;
-    using Model.Data;
-    using Model.DataSync;
     using Model.Targets;
-    using Model.Targets.Snmp;
     using NHibernate;
     using NHibernate.Criterion;
     

@@ -6,7 +6,6 @@ using NHibernate;
 using NHibernate.Linq;
 using NHibernate.Validator.Constraints;
 using Pridavex.VSA2.Commons;
-using Pridavex.VSA2.Commons.Extensions;
 using Pridavex.VSA2.Model;
 
 namespace Pridavex.VSA2.Web.Controllers.Profile

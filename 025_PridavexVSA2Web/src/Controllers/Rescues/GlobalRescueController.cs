@@ -1,7 +1,6 @@
 using Castle.Core.Logging;
 using Castle.MonoRail.Framework;
 using Pridavex.Commons.VSA.Utility;
-using Pridavex.VSA2.Commons.Extensions;
 using System.Linq;
 
 namespace Pridavex.VSA2.Web.Controllers.Rescues

@@ -74,7 +74,7 @@ namespace Pridavex.VSA2.Web.Controllers.TechSupport
 
         private string GetPridavexLogsPath()
         {
-            return Path.Combine(pridavexPaths.GetPathPridavexRoot(), @"MvcControllers\Service\logs");
+            return Path.Combine(pridavexPaths.GetPathPridavexRoot(), "MvcControllers", "Service", "logs");
         }
     }
 }

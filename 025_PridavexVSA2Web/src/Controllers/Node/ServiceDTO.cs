@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace Pridavex.VSA2.Web.Controllers.Node
+{
+    public class ServiceDTO
+    {
+		[JsonProperty("id")]
+		public long Id { get; set; }
+
+		[JsonProperty("name")]
+        public string Name { get; set; }
+    }
+}
