@@ -45,11 +45,17 @@ namespace Pridavex.NetworkDiscovery.CommandLineUtility
         private static IEnumerable<Type> GetTypesImplementingPluginInterface()
         {
             return (from s in GetPridavexAssemblies()
-                    from p in s.GetTypes() 
+                    from p in GetLoadableTypes(s) 
                     where IsCommandLinePlugin(p)
                     select p);
         }
         
+        private static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+        {
+            try { return assembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); }
+        }
+
         private static bool IsCommandLinePlugin(Type p)
         {
             var pluginInterface = typeof (ICommandPlugin);

@@ -8,7 +8,5 @@ namespace Rhino.Commons
         bool IsInActiveTransaction { get; }
 
         RhinoTransaction BeginTransaction();
-
-        void Flush();
     }
 }

@@ -36,11 +36,6 @@ namespace Rhino.Commons
             return new NHibernateTransactionAdapter(session.BeginTransaction());
         }
 
-        public void Flush()
-        {
-            session.Flush();
-        }
-
         internal void IncrementUsages()
         {
             usageCount++;

@@ -17,26 +17,6 @@ namespace Rhino.Commons
             sessionFactory = factory;
         }
 
-        public static ISessionFactory SessionFactory
-        {
-            get { return sessionFactory; }
-        }
-
-        public static bool IsStarted
-        {
-            get { return current != null; }
-        }
-
-        public static IUnitOfWork Current
-        {
-            get
-            {
-                if (current == null)
-                    throw new InvalidOperationException("You are not in a unit of work");
-                return current;
-            }
-        }
-
         public static ISession CurrentSession
         {
             get

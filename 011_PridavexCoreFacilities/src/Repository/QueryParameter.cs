@@ -18,11 +18,6 @@ namespace Pridavex.CoreFacilities.Repository
             this.type = type;
         }
 
-        public QueryParameter(string name, object value)
-            : this(name, value, null)
-        {
-        }
-
         public string Name
         {
             get { return name; }

@@ -44,11 +44,6 @@ namespace Pridavex.CoreFacilities.Repository
             return InternalRepository.FindAll(criteria);
         }
 
-        public static IList<T> FindAll(Order order, params ICriterion[] criteria)
-        {
-            return InternalRepository.FindAll(order, criteria);
-        }
-
         public static IList<T> FindAll(DetachedCriteria criteria, params Order[] orders)
         {
             return InternalRepository.FindAll(criteria, orders);

@@ -1,6 +1,8 @@
 using System;
+using Castle.Facilities.FactorySupport;
 using Castle.Windsor;
 using Pridavex.Monitoring.Service;
+using Pridavex.Monitoring.Service.ContainerConfiguration;
 using Pridavex.Monitoring.Service.DatabaseMigrations;
 using Pridavex.VSA2.AppServices;
 using Pridavex.VSA2.Commons.NHibernate;
@@ -61,9 +63,11 @@ namespace Pridavex.NetworkDiscovery.CommandLineUtility.ClassificationMigrator
         private static WindsorContainer BootstrapApplication()
         {
             var container = new WindsorContainer();
+            container.AddFacility<FactorySupportFacility>();
+            container.Install(new NHibernateInstaller());
 
             // Configure Application Settings... 
-            var configurationProperties = new ConfigProperties();
+            var configurationProperties = ConfigProperties.Load("properties.txt");
             container.Install(new NetworkDiscoveryServiceWindsorInstaller(configurationProperties));
             container.Resolve<NHibInitializer>().CreateConfigurationAndSessionFactory();
             return container;

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Threading;
-using Pridavex.VSA2.AppServices.Serialization;
 using Pridavex.VSA2.Commons.Utility;
+using Pridavex.VSA2.Commons.Versioning;
 using Pridavex.Commons.Utility.Paths;
 
 namespace Pridavex.NetworkDiscovery.CommandLineUtility.CollectorHotfix
@@ -14,7 +14,7 @@ namespace Pridavex.NetworkDiscovery.CommandLineUtility.CollectorHotfix
             String pridavexRoot = PridavexPaths.GetPathPridavexRoot();
             Console.WriteLine("Pridavex Install Root: {0}", pridavexRoot);
 
-            string pkgManiFest = Path.Combine(pridavexRoot, @"WebPages\ManagedFiles\VSAHiddenFiles\Collector\files\pkg-manifest.xml");
+            string pkgManiFest = Path.Combine(PridavexPaths.GetPathVSAHiddenFiles(), @"Collector\files", "pkg-manifest.xml");
             Console.WriteLine("Package Manifest File: {0}", pkgManiFest);
 
             string tempFile = Path.GetTempFileName();
@@ -38,11 +38,8 @@ namespace Pridavex.NetworkDiscovery.CommandLineUtility.CollectorHotfix
         private static void ModifyPackageManifest(string packageManifest)
         {
             AppVersion fauxVersion = new AppVersion(999,999,999,999);
-            XmlMessageSerializer serializer = new XmlMessageSerializer();
-            string xml = serializer.Serialize(fauxVersion);
-
-            Console.WriteLine("Writing The Following to {0}: \n{1}", packageManifest, xml);
-            File.WriteAllText(packageManifest, xml);
+            new VersionFileReaderWriter().Write(packageManifest, fauxVersion);
+            Console.WriteLine("Wrote The Following to {0}: \n{1}", packageManifest, File.ReadAllText(packageManifest));
         }
     }
 }

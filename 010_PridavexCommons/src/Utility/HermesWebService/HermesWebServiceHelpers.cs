@@ -41,6 +41,14 @@ namespace Pridavex.Commons.Utility.HermesWebService {
 		}
 
 		/// <summary>
+		/// The duplex call for a caller that knows only its app session: no admin id, the default partition.
+		/// </summary>
+		public static string[] MakeMessageSysWSDuplexCall(string dataPayload, string conduitName, string assemblyName, string className,
+		                                                  short messagePriority, int currAppSessionId) {
+			return MakeMessageSysWSDuplexCall(dataPayload, conduitName, assemblyName, className, messagePriority, currAppSessionId, 0, null);
+		}
+
+		/// <summary>
 		/// Posts the message and waits for the reply, the string array the service returns (first
 		/// item the status). A call that cannot be made or answered gives { "FAILURE", reason }.
 		/// </summary>
