@@ -1,5 +1,4 @@
 using System;
-using System.Windows;
 using Pridavex.AppFoundation;
 using Pridavex.AppFoundation.Common;
 using Pridavex.AppFoundation.Presentation;

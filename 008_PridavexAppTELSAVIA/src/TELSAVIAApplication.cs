@@ -19,16 +19,13 @@ using NHibernate.Driver;
 using NHibernate.Connection;
 using Pridavex.NHib.Repository;
 using Pridavex.NHib.OldUnitOfWork;
-using NHibernate.Caches.SysCache2;
 using Pridavex.Web;
-using Pridavex.NHib.Hbm.Mapper;
 
 using Pridavex.Model.Antivirus;
 using Pridavex.Model.Antivirus.Alarm;
 
 using NHibernate.Id.Enhanced;
 using Pridavex.CoreFacilities.Repository;
-using Pridavex.CoreFacilities.Repository.Configuration;
 using System.Reflection;
 using Pridavex.Service.Impl;
 using Pridavex.Service.ScheduledTasks;
@@ -93,10 +90,13 @@ namespace Pridavex.App.TELSAVIA
             cfg.SetProperty("connection.provider", typeof(DriverConnectionProvider).FullName);
             cfg.SetProperty("connection.connection_string", new StoredCredentialsConnectionInfoBuilder().ConnectionString);
             cfg.SetProperty("show_sql", "true");
-            cfg.SetProperty("cache.provider_class", typeof(SysCacheProvider).AssemblyQualifiedName);
             cfg.SetProperty("adonet.batch_size", "50");
-            cfg.SetProperty("cache.use_second_level_cache", "true");
+            cfg.SetProperty("cache.use_second_level_cache", "false");
             cfg.SetProperty("query.substitutions", "true 1, false 0");
+            // Application settings "nhibernate.<property>" override the properties above (e.g. SQLite for a run here).
+            foreach (string key in System.Configuration.ConfigurationManager.AppSettings.AllKeys)
+                if (key.StartsWith("nhibernate."))
+                    cfg.SetProperty(key.Substring("nhibernate.".Length), System.Configuration.ConfigurationManager.AppSettings[key]);
             cfg.AddAssembly(System.Reflection.Assembly.GetAssembly(typeof(Pridavex.Model.Agent)));
 
             // Register our entity assembly

@@ -2,6 +2,14 @@ namespace Pridavex.Model
 {
     public class LicenseByGroup
     {
+        /// <summary>
+        /// The product a group's seat limit (LicenseType) applies to.
+        /// </summary>
+        public enum GroupLicenseType
+        {
+            Antivirus = 1
+        }
+
         private string _GroupId;
         private int _LicenseType;
         /// <summary>

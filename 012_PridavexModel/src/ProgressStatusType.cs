@@ -37,5 +37,8 @@ namespace Pridavex.Model
         SentToEndpoint = 29,
         UNDONE = 30,
         Unknown = 31,
+        InProgress = 32,
+        OutOfDate = 33,
+        Success = Completed,
     }
 }

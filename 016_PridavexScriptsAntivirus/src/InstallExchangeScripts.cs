@@ -16,13 +16,13 @@ namespace Pridavex.Scripts.Antivirus
         #region IStaticScript Members
 
         /// <summary>
-        /// Returns a single zero entry, so this handler claims no real script ID of its own.
+        /// Returns no entry, so this handler claims no script ID.
         /// </summary>
         public int[] MatchingScriptIDs
         {
             get 
             {
-                int[] ret = new int[1];
+                int[] ret = new int[0];
                 return ret;
             }
         }

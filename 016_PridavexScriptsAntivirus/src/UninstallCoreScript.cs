@@ -4,17 +4,13 @@ using Pridavex.Service.Scripting;
 using Pridavex.Service.Impl;
 using Pridavex.Service.Attributes;
 using Pridavex.Service;
-using Pridavex.Service.Logging;
 using Pridavex.Service.TELSAVIA;
 using Pridavex.Model;
 using NHibernate.Criterion;
 using Pridavex.Model.Scripting;
-using Pridavex.Model.Util;
 using System.Diagnostics.CodeAnalysis;
 using Pridavex.Model.Antivirus;
-using Pridavex.Service.Entity;
 using Pridavex.Model.Scripting.Builder;
-using Pridavex.Service.UI.Data;
 
 namespace Pridavex.Scripts.Antivirus
 {

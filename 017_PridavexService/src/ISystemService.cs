@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Pridavex.DataAccess;
+using Pridavex.Commons.Utility.ConnectionString;
 
 namespace Pridavex.Service {
     /// <summary>

@@ -7,7 +7,6 @@ namespace Pridavex.Service
 	using System.Reflection;
 
 	using Pridavex.CoreFacilities;
-	using Pridavex.Model.Interface;
 	using Pridavex.Model.Session;
 	using Pridavex.Service.Impl;
 
@@ -48,6 +47,9 @@ namespace Pridavex.Service
 				if (type.IsClass && type.Name.EndsWith("Service"))
 				{
 					var interfaceType = type.GetInterface("I" + type.Name);
+					// The TELSAVIA services implement their interfaces under the older KES prefix.
+					if (interfaceType == null && type.Name.StartsWith("TELSAVIA"))
+						interfaceType = type.GetInterface("IKES" + type.Name.Substring("TELSAVIA".Length));
 					if (interfaceType != null)
 					{
 						AddNHibernateService(interfaceType, type);

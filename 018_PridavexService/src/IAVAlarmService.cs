@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Pridavex.Model;
 using Pridavex.Model.Antivirus.Alarm;
-using Pridavex.Model.Antivirus.Alert;
 using Pridavex.Model.Session;
 using Pridavex.CoreFacilities.Repository;
 using Pridavex.Service.Attributes;

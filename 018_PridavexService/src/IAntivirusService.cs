@@ -5,7 +5,6 @@ using Pridavex.Model.Antivirus;
 using Pridavex.Model.Antivirus.Session;
 using Pridavex.Model.Session;
 using Pridavex.CoreFacilities.Repository;
-using Pridavex.CoreFacilities.Audit;
 using Pridavex.DataAccess;
 using Pridavex.Service.Attributes;
 

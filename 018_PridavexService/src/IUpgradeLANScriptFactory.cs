@@ -1,5 +1,4 @@
 using Pridavex.Model;
-using Pridavex.Utilities.Telsavia;
 using Pridavex.Model.Antivirus;
 using System.Web;
 using Pridavex.Service.TELSAVIA.Impl;
@@ -8,8 +7,6 @@ using log4net;
 using Pridavex.Service;
 using Pridavex.Service.Attributes;
 using Pridavex.Service.Impl;
-using Pridavex.Utilities.Logging;
-using Pridavex.Utilities.Config;
 
 namespace Pridavex.Service
 {	

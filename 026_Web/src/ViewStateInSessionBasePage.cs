@@ -9,7 +9,15 @@ public class ViewStateInSessionBasePage : Page
     {
         get
         {
-            return new MySessionPageStatePersister(this);
+            try
+            {
+                return new MySessionPageStatePersister(this);
+            }
+            catch (System.NotImplementedException)
+            {
+                // Mono's SessionPageStatePersister is not implemented: keep view state in the page.
+                return base.PageStatePersister;
+            }
         }
     }
 } 

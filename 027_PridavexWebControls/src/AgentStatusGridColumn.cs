@@ -182,7 +182,7 @@ namespace Pridavex.Web.Controls
                 
                 // Defaults apply when the data item is null: Offline state, empty id, and the
                 // Never image chosen below.
-                ConnectionStateType statusType = ConnectionStateType.Offline;
+                ConnectionStateType statusType = ConnectionStateType.Disconnected;
                 string agentId = "";
                 object o = inItem.DataItem;
                 string currentUser = "";
@@ -267,31 +267,31 @@ namespace Pridavex.Web.Controls
                 {
                     switch (statusType)
                     {
-                        case ConnectionStateType.Never:
+                        case ConnectionStateType.NeverCheckedIn:
                             imageString = NeverImage;
                             break;
-                        case ConnectionStateType.Offline:
+                        case ConnectionStateType.Disconnected:
                             imageString = OfflineImage;
                             userTime = DateTime.Now.ToUniversalTime();
                             userTime = userTime.AddMinutes(-tzOffset);
                             string.Format("Agent is offline since {0}\nTime at agent: {1}{2}",
                             String.Format("{0:r}", lastActiveTime), userTime, extraMessage.Replace("&#39;", "'"));
                             break;
-                        case ConnectionStateType.Online:
+                        case ConnectionStateType.Connected:
                             imageString = OnlineImage;
                             userTime = DateTime.Now.ToUniversalTime();
                             userTime = userTime.AddMinutes(-tzOffset);
                             string.Format("Agent is online\nTime at agent: {1}{2}",
                             currentUser.Replace("&#39;", "'"), userTime, extraMessage.Replace("&#39;", "'"));
                             break;
-                        case ConnectionStateType.UserLoggedIn:
+                        case ConnectionStateType.LoggedIn:
                             imageString = UserLoggedInImage;
                             userTime = DateTime.Now.ToUniversalTime();
                             userTime = userTime.AddMinutes(-tzOffset);
                             string.Format("{0} - currently logged in\nTime at agent: {1}{2}",
                             currentUser.Replace("&#39;", "'"), userTime, extraMessage.Replace("&#39;", "'"));
                             break;
-                        case ConnectionStateType.UserIdle:
+                        case ConnectionStateType.Idle:
                             imageString = IdleImage;
                             userTime = DateTime.Now.ToUniversalTime();
                             userTime = userTime.AddMinutes(-tzOffset);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Data;
 using System.Web.UI.WebControls;
 using Iesi.Collections.Generic;

@@ -269,6 +269,7 @@ namespace Pridavex.Model.Antivirus
             CanUpgrade,
             RequireExchangeLicense,
             NoAntivirusInstalled = 8,
+            NotAvailable = 9,
         }
 
         public virtual CanInstallAVFeatureStatus GetCanInstallAVFeatureStatus(

@@ -266,6 +266,15 @@ namespace Pridavex.Model.Query
             return expr.ToDetachedCriteria();
         }
 
+        /// <summary>
+        /// The expression as a criterion on T itself (for DetachedCriteria.For&lt;T&gt;().Add): the
+        /// ids of the T rows it selects.
+        /// </summary>
+        public static implicit operator AbstractCriterion(QueryBuilder<T> expr)
+        {
+            return Subqueries.PropertyIn("id", expr.ToDetachedCriteria("matching").SetProjection(Projections.Id()));
+        }
+
         public override bool Equals(object obj)
         {
             return ReferenceEquals(this, obj);

@@ -5,6 +5,6 @@ namespace Pridavex.Model.Session
         GreaterThan = 1,
         LessThan = 2,
         EqualTo = 3,
-        AnyState = 4,
+        AnyState = Disable,
     }
 }

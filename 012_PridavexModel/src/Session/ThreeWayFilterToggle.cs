@@ -3,6 +3,6 @@ namespace Pridavex.Model.Session {
         Disabled = 0,
         Matches = 1,
         NotMatches = 2,
-        AnyState = 3,
+        AnyState = Disabled,
     }
 }

@@ -1,6 +1,5 @@
 using Pridavex.DataAccess;
 using Pridavex.Model;
-using Pridavex.Model.App;
 using Pridavex.Model.Session;
 using NHibernate;
 using NHibernate.Criterion;

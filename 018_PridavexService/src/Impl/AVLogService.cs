@@ -7,7 +7,6 @@ using Pridavex.Model.Antivirus;
 using Pridavex.Model.Antivirus.Alarm;
 using Pridavex.Service.Attributes;
 using Pridavex.CoreFacilities.Repository;
-using Pridavex.CoreFacilities.Entity;
 using Pridavex.Model.Query;
 using Rhino.Commons;
 using NHibernate;
@@ -316,7 +315,7 @@ namespace Pridavex.Service.Impl
                 if ((avClientEvent.AVFeature.AlarmSets.Count > 0) && (ClientEventCodeToAlarmRule.ContainsKey((int)avClientEvent.Code)) && (!agentHasAlarmsSuspended))
                 {
                     if (avClientEvent.AVFeature.InstallStatus == InstallStatusType.Installed
-                        || avClientEvent.Code == 10102)     // client has reset ops alarms.
+                        || avClientEvent.Code == AVClientEventCode.AVGRemovedByUser)     // client has reset ops alarms.
                     {
                         IAVAlarmRule alarmRule = ClientEventCodeToAlarmRule[(int)avClientEvent.Code];
 

@@ -1,7 +1,6 @@
 using System;
 using Pridavex.CoreFacilities.Repository;
 using Pridavex.Model.Antivirus;
-using Pridavex.Model.Antivirus.AVProfile;
 using Pridavex.Service.Attributes;
 using Pridavex.Service;
 using Pridavex.Repositories;

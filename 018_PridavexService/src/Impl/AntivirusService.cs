@@ -7,6 +7,7 @@ namespace Pridavex.Service.Impl {
     using System.Text;
     using System.Web;
     using Pridavex.CoreFacilities.Repository;
+    using Pridavex.CoreFacilities.Repository.Transform;
     using Pridavex.DataAccess;
     using Pridavex.Model;
     using Pridavex.Model.Antivirus;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Pridavex.Service;
-using Pridavex.NHib.Persist;
 using Pridavex.Service.Attributes;
 using NHibernate.Criterion;
 using Pridavex.Model.Antivirus;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Pridavex.Model.Antivirus;
 using Pridavex.Model;
-using Pridavex.Model.Antivirus.Operation;
 
 namespace Pridavex.Service.TELSAVIA
 {

@@ -18,7 +18,9 @@ namespace Pridavex.VSA2.Commons.Versioning
 
         public AppVersion Read(string filename)
         {
-            var root = XDocument.Load(filename).Root;
+            XElement root;
+            using (var stream = File.OpenRead(filename))
+                root = XDocument.Load(stream).Root;
             var versionText = root.Attribute("version") != null
                 ? root.Attribute("version").Value
                 : root.Descendants("version").First().Value;

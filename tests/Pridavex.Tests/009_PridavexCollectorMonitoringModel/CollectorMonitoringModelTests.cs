@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using FluentNHibernate.Cfg;
+using NHibernate.Cfg;
+using NHibernate.Tool.hbm2ddl;
+using Pridavex.Collector.Monitoring.Model;
 using Newtonsoft.Json;
 using Pridavex.Collector.Monitoring.Model.Messages;
 using ProtoBuf;
@@ -35,6 +39,48 @@ namespace Pridavex.Tests.P009
 
             var settings = new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Utc };
             Assert.Equal(JsonConvert.SerializeObject(original, settings), JsonConvert.SerializeObject(copy, settings));
+        }
+
+        [Fact]
+        public void TheLocalModelMapsAndSavesOnSqlite()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "p009-" + Guid.NewGuid().ToString("N") + ".db");
+            var cfg = new Configuration()
+                .SetProperty(NHibernate.Cfg.Environment.Dialect, typeof(NHibernate.Dialect.SQLiteDialect).AssemblyQualifiedName)
+                .SetProperty(NHibernate.Cfg.Environment.ConnectionDriver, typeof(NHibernate.Driver.MonoSqliteDriver).AssemblyQualifiedName)
+                .SetProperty(NHibernate.Cfg.Environment.ConnectionString, "Data Source=" + db + ";Version=3");
+            var factory = Fluently.Configure(cfg)
+                .Mappings(m => m.FluentMappings.AddFromAssemblyOf<DeviceMapping>())
+                .ExposeConfiguration(c => new SchemaExport(c).Create(false, true))
+                .BuildSessionFactory();
+            var device = new Device { Name = "printer", IpAddress = "10.0.0.9", LastSeen = new DateTime(2020, 1, 2) };
+            device.OS.OSName = "Linux";
+            var task = new NMapTask { Id = Guid.NewGuid(), Name = "scan", CommandLine = "-O", Assignments = new Dictionary<Guid, PerDeviceTaskAssignment>() };
+            try
+            {
+                using (var session = factory.OpenSession())
+                using (var tx = session.BeginTransaction())
+                {
+                    session.Save(device);
+                    task.AssignDevice(device);
+                    session.Save(task);
+                    tx.Commit();
+                }
+
+                using (var session = factory.OpenSession())
+                {
+                    var saved = Assert.IsType<NMapTask>(session.Get<PerDeviceTask>(task.Id));
+                    Assert.Equal("-O", saved.CommandLine);
+                    var assigned = saved.Assignments[device.Id].Device;
+                    Assert.Equal("printer", assigned.Name);
+                    Assert.Equal("Linux", assigned.OS.OSName);
+                }
+            }
+            finally
+            {
+                factory.Dispose();
+                File.Delete(db);
+            }
         }
 
         // fills every member the contract carries with a value other than its default

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
@@ -7,6 +8,7 @@ using Newtonsoft.Json;
 using NHibernate;
 using NHibernate.Cfg;
 using NHibernate.Impl;
+using Pridavex.Tests.P010;
 using Pridavex.VSA2.Commons.ExtJSHelpers;
 using Pridavex.VSA2.Commons.NHibernate;
 using Pridavex.VSA2.Commons.Synch;
@@ -113,6 +115,39 @@ namespace Pridavex.Tests.P022
             Assert.Equal("Last time the device answered", grid.Tooltip);
             Assert.Equal("{\"name\":\"LastSeen\",\"type\":\"date\"}", JsonConvert.SerializeObject(column.GetJsonField()));
             Assert.Equal(seen, column.Extract(new MachineRow { LastSeen = seen }));
+        }
+
+        public class PathLocatorRun : MarshalByRefObject
+        {
+            public string[] Paths()
+            {
+                var locator = new PridavexPathLocator();
+                return new[] { locator.GetPathKserver(), locator.GetPathVSAHiddenFiles(), locator.GetPathUnderInstallRoot("DevUiTests") };
+            }
+        }
+
+        [Fact]
+        public void ThePathLocatorAnswersUnderTheConfiguredRoot()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "p022-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            AppDomain domain = null;
+            try
+            {
+                var paths = TestConfig.CreateWithAppSettings<PathLocatorRun>(root, "PridavexInstallRoot", root, out domain).Paths();
+
+                Assert.Equal(new[]
+                {
+                    Path.Combine(root, "Kserver") + Path.DirectorySeparatorChar,
+                    Path.Combine(root, "WebPages", "ManagedFiles", "VSAHiddenFiles") + Path.DirectorySeparatorChar,
+                    Path.Combine(root, "DevUiTests") + Path.DirectorySeparatorChar
+                }, paths);
+            }
+            finally
+            {
+                if (domain != null) AppDomain.Unload(domain);
+                Directory.Delete(root, true);
+            }
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
@@ -21,9 +22,13 @@ namespace Pridavex.Tests.P031
         [Fact]
         public void ForceCollectorHotfix_makes_the_service_watcher_see_a_new_collector_version_then_restores_the_manifest()
         {
-            var folder = Path.Combine(knd.Root, "WebPages", "ManagedFiles", "VSAHiddenFiles", @"Collector\files");
+            // both name the collector package folder Collector\files (watched here), which XDocument reads as Collector/files
+            var hidden = Path.Combine(knd.Root, "WebPages", "ManagedFiles", "VSAHiddenFiles");
+            var folder = Path.Combine(hidden, @"Collector\files");
             var manifest = Path.Combine(folder, "pkg-manifest.xml");
             Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Path.Combine(hidden, "Collector"));
+            Process.Start("ln", "-s \"../Collector\\files\" \"" + Path.Combine(hidden, "Collector", "files") + "\"").WaitForExit();
             var versionFile = new VersionFileReaderWriter();
             versionFile.Write(manifest, new AppVersion(1, 2, 0, 0));
             var original = File.ReadAllText(manifest);

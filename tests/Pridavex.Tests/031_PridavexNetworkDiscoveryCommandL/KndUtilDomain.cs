@@ -15,26 +15,32 @@ namespace Pridavex.Tests.P031
         public readonly string Root;
         private readonly AppDomain domain;
         private readonly Runner runner;
+        // the fixtures of the test classes start at once; one domain is made at a time
+        private static readonly object Creating = new object();
 
         public KndUtilDomain()
         {
-            Root = Path.Combine(Folder, "root");
-            Directory.CreateDirectory(Root);
-            Process.Start("/bin/sh", "-c \"ln -s '" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "'/* '" + Folder + "'\"").WaitForExit();
-            File.Delete(Path.Combine(Folder, "properties.txt"));
-            File.WriteAllLines(Path.Combine(Folder, "properties.txt"), new[]
+            lock (Creating)
             {
-                "nhibernate.dialect=Pridavex.VSA2.AppServices.CustomSQLiteDialect, Pridavex.VSA2.AppServices",
-                "nhibernate.connection.driver_class=NHibernate.Driver.MonoSqliteDriver, NHibernate.Driver.MonoSqlite",
-                "nhibernate.connection.connection_string=Data Source=" + Path.Combine(Folder, "knd.db") + ";Version=3"
-            });
-            var config = Path.Combine(Folder, "KndUtil.exe.config");
-            File.WriteAllText(config,
-                "<configuration><connectionStrings><add name=\"ksubscribers\" connectionString=\"Data Source=127.0.0.1,1;" +
-                "Initial Catalog=ksubscribers;User ID=u;Password=p;Connect Timeout=2\" /></connectionStrings>" +
-                "<appSettings><add key=\"PridavexInstallRoot\" value=\"" + Root + "\" /></appSettings></configuration>");
-            domain = AppDomain.CreateDomain("P031 KndUtil", null, new AppDomainSetup { ApplicationBase = Folder, ConfigurationFile = config });
-            runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+                Root = Path.Combine(Folder, "root");
+                Directory.CreateDirectory(Root);
+                Process.Start("/bin/sh", "-c \"ln -s '" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "'/* '" + Folder + "'\"").WaitForExit();
+                File.Delete(Path.Combine(Folder, "properties.txt"));
+                File.WriteAllLines(Path.Combine(Folder, "properties.txt"), new[]
+                {
+                    "nhibernate.dialect=Pridavex.VSA2.AppServices.CustomSQLiteDialect, Pridavex.VSA2.AppServices",
+                    "nhibernate.connection.driver_class=NHibernate.Driver.MonoSqliteDriver, NHibernate.Driver.MonoSqlite",
+                    "nhibernate.connection.connection_string=Data Source=" + Path.Combine(Folder, "knd.db") + ";Version=3"
+                });
+                var config = Path.Combine(Folder, "KndUtil.exe.config");
+                File.Delete(config);
+                File.WriteAllText(config,
+                    "<configuration><connectionStrings><add name=\"ksubscribers\" connectionString=\"Data Source=127.0.0.1,1;" +
+                    "Initial Catalog=ksubscribers;User ID=u;Password=p;Connect Timeout=2\" /></connectionStrings>" +
+                    "<appSettings><add key=\"PridavexInstallRoot\" value=\"" + Root + "\" /></appSettings></configuration>");
+                domain = AppDomain.CreateDomain("P031 KndUtil", null, new AppDomainSetup { ApplicationBase = Folder, ConfigurationFile = config });
+                runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+            }
         }
 
         // runs "KndUtil <args>" and gives its exit code and what it printed (standard output and error)

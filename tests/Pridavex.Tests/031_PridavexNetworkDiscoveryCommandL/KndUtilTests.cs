@@ -1,6 +1,8 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Data;
 using System.IO;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace Pridavex.Tests.P031
@@ -24,6 +26,19 @@ namespace Pridavex.Tests.P031
             foreach (var key in new[] { "IsDatabaseAvailable", "MigrateClassifications", "ForceCollectorHotfix", "DropSagas",
                                         "ForceSync", "RegisterExtension", "DeletePartition", "ScheduleScript" })
                 Assert.Contains(Environment.NewLine + key + Environment.NewLine, none);
+        }
+
+        // a Pridavex dll beside the exe whose types cannot load (their base class's assembly is not there)
+        [Fact]
+        public void A_Pridavex_dll_whose_types_fail_to_load_leaves_the_plugins_working()
+        {
+            var missing = Path.Combine(knd.Root, "Pridavex.Missing.dll");
+            var compiler = new CSharpCodeProvider();
+            compiler.CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = missing }, "public class A {}");
+            compiler.CompileAssemblyFromSource(new CompilerParameters(new[] { missing }, Path.Combine(knd.Folder, "Pridavex.Broken.dll")), "public class B : A {}");
+            string output;
+            Assert.Equal(-1, knd.Run(out output, "NoSuchCommand"));
+            Assert.Contains(Environment.NewLine + "MigrateClassifications" + Environment.NewLine, output);
         }
 
         [Fact]

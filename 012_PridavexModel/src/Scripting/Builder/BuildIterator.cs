@@ -179,9 +179,10 @@ namespace Pridavex.Model.Scripting.Builder
             GoingUp,            
             /// the end
             Done,
-            Start = 5,
-            Test = 6,
-            End = 7,
+            // a value test starts where the walk starts and ends where it ends
+            Start = Init,
+            Test = 5,
+            End = Done,
         }
 
     }

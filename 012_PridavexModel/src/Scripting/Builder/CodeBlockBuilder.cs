@@ -42,6 +42,14 @@ namespace Pridavex.Model.Scripting.Builder
             return this;
         }
 
+        /// <summary>
+        /// A step given by its raw action type number.
+        /// </summary>
+        public CodeBlockBuilder UndefinedScriptAction(int actionType, string param1, string param2, string param3)
+        {
+            return UndefinedScriptAction((ScriptAction.ActionTypeEnum)actionType, param1, param2, param3);
+        }
+
         public CodeBlockBuilder UseCredentials() {
             AddStep(new UseCredentials(), OnFailure);
             return this;

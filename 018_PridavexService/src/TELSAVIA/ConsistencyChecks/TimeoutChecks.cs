@@ -233,8 +233,8 @@ namespace Pridavex.Service.TELSAVIA.ConsistencyChecks
             // The typed Where query has the same effect as the Restrictions pairs used elsewhere:
             // an equal status and a timestamp at or before the cutoff.
             var works = avFeatureRepository.FindAll(DetachedCriteria.For<Pridavex.Model.Antivirus.AVFeature>()
-                .Add(Where.AVFeature.Updater.UpdateProgress.Status == ProgressStatusType.SentToEndpoint
-                     && Where.AVFeature.Updater.UpdateProgress.Timestamp <= DateTime.Now.AddMinutes(-def)));
+                .Add((AbstractCriterion)(Where.AVFeature.Updater.UpdateProgress.Status == ProgressStatusType.SentToEndpoint
+                     && Where.AVFeature.Updater.UpdateProgress.Timestamp <= DateTime.Now.AddMinutes(-def))));
 
             foreach (var work in works)
             {

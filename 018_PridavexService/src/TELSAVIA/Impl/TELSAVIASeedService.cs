@@ -6,7 +6,6 @@ using log4net;
 using Pridavex.Service;
 using Pridavex.Service.Attributes;
 using Pridavex.Service.Impl;
-using Pridavex.Utilities.Logging;
 using Pridavex.Model;
 using Pridavex.Model.Session;
 using NHibernate.Criterion;

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using Pridavex.ChangeTracking;
 using Pridavex.Model;
 using Pridavex.Model.Antivirus;
-using Pridavex.Services.Exceptions;
 using NHibernate;
 using NHibernate.Persister.Entity;
 using NHibernate.Type;
 using Rhino.Commons;
 using Pridavex.CoreFacilities;
 using Pridavex.Model.CentralSystem.ScheduledTasks;
-using Pridavex.NHib.OldMapper;
 using Pridavex.CoreFacilities.Repository;
 using Pridavex.NHib.Repository;
 using Pridavex.Service.Attributes;

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using Pridavex.Model.Antivirus;
-using Pridavex.Services;
-using Pridavex.Services.Exceptions;
 using NHibernate;
 using Rhino.Commons;
 using Pridavex.CoreFacilities;
 using Pridavex.Model.CentralSystem.ScheduledTasks;
-using Pridavex.NHib.OldMapper;
 using Pridavex.CoreFacilities.Repository;
 using Pridavex.Model;
 using Pridavex.NHib.Repository;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Pridavex.Services;
 using Pridavex.CoreFacilities;
 using Pridavex.Model.CentralSystem.ScheduledTasks;
 using Pridavex.Service.Attributes;

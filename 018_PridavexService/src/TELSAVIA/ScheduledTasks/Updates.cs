@@ -3,13 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using Pridavex.Model;
 using Pridavex.Model.Antivirus;
-using Pridavex.Services;
-using Pridavex.Services.Exceptions;
 using NHibernate;
 using Rhino.Commons;
 using Pridavex.CoreFacilities;
 using Pridavex.Model.CentralSystem.ScheduledTasks;
-using Pridavex.NHib.OldMapper;
 using Pridavex.CoreFacilities.Repository;
 using Pridavex.Service.Attributes;
 

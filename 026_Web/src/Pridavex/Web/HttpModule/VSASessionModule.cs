@@ -23,7 +23,7 @@ namespace Pridavex.Web.HttpModule
 		public void Init(HttpApplication context)
 		{			
 			this.context = context;
-			context.BeginRequest += new EventHandler(this.BeginRequest);
+			context.PostAcquireRequestState += new EventHandler(this.BeginRequest);
 			context.EndRequest += new EventHandler(this.ProcessEndRequest);			
 		}
 
@@ -31,6 +31,7 @@ namespace Pridavex.Web.HttpModule
         {
 			string sessionId = "";
 			bool isSessionValid = false;
+			if (context.Context.Session == null) return;
 
 			if (context.Request.Cookies["sessionId"] != null)
 			{
@@ -59,12 +60,19 @@ namespace Pridavex.Web.HttpModule
 				}                
 			}
 
-            if (!isSessionValid)
+            if (!isSessionValid && SessionMayEnd())
             {
                 context.Session.Abandon();
                 context.Server.Transfer("/");
             }
             
+        }
+
+        // The application may keep the session for some pages (VSAApplication.InvalidatingSession).
+        private bool SessionMayEnd()
+        {
+            VSAApplication application = context as VSAApplication;
+            return application == null || application.OnInvalidatingSession();
         }
 
         protected void ProcessEndRequest(object sender, EventArgs e)

@@ -1,0 +1,10 @@
+namespace Pridavex.AppFoundation.Presentation
+{
+    public class ViewIntegerField : ViewField
+    {
+        public ViewIntegerField(string name)
+            : base(name)
+        {
+        }
+    }
+}

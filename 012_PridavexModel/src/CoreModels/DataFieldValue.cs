@@ -1,0 +1,7 @@
+namespace Pridavex.Model.CoreModels
+{
+    public class DataFieldValue
+    {
+        public string value;
+    }
+}
