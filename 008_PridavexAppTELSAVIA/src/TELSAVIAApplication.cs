@@ -79,6 +79,7 @@ namespace Pridavex.App.TELSAVIA
 
             // Register our Repositories
             OldIoC.RegisterRepositoryAssembly(System.Reflection.Assembly.GetAssembly(typeof(AgentRepository)));
+            OldIoC.RegisterRepositoryAssembly(System.Reflection.Assembly.GetAssembly(typeof(Pridavex.Repositories.TELSAVIA.AVAlarmSetRepository)));
 
             // Set connection info to use stored credentials (required for stored procedures)
             KDatabase.Instance.ConnectionInfoBuilder = new StoredCredentialsConnectionInfoBuilder();
@@ -97,6 +98,7 @@ namespace Pridavex.App.TELSAVIA
             foreach (string key in System.Configuration.ConfigurationManager.AppSettings.AllKeys)
                 if (key.StartsWith("nhibernate."))
                     cfg.SetProperty(key.Substring("nhibernate.".Length), System.Configuration.ConfigurationManager.AppSettings[key]);
+            cfg.SetInterceptor(new UTCDateTimeInterceptor());
             cfg.AddAssembly(System.Reflection.Assembly.GetAssembly(typeof(Pridavex.Model.Agent)));
 
             // Register our entity assembly

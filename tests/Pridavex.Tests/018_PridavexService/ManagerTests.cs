@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Pridavex.Model;
+using Pridavex.Model.Antivirus;
+using Pridavex.Model.Antivirus.Alarm;
+using Pridavex.Service;
+using Pridavex.Service.TELSAVIA;
+using Pridavex.Tests.P008;
+using Rhino.Commons;
+using Xunit;
+
+namespace Pridavex.Tests.P018
+{
+    [Collection(AntivirusModule.Name)]
+    public class ManagerTests
+    {
+        public ManagerTests() { AntivirusModule.EnterWeb(); }
+
+        [Fact]
+        public void ManagerSettings_PartnerRowIsCreatedOnFirstUse_AndHealthWarnsOnAStaleBatch()
+        {
+            Seed.Agent("p018-manager");
+            IAntivirusService antivirus = ServiceLocator.Instance.GetService<IAntivirusService>();
+            Assert.Equal(AVManager.DefaultId, antivirus.GetAVManager().Id);
+            Assert.Equal("Sample Profile", antivirus.GetAVPartnerManager(42).DefaultProfile.Name);
+            Assert.NotNull(Seed.Read(s => s.Get<AVPartnerManager>(42m)));
+
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).ProcessBatchLastCompletedAt = DateTime.Now.AddDays(-1));
+            Assert.StartsWith("WARNING: ProcessBatch has not completed", ServiceLocator.Instance.GetService<IAVManagerService>().ProcessBatchStatus());
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).ProcessBatchLastCompletedAt = DateTime.Now);
+            Assert.Null(ServiceLocator.Instance.GetService<IAVManagerService>().ProcessBatchStatus());
+        }
+
+        [Fact]
+        public void SeatLicences_WithoutPurchasedSeats_ExtendingIsRefused()
+        {
+            Seed.Agent("p018-seat");
+            IKESLicenseService licences = ServiceLocator.Instance.GetService<IKESLicenseService>();
+
+            Assert.Equal(0, licences.TotalLicensesUsed(0));
+            IList<string> refused = licences.ExtendLicenses(new List<string> { "p018-seat" });
+
+            Assert.Contains("only have 0 licenses available", Assert.Single(refused));
+        }
+
+        [Fact]
+        public void AlarmSets_CreateApplyAndRemove()
+        {
+            Seed.Agent("p018-alarm");
+            IAVAlarmService alarms = ServiceLocator.Instance.GetService<IAVAlarmService>();
+            IList<string> keys = new List<string> { "p018-alarm" };
+
+            int id = alarms.SaveNewAlarmSet(new List<string> { AlarmType.InfectionsDetected.ToString() }, "p018 set", 3, 10);
+            alarms.ApplyAlarmSet(id, true, false, false, "", "", false, "", "3", keys);
+            Assert.Equal(1, alarms.GetCountOfAgentsWithAlarmSet(id));
+
+            alarms.RemoveAlarmSet(id, keys);
+            Assert.Equal(0, alarms.GetCountOfAgentsWithAlarmSet(id));
+        }
+
+        [Fact]
+        public void ClientEvents_AreProcessedIntoTheLog()
+        {
+            Seed.Agent("p018-events");
+            // an event as the agent reports it: not yet processed
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Save(new AVClientEvent(UnitOfWork.CurrentSession.Get<Agent>("p018-events").Antivirus,
+                DateTime.Now, AVClientEventCode.ScanScriptFailed, false, "Script Failed", null, null, null)));
+
+            ICollection<string> result = ServiceLocator.Instance.GetEscalatedService<IAVLogService>().ProcessLogs(10);
+
+            Assert.Contains("[Agent p018-events] : 1 entries", result);
+            Assert.Equal(0, Seed.Read(s => s.CreateCriteria(typeof(AVClientEvent)).Add(NHibernate.Criterion.Restrictions.Eq("Processed", false)).List().Count));
+        }
+    }
+}
