@@ -1,10 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
 using NHibernate.Criterion;
 using Pridavex.Model;
 using Pridavex.Model.Antivirus;
+using Pridavex.Model.Session;
+using Pridavex.Service.Impl;
 using Pridavex.Service;
 using Pridavex.Service.TELSAVIA;
+using Pridavex.Service.TELSAVIA.Impl;
 using Pridavex.Tests.P008;
 using Rhino.Commons;
 using Xunit;
@@ -57,6 +65,149 @@ namespace Pridavex.Tests.P018
             ServiceLocator.Instance.GetEscalatedService<IKESSeedService>().SeedAVData();
 
             Assert.NotNull(Seed.Read(s => s.CreateCriteria(typeof(PridavexProperty)).Add(Restrictions.Eq("TempName", "EPS-Version")).UniqueResult<PridavexProperty>()));
+        }
+
+        // the install root, whose hidden files the profiles and installers are written to
+        private static void InstallRoot()
+        {
+            VSAContext.Server.RootPath = Path.Combine(Path.GetTempPath(), "p018-root-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.GetDirectoryName(VSAContext.Server.MapPath("/ManagedFiles/VSAHiddenFiles")));
+        }
+
+        // what a reconnect or an install reads of the agent: its system info, its agent version
+        // and the site's version
+        private static void Installable(string id)
+        {
+            Seed.Agent(id);
+            AntivirusModule.InTransaction(delegate
+            {
+                NHibernate.ISession s = UnitOfWork.CurrentSession;
+                if (s.Get<SiteParams>("1") == null) s.Save(new SiteParams { VSAversion = 5090000 }, "1");
+                Agent agent = s.Get<Agent>(id);
+                s.Save(new SystemInfo { OsType = OsType.WinXP, Agent = agent }, id);
+                s.Save(new AgentSettings { AgentId = id, Version = 5090001, Agent = agent });
+            });
+        }
+
+        [Fact]
+        public void Threats_AreListedInTheView_ActedOn_AndPUPsExcluded()
+        {
+            InstallRoot();
+            Seed.Agent("p018-threat");
+            int id = 0;
+            AntivirusModule.InTransaction(delegate
+            {
+                AVFeature av = UnitOfWork.CurrentSession.Get<Agent>("p018-threat").Antivirus;
+                av.Profile = av.AVManager.DefaultProfile;
+                AVThreat threat = new AVThreat { Antivirus = av, ThreatPath = @"C:\q\p018pup", ThreatName = "p018", CheckSum = "ab", Size = 1,
+                    Source = SourceType.PUP, Quarantined = true, ActionProgressStatus = ProgressStatusType.None, LastDetectedAt = DateTime.Now, FirstDetectedAt = DateTime.Now };
+                UnitOfWork.CurrentSession.Save(threat);
+                id = threat.Id;
+            });
+            IAVThreatService threats = ServiceLocator.Instance.GetService<IAVThreatService>();
+            // the session's filter as the pages keep it: every group, the agent from the view below
+            SessionFilterSettings filter = new SessionFilterSettings
+            {
+                AgentName = "*", GroupName = "*",
+                UnderlyingViewSpec = new AgentViewSpecification { EnableAgentNameFilter = true, AgentName = "p018-threat" }
+            };
+
+            Assert.Equal(id, Assert.Single(threats.GetThreats(filter, new ThreatFilterSpecification(), 0, 10, "", true)).Id);
+            Assert.Empty(threats.AddThreatsToPUPExclusionList(new List<int> { id }));
+            threats.TakeActionOnThreats(new List<int> { id }, ResolutionActionType.DELETE);
+
+            Assert.Equal(ResolutionActionType.DELETE, Seed.Read(s => s.Get<AVThreat>(id)).ResolutionAction);
+        }
+
+        [Fact]
+        public void Reconnect_SchedulesTheReconnectScript()
+        {
+            Installable("p018-reconnect");
+
+            ServiceLocator.Instance.GetService<IAntivirusService>().ScheduleReconnect(new List<string> { "p018-reconnect" }, JobSchedule.Immediate);
+
+            Assert.Contains((int)AVScriptIDLite.ForceReconnectPoller, Seed.Read(s => new List<int>(s.Get<Agent>("p018-reconnect").Jobs.Keys)));
+        }
+
+        [Fact]
+        public void Install_ForTheSignedInAdmin_SchedulesTheClientInstall()
+        {
+            InstallRoot();
+            Installable("p018-install");
+            AntivirusModule.InTransaction(delegate
+            {
+                UnitOfWork.CurrentSession.Get<Agent>("p018-install").Antivirus.InstallStatus = InstallStatusType.NotInstalledOrUninstalled;
+                if (UnitOfWork.CurrentSession.Get<AppSession>(18) == null) UnitOfWork.CurrentSession.Save(new AppSession { AppSessionId = 18, AdminId = 1 });
+            });
+            // the page's request carries the signed-in admin's session id
+            HttpCookie cookie = OutsideTheRequest(() => new HttpCookie("sessionId", "18"));
+            HttpContext.Current.Request.Cookies.Add(cookie);
+            int profile = Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).DefaultProfile.Id);
+
+            ServiceLocator.Instance.GetService<IAntivirusService>().ScheduleInstall(new List<string> { "p018-install" }, profile, JobSchedule.Immediate,
+                false, false, 0m, "", "", false, new InstallOptionsComponent());
+
+            Assert.Equal(InstallStatusType.Installed, Seed.Feature("p018-install").TargetInstallStatus);
+            Assert.Equal((int)AVScriptIDLite.InstallClientNow, Seed.Read(s => s.Get<Agent>("p018-install").Antivirus.ScheduledClientJob.Script.Id));
+        }
+
+        [Fact]
+        public void InstallerUpdateCheck_ReadsTheVersionsFile_AndLeavesCurrentInstallersAlone()
+        {
+            InstallRoot();
+            // the installers on disk, at the paths the service maps (one with '/', one with '\')
+            foreach (string installer in new[] { "/ManagedFiles/VSAHiddenFiles/av/avgInstall.exe", @"\ManagedFiles\VSAHiddenFiles\av\avgExchangeInstall.exe" })
+            {
+                string path = VSAContext.Server.MapPath(installer);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, "");
+            }
+            Seed.Agent("p018-installer");
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).AVGInstallerVersion = "12.0.1.2");
+            string xml = "<avg><windows32 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/i.exe\">12.0.1.2</windows32>"
+                + "<ese32 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/e.exe\">12.0.1.2</ese32></avg>";
+            using (HttpListener listener = Serve(xml, out string url))
+            {
+                AVUpdateService updates = (AVUpdateService)ServiceLocator.Instance.GetService<IAVUpdateService>();
+                updates.UpdateXmlUrl = url;
+                OutsideTheRequest(() => WebRequest.Create(url));
+
+                Assert.Equal(new[] { "Exchange installer already exists or is current." }, updates.CheckForInstallerUpdate());
+            }
+        }
+
+        // Under Mono, configuration read while a request context is current goes to the web
+        // configuration (see AntivirusModule), so the first read of a section is made without one.
+        private static T OutsideTheRequest<T>(Func<T> block)
+        {
+            HttpContext request = HttpContext.Current;
+            HttpContext.Current = null;
+            try { return block(); }
+            finally { HttpContext.Current = request; }
+        }
+
+        private static HttpListener Serve(string body, out string url)
+        {
+            int port = new Random().Next(20000, 60000);
+            url = "http://127.0.0.1:" + port + "/avg.xml";
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext c = listener.GetContext();
+                        byte[] bytes = Encoding.UTF8.GetBytes(body);
+                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            });
+            return listener;
         }
     }
 }
