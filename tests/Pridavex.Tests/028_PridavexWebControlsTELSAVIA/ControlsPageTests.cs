@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -16,24 +15,10 @@ namespace Pridavex.Tests.P028
     {
         private const int Port = 18270;
 
-        private static string Root()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "Pridavex.sln")))
-                dir = dir.Parent;
-            return dir.FullName;
-        }
-
-        private static void Run(string script, params string[] args)
-        {
-            Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root(), "stubs", "web-host", script) + " " + string.Join(" ", args)) { UseShellExecute = false });
-            p.WaitForExit();
-        }
-
         [Fact]
         public void PageWithTheControlsRendersAndPostsBack()
         {
-            Run("start.sh", Path.Combine(Root(), "028_PridavexWebControlsTELSAVIA", "site"), "/controls", Port.ToString());
+            WebHost.Start(Path.Combine(WebHost.Root(), "028_PridavexWebControlsTELSAVIA", "site"), "/controls", Port);
             try
             {
                 string url = "http://127.0.0.1:" + Port + "/controls/Controls.aspx";
@@ -66,7 +51,7 @@ namespace Pridavex.Tests.P028
             }
             finally
             {
-                Run("stop.sh", Port.ToString());
+                WebHost.Stop(Port);
             }
         }
 
