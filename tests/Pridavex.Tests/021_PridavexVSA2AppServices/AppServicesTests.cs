@@ -33,31 +33,13 @@ using Rhino.ServiceBus.Impl;
 using Rhino.ServiceBus.Internal;
 using Rhino.ServiceBus.MessageModules;
 using Rhino.ServiceBus.Msmq;
+using Pridavex.VSA2.Web.Modules;
 using Xunit;
 
 namespace Pridavex.Tests.P021
 {
     public class AppServicesTests
     {
-        public class Context : IFullVSAContext
-        {
-            public MachineRestrictionLevel MachineAccess { get; set; }
-            public int AdminId { get; set; }
-            public decimal AdminScopeId { get; set; }
-            public decimal PartitionId { get; set; }
-            public string AdminName { get; set; }
-            public int LanguageId { get; set; }
-            public int SessionId { get; set; }
-            public int TimeZoneOffset { get; set; }
-            public IEnumerable<int> PermissionKeys { get; set; }
-            public string MachineFilter { get; set; }
-            public string GroupFilter { get; set; }
-            public int ViewId { get; set; }
-            public int RowsPerPage { get; set; }
-            public int StartRow { get; set; }
-            public int VsaVersion { get; set; }
-        }
-
         public class Transport : ITransport
         {
             public event Func<CurrentMessageInformation, bool> MessageArrived;
@@ -113,7 +95,7 @@ namespace Pridavex.Tests.P021
         }
 
         // the container as the service joins the facilities; the NHibernate properties come from its configuration
-        private static WindsorContainer Container(Context context, Dictionary<string, string> nhProperties)
+        private static WindsorContainer Container(WebVSAContext context, Dictionary<string, string> nhProperties)
         {
             var container = new WindsorContainer();
             container.AddFacility<FactorySupportFacility>()
@@ -135,9 +117,9 @@ namespace Pridavex.Tests.P021
             return container;
         }
 
-        private static Context FullAccess(decimal partitionId)
+        private static WebVSAContext FullAccess(decimal partitionId)
         {
-            return new Context { MachineAccess = MachineRestrictionLevel.FullAccess, PartitionId = partitionId, AdminId = 9, PermissionKeys = new[] { 5 } };
+            return new WebVSAContext { MachineAccess = MachineRestrictionLevel.FullAccess, PartitionId = partitionId, AdminId = 9, PermissionKeys = new[] { 5 } };
         }
 
         private static long SaveNode(ISession session, string name, decimal partitionId)

@@ -14,6 +14,7 @@ using Pridavex.VSA2.Commons.NHibernate;
 using Pridavex.VSA2.Commons.Synch;
 using Pridavex.VSA2.Commons.Views;
 using Pridavex.VSA2.Commons.VSA;
+using Pridavex.VSA2.Web.Modules;
 using Xunit;
 
 namespace Pridavex.Tests.P022
@@ -33,25 +34,6 @@ namespace Pridavex.Tests.P022
         public class MachineRow
         {
             public DateTime LastSeen { get; set; }
-        }
-
-        private class Context : IFullVSAContext
-        {
-            public MachineRestrictionLevel MachineAccess { get; set; }
-            public int AdminId { get; set; }
-            public decimal AdminScopeId { get; set; }
-            public decimal PartitionId { get; set; }
-            public string AdminName { get; set; }
-            public int LanguageId { get; set; }
-            public int SessionId { get; set; }
-            public int TimeZoneOffset { get; set; }
-            public IEnumerable<int> PermissionKeys { get; set; }
-            public string MachineFilter { get; set; }
-            public string GroupFilter { get; set; }
-            public int ViewId { get; set; }
-            public int RowsPerPage { get; set; }
-            public int StartRow { get; set; }
-            public int VsaVersion { get; set; }
         }
 
         [Fact]
@@ -77,7 +59,7 @@ namespace Pridavex.Tests.P022
         [Fact]
         public void TheMachineFilterAddsItsCriteria()
         {
-            var context = new Context { ViewId = 3, MachineFilter = "web*", GroupFilter = "hq" };
+            var context = new WebVSAContext { ViewId = 3, MachineFilter = "web*", GroupFilter = "hq" };
             var criteria = new CriteriaImpl(typeof(MachineRow), null);
 
             new MachineFilterCriteriaBuilder(context).AddContextualFilters(criteria);
@@ -93,7 +75,7 @@ namespace Pridavex.Tests.P022
         {
             var criteria = new CriteriaImpl(typeof(MachineRow), null);
 
-            new MachineFilterCriteriaBuilder(new Context()).AddContextualFilters(criteria);
+            new MachineFilterCriteriaBuilder(new WebVSAContext()).AddContextualFilters(criteria);
 
             Assert.Empty(criteria.IterateExpressionEntries().Cast<object>());
         }
