@@ -57,18 +57,25 @@ namespace Pridavex.Tests.P003
         }
 
         [Fact]
-        public void WithBothFoldersTheUpdaterTurnsToTheServiceManager()
+        public void WithBothFoldersTheServiceIsStoppedFilesCopiedAndVerifiedAndStarted()
         {
             Directory.CreateDirectory(source);
             Directory.CreateDirectory(target);
             File.WriteAllText(Path.Combine(source, "a.dll"), "new a");
+            File.WriteAllText(Path.Combine(source, "b.dll"), "new b");
+            File.WriteAllText(Path.Combine(target, "a.dll"), "old a");
 
-            // Mono has no Windows service manager: ServiceController throws as soon as it is named.
-            var error = Assert.Throws<TargetInvocationException>(() => Run("Pridavex Network Discovery", source, target, "/nowhere/service.exe"));
+            Run("Pridavex Network Discovery", source, target, Path.Combine(target, "service.exe"));
 
-            Assert.Contains("System.ServiceProcess", error.InnerException.StackTrace);
-            Assert.Contains("ServiceName: Pridavex Network Discovery", Log());
-            Assert.False(File.Exists(Path.Combine(target, "a.dll")));
+            Assert.Equal("new a", File.ReadAllText(Path.Combine(target, "a.dll")));
+            Assert.Equal("new b", File.ReadAllText(Path.Combine(target, "b.dll")));
+            string log = Log();
+            int stopped = log.IndexOf("Stopped Pridavex Network Discovery");
+            int verified = log.IndexOf("All files copied and verified.");
+            Assert.InRange(stopped, 0, verified);
+            Assert.Contains("] " + Path.Combine(target, "a.dll"), log.Substring(verified));
+            Assert.Contains("] " + Path.Combine(target, "b.dll"), log.Substring(verified));
+            Assert.True(log.IndexOf("Started Pridavex Network Discovery") > verified);
         }
     }
 }
