@@ -180,9 +180,18 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
             return this;
         }
 
+        /// <summary>
+        /// Ignore and ContinueAndLogAsError continue after a failing step; Error and Abort stop the
+        /// procedure on failure.
+        /// </summary>
+        protected internal static bool ContinuesOnFailure(OnFailure onFailure)
+        {
+            return onFailure == OnFailure.Ignore || onFailure == OnFailure.ContinueAndLogAsError;
+        }
+
         public virtual CodeBlockBuilder AddStep(AgentProcedureAction step, OnFailure onFailure)
         {
-            step.ContinueOnFailure = (onFailure == OnFailure.Ignore);
+            step.ContinueOnFailure = ContinuesOnFailure(onFailure);
             steps.Add(step);
 
             log.Debug(ScriptChain + " MoveNext " + steps.Count + ": " + step);

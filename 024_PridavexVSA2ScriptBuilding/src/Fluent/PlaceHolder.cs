@@ -49,7 +49,7 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
 
             public override CodeBlockBuilder AddStep(AgentProcedureAction step, OnFailure onFailure)
             {
-                step.ContinueOnFailure = (onFailure == OnFailure.Ignore);
+                step.ContinueOnFailure = ContinuesOnFailure(onFailure);
 
                 // Insert it before the place holder itself
                 int pos = Steps.IndexOf(placeHolder);

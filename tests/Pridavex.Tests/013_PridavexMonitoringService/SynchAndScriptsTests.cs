@@ -11,6 +11,7 @@ using Pridavex.VSA2.Commons.Scheduler;
 using Pridavex.VSA2.Model.Messages;
 using Pridavex.VSA2.Model.Targets;
 using Pridavex.VSA2.ScriptBuilding;
+using Pridavex.VSA2.ScriptBuilding.Actions;
 using Xunit;
 
 namespace Pridavex.Tests.P013
@@ -72,6 +73,19 @@ namespace Pridavex.Tests.P013
                 var ids = session.Query<AgentProcedure>().Select(p => p.Id).ToList();
                 Assert.Subset(new System.Collections.Generic.HashSet<int>(ids), new System.Collections.Generic.HashSet<int> { 320, 321, 322, 326 });
                 Assert.Contains(session.Get<AgentProcedure>(321).ScriptCallbackPages, c => c.Page == "MvcControllers/agentListener/MessageFromScript.rails");
+            }
+        }
+
+        // the collector install goes on when its service already exists and stops when the service cannot start
+        [Fact]
+        public void CollectorInstallContinuesPastAnExistingServiceAndStopsOnAFailedStart()
+        {
+            fixture.Container.Resolve<SystemScriptMaintainer>().Start();
+            using (var session = fixture.Factory.OpenSession())
+            {
+                var steps = session.Get<AgentProcedure>(321).Actions.Where(s => s.ActionType == AgentProcedureAction.ActionTypeEnum.ExecuteShellCommand).ToList();
+                Assert.True(steps.Single(s => s.ToString().Contains("sc create")).ContinueOnFailure);
+                Assert.False(steps.Single(s => s.ToString().Contains("net start")).ContinueOnFailure);
             }
         }
 

@@ -1,10 +1,12 @@
 using System.Linq;
 using Pridavex.Model;
 using Pridavex.Model.Antivirus;
+using Pridavex.Model.Scripting;
 using Pridavex.Service;
 using Pridavex.Service.Impl;
 using Pridavex.Service.Scripting;
 using Pridavex.Tests.P008;
+using Rhino.Commons;
 using Xunit;
 
 namespace Pridavex.Tests.P016
@@ -41,6 +43,18 @@ namespace Pridavex.Tests.P016
 
             Assert.Equal(InstallStatusType.Installed, Seed.Feature("p016-ok").InstallStatus);
             Assert.Equal(InstallStatusType.Failure, Seed.Feature("p016-bad").InstallStatus);
+        }
+
+        [Fact]
+        public void ScanGoesOnWhenItsFolderExists_AndTheInstallLogCopyStopsOnFailure()
+        {
+            AntivirusModule.InTransaction(() =>
+            {
+                Script scan = UnitOfWork.CurrentSession.Get<Script>(1220);
+                Assert.True(scan.Actions.OfType<ExecuteShellCommand>().Single(a => a.Command.StartsWith("mkdir")).ContinueOnFailure);
+                Script installLog = UnitOfWork.CurrentSession.Get<Script>((int)AVScript.TELSAVIA_Get_AVG_Install_Log);
+                Assert.False(installLog.Actions.Single(a => a.ActionType == ScriptAction.ActionTypeEnum.AppendTextFileFromTarget).ContinueOnFailure);
+            });
         }
     }
 }

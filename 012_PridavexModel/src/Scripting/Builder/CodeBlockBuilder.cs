@@ -601,12 +601,17 @@ namespace Pridavex.Model.Scripting.Builder
         }
 
         /// <summary>
-        /// ContinueOnFailure is true only for OnFailure.Ignore; any other value makes the step stop
-        /// on failure.
+        /// Ignore, IgnoreAndContinue and IgnoreNonZeroExitCode continue after a failing step; Error,
+        /// Break and FollowOnFailureExitPath stop the procedure on failure.
         /// </summary>
+        protected internal static bool ContinuesOnFailure(OnFailure onFailure)
+        {
+            return onFailure == OnFailure.Ignore || onFailure == OnFailure.IgnoreAndContinue || onFailure == OnFailure.IgnoreNonZeroExitCode;
+        }
+
         public virtual CodeBlockBuilder AddStep(ScriptAction step, OnFailure onFailure)
         {
-            step.ContinueOnFailure = (onFailure == OnFailure.Ignore);
+            step.ContinueOnFailure = ContinuesOnFailure(onFailure);
             steps.Add(step);
             // The count logged is the step's 1-based position in this block.
             log.Debug(ScriptChain + " MoveNext " + steps.Count + ": " + step);

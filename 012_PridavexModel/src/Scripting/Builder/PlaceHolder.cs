@@ -54,7 +54,7 @@ namespace Pridavex.Model.Scripting.Builder
             /// </summary>
             public override CodeBlockBuilder AddStep(ScriptAction step, OnFailure onFailure)
             {
-                step.ContinueOnFailure = onFailure == OnFailure.Ignore;
+                step.ContinueOnFailure = ContinuesOnFailure(onFailure);
                 int index = Steps.IndexOf(this.placeHolder);
                 Steps.Insert(index, step);
                 return this;
