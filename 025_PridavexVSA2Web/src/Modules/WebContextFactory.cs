@@ -31,8 +31,9 @@ namespace Pridavex.VSA2.Web.Modules
 
         protected class SiteParams
         {
-            public int LangId { get; set; }
-            public int VsaVersion { get; set; }
+            // long: SQLite gives its integers as Int64 (SQL Server's int widens into it)
+            public long LangId { get; set; }
+            public long VsaVersion { get; set; }
         }
 
         private readonly ISessionFactory nhSessionFactory;
@@ -98,11 +99,11 @@ namespace Pridavex.VSA2.Web.Modules
                             .SetResultTransformer(Transformers.AliasToBean(typeof(SiteParams)))
                             .UniqueResult<SiteParams>();
 
-                actualSessionInfo.VsaVersion = siteParams.VsaVersion;
+                actualSessionInfo.VsaVersion = (int)siteParams.VsaVersion;
 
                 if (actualSessionInfo.LanguageId == 0)
                 {
-                    actualSessionInfo.LanguageId = siteParams.LangId;
+                    actualSessionInfo.LanguageId = (int)siteParams.LangId;
 
                     if(actualSessionInfo.LanguageId == 0) { actualSessionInfo.LanguageId = 1; }
                 }

@@ -190,6 +190,34 @@ namespace Pridavex.Tests.P025
             HttpContext.Current = null;
         }
 
+        [Fact]
+        public void LoginReadsTheCookiesSessionFromTheVSATables()
+        {
+            using (var session = web.Factory.OpenSession())
+            using (var command = session.Connection.CreateCommand())
+            {
+                command.CommandText = File.ReadAllText(Path.Combine(WebFixture.SiteFolder(), "vsa-session.sqlite.sql"));
+                command.ExecuteNonQuery();
+            }
+            var factory = web.Container.Resolve<IWebContextFactory>();
+            Func<string, WebVSAContext> login = cookie =>
+            {
+                var request = new HttpRequest("", "http://127.0.0.1/MvcControllers/global/getglobalstatussummary.rails", "");
+                request.Cookies.Add(new HttpCookie("sessionId", cookie));
+                HttpContext.Current = new HttpContext(request, new HttpResponse(TextWriter.Null));
+                try { return factory.Create(); } finally { HttpContext.Current = null; }
+            };
+
+            var user = login("12345");
+            Assert.Equal(3, user.AdminId);
+            Assert.Equal("admin", user.AdminName);
+            Assert.Equal(Pridavex.VSA2.Commons.VSA.MachineRestrictionLevel.Unrestricted, user.MachineAccess);
+            Assert.Equal(1, user.LanguageId);
+            Assert.Equal(6010000, user.VsaVersion);
+            Assert.Equal(new[] { 1 }, user.PermissionKeys);
+            Assert.Throws<NoSessionException>(() => login("999"));
+        }
+
         private NetworkedDevice Device(decimal agentGuid)
         {
             var device = new NetworkedDevice { Name = "dev" + agentGuid, Ip = "10.0.0.1", PartitionId = 1, UniversalId = Guid.NewGuid() };
