@@ -149,54 +149,10 @@ namespace Pridavex.App.TELSAVIA
                     scriptAssemblyCollection.Add(System.Reflection.Assembly.GetAssembly(typeof(Pridavex.Scripts.Antivirus.InstallScripts)));
                     systemService.InitiateScriptRepository(scriptAssemblyCollection);
                     
-                    Dictionary<int, IAVAlarmRule> eventCodeDictionary = new Dictionary<int, IAVAlarmRule>();
-
-                    // Every AlarmType member is tried, including ones with no rule class.
-                    foreach (AlarmType type in Enum.GetValues(typeof(AlarmType)))
-                    {
-                        string name = "Pridavex.Model.Antivirus.Alarm." + Enum.GetName(typeof(AlarmType), type) + "AlarmRule";
-                        try
-                        {
-                            // The type name is built from the enum member name, so an AlarmType
-                            // without a matching "<Name>AlarmRule" class in the Pridavex.Model
-                            // assembly is skipped silently by the empty catch.
-                            System.Runtime.Remoting.ObjectHandle ojb = Activator.CreateInstance("Pridavex.Model", name);
-                            IAVAlarmRule avar = (IAVAlarmRule)ojb.Unwrap();
-                            foreach (int code in avar.ApplicableEventCodes)
-                            {
-                                // Dictionary.Add throws on a code already mapped, so a code
-                                // claimed by two rule types aborts the rest of that rule's codes
-                                // through the empty catch below; the rule keeps only the codes
-                                // added before the clash.
-                                eventCodeDictionary.Add(code, avar);
-                                // Set inside the loop, so a rule with no applicable event codes
-                                // never gets its AlarmTypeValue assigned.
-                                avar.AlarmTypeValue = type;
-                            }
-                        }
-                        catch (Exception) { }
-                    }
+                    RegisterAlarmRules();
                     
 
                     {
-                        // Each alarm type maps to a fixed alert registration id; a type missing
-                        // here has no entry in this table.
-                        Dictionary<AlarmType, int> alarmTypeToRegistrationId = new Dictionary<AlarmType, int>();
-                        alarmTypeToRegistrationId.Add(AlarmType.ConfigurationChanged, 450);
-                        alarmTypeToRegistrationId.Add(AlarmType.InfectionsDetected, 451);
-                        alarmTypeToRegistrationId.Add(AlarmType.MalfunctioningDetected, 452);
-                        alarmTypeToRegistrationId.Add(AlarmType.ServiceNotRunning, 453);
-                        alarmTypeToRegistrationId.Add(AlarmType.ScanTimeTooLong, 454);
-                        alarmTypeToRegistrationId.Add(AlarmType.ScanWasAborted, 455);
-                        alarmTypeToRegistrationId.Add(AlarmType.ScanStarted, 456);
-                        alarmTypeToRegistrationId.Add(AlarmType.ScanInterruptedRestartSuccess, 457);
-                        alarmTypeToRegistrationId.Add(AlarmType.ScanInterruptedSystemRestarted, 458);
-                        alarmTypeToRegistrationId.Add(AlarmType.DeviceControlAction, 459);
-                        alarmTypeToRegistrationId.Add(AlarmType.WebControlAction, 460);
-                        AVLogService.AlarmRuleToAlertRegistration = alarmTypeToRegistrationId;
-
-                        AVLogService.ClientEventCodeToAlarmRule = eventCodeDictionary;
-
                         try
                         {
                             // remove AVScheduledTask rows from previous installation (Profile may be changed)
@@ -234,6 +190,59 @@ namespace Pridavex.App.TELSAVIA
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Maps the client event codes to the alarm rules of Pridavex.Model and the alarm types to their
+        /// alert registrations, for AVLogService.
+        /// </summary>
+        public static void RegisterAlarmRules()
+        {
+            Dictionary<int, IAVAlarmRule> eventCodeDictionary = new Dictionary<int, IAVAlarmRule>();
+
+            // Every AlarmType member is tried, including ones with no rule class.
+            foreach (AlarmType type in Enum.GetValues(typeof(AlarmType)))
+            {
+                string name = "Pridavex.Model.Antivirus.Alarm." + Enum.GetName(typeof(AlarmType), type) + "AlarmRule";
+                try
+                {
+                    // The type name is built from the enum member name, so an AlarmType
+                    // without a matching "<Name>AlarmRule" class in the Pridavex.Model
+                    // assembly is skipped silently by the empty catch.
+                    System.Runtime.Remoting.ObjectHandle ojb = Activator.CreateInstance("Pridavex.Model", name);
+                    IAVAlarmRule avar = (IAVAlarmRule)ojb.Unwrap();
+                    foreach (int code in avar.ApplicableEventCodes)
+                    {
+                        // Dictionary.Add throws on a code already mapped, so a code
+                        // claimed by two rule types aborts the rest of that rule's codes
+                        // through the empty catch below; the rule keeps only the codes
+                        // added before the clash.
+                        eventCodeDictionary.Add(code, avar);
+                        // Set inside the loop, so a rule with no applicable event codes
+                        // never gets its AlarmTypeValue assigned.
+                        avar.AlarmTypeValue = type;
+                    }
+                }
+                catch (Exception) { }
+            }
+
+            // Each alarm type maps to a fixed alert registration id; a type missing
+            // here has no entry in this table.
+            Dictionary<AlarmType, int> alarmTypeToRegistrationId = new Dictionary<AlarmType, int>();
+            alarmTypeToRegistrationId.Add(AlarmType.ConfigurationChanged, 450);
+            alarmTypeToRegistrationId.Add(AlarmType.InfectionsDetected, 451);
+            alarmTypeToRegistrationId.Add(AlarmType.MalfunctioningDetected, 452);
+            alarmTypeToRegistrationId.Add(AlarmType.ServiceNotRunning, 453);
+            alarmTypeToRegistrationId.Add(AlarmType.ScanTimeTooLong, 454);
+            alarmTypeToRegistrationId.Add(AlarmType.ScanWasAborted, 455);
+            alarmTypeToRegistrationId.Add(AlarmType.ScanStarted, 456);
+            alarmTypeToRegistrationId.Add(AlarmType.ScanInterruptedRestartSuccess, 457);
+            alarmTypeToRegistrationId.Add(AlarmType.ScanInterruptedSystemRestarted, 458);
+            alarmTypeToRegistrationId.Add(AlarmType.DeviceControlAction, 459);
+            alarmTypeToRegistrationId.Add(AlarmType.WebControlAction, 460);
+            AVLogService.AlarmRuleToAlertRegistration = alarmTypeToRegistrationId;
+
+            AVLogService.ClientEventCodeToAlarmRule = eventCodeDictionary;
         }
     }
 }
