@@ -226,8 +226,8 @@ namespace Pridavex.App.TELSAVIA
                 catch (Exception) { }
             }
 
-            // Each alarm type maps to a fixed alert registration id; a type missing
-            // here has no entry in this table.
+            // Each alarm type maps to a fixed alert registration id: the types 450-460,
+            // then each type a built rule reports (its own template where it names one).
             Dictionary<AlarmType, int> alarmTypeToRegistrationId = new Dictionary<AlarmType, int>();
             alarmTypeToRegistrationId.Add(AlarmType.ConfigurationChanged, 450);
             alarmTypeToRegistrationId.Add(AlarmType.InfectionsDetected, 451);
@@ -240,6 +240,15 @@ namespace Pridavex.App.TELSAVIA
             alarmTypeToRegistrationId.Add(AlarmType.ScanInterruptedSystemRestarted, 458);
             alarmTypeToRegistrationId.Add(AlarmType.DeviceControlAction, 459);
             alarmTypeToRegistrationId.Add(AlarmType.WebControlAction, 460);
+            alarmTypeToRegistrationId.Add(AlarmType.VirusDetected, 450);
+            alarmTypeToRegistrationId.Add(AlarmType.ProtectionEnabled, 451);
+            alarmTypeToRegistrationId.Add(AlarmType.ProtectionDisabled, 452);
+            alarmTypeToRegistrationId.Add(AlarmType.ServiceError, 453);
+            alarmTypeToRegistrationId.Add(AlarmType.DefinitionUpdated, 454);
+            alarmTypeToRegistrationId.Add(AlarmType.ScheduledScanCompleted, 456);
+            alarmTypeToRegistrationId.Add(AlarmType.ScheduledScanDidNotComplete, 457);
+            alarmTypeToRegistrationId.Add(AlarmType.RebootRequired, 458);
+            alarmTypeToRegistrationId.Add(AlarmType.RemovedByUser, 459);
             AVLogService.AlarmRuleToAlertRegistration = alarmTypeToRegistrationId;
 
             AVLogService.ClientEventCodeToAlarmRule = eventCodeDictionary;

@@ -337,8 +337,6 @@ namespace Pridavex.Service.Impl
                             // The set must enable this alarm type.
                             if (avAlarmSetAssignment.AlarmSet.AlarmTypes.Contains(alarmRule.AlarmTypeValue) && agentForSetAndTypeHadAlertNotSent == 0)
                             {
-                                // Throws KeyNotFoundException when the type is not registered,
-                                // which rolls back the whole agent.
                                 int alertRegistrationId = AlarmRuleToAlertRegistration[alarmRule.AlarmTypeValue];
                                 // Tell the registration that a profile condition has occured on this agent, getting the alert to make and record as an alert
 

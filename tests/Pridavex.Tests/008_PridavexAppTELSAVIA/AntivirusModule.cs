@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Web;
 using NHibernate.Cfg;
 using NHibernate.Tool.hbm2ddl;
+using Pridavex.App.TELSAVIA;
 using Pridavex.CoreFacilities;
 using Pridavex.Model;
 using Pridavex.Model.Session;
@@ -29,8 +30,8 @@ namespace Pridavex.Tests.P008
     }
 
     /// <summary>
-    /// The module joined as TELSAVIAApplication joins it (services, repositories, scripts, scheduled
-    /// tasks), with NHibernate on SQLite and the schema made from the mappings of 012 and 018.
+    /// The module joined as TELSAVIAApplication joins it (services, repositories, scripts, alarm rules,
+    /// scheduled tasks), with NHibernate on SQLite and the schema made from the mappings of 012 and 018.
     /// </summary>
     public class AntivirusModule
     {
@@ -66,6 +67,7 @@ namespace Pridavex.Tests.P008
             using (RhinoTransaction tran = unitOfWork.BeginTransaction())
             {
                 ServiceLocator.Instance.GetEscalatedService<ISystemService>().InitiateScriptRepository(new List<Assembly> { typeof(InstallScripts).Assembly });
+                TELSAVIAApplication.RegisterAlarmRules();
                 TaskRunner.Instance.RegisterTaskAssembly(typeof(AgentEvents).Assembly);
                 tran.Commit();
             }

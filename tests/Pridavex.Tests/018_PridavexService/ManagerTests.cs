@@ -72,5 +72,20 @@ namespace Pridavex.Tests.P018
             Assert.Contains("[Agent p018-events] : 1 entries", result);
             Assert.Equal(0, Seed.Read(s => s.CreateCriteria(typeof(AVClientEvent)).Add(NHibernate.Criterion.Restrictions.Eq("Processed", false)).List().Count));
         }
+
+        [Fact]
+        public void ThreatDetectedEvent_RaisesTheVirusDetectedAlarmOfTheAgentsSet()
+        {
+            Seed.Agent("p018-virus");
+            IAVAlarmService alarms = ServiceLocator.Instance.GetService<IAVAlarmService>();
+            int id = alarms.SaveNewAlarmSet(new List<string> { AlarmType.VirusDetected.ToString() }, "p018 virus", 3, 10);
+            alarms.ApplyAlarmSet(id, true, false, false, "", "", false, "", "3", new List<string> { "p018-virus" });
+            // a threat the client failed to heal (501)
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Save(new AVClientEvent(UnitOfWork.CurrentSession.Get<Agent>("p018-virus").Antivirus,
+                DateTime.Now, AVClientEventCode.ThreatDetected, false, "p018-eicar", @"C:\eicar.com", "0|96|0", "501")));
+
+            Assert.Contains("[Agent p018-virus] : 1 entries", ServiceLocator.Instance.GetEscalatedService<IAVLogService>().ProcessLogs(100));
+            Assert.Equal(AlarmType.VirusDetected, Seed.Read(s => s.CreateCriteria(typeof(AVAlert)).Add(NHibernate.Criterion.Restrictions.Eq("Agent.Id", "p018-virus")).UniqueResult<AVAlert>())?.AlarmType);
+        }
     }
 }
