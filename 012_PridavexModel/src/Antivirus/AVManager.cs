@@ -269,7 +269,7 @@ namespace Pridavex.Model.Antivirus
             CanUpgrade,
             RequireExchangeLicense,
             NoAntivirusInstalled = 8,
-            NotAvailable = 9,
+            NotAvailable = NoAntivirusInstalled,
         }
 
         public virtual CanInstallAVFeatureStatus GetCanInstallAVFeatureStatus(

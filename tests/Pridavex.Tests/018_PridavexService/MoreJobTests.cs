@@ -152,6 +152,34 @@ namespace Pridavex.Tests.P018
         }
 
         [Fact]
+        public void Install_OnAnExchangeServerWithoutALicence_LeavesTheExchangeComponentOff()
+        {
+            InstallRoot();
+            Installable("p018-exchange-off");
+            AntivirusModule.InTransaction(delegate
+            {
+                Agent agent = UnitOfWork.CurrentSession.Get<Agent>("p018-exchange-off");
+                agent.DisplayName = agent.Name;
+                agent.Antivirus.InstallStatus = InstallStatusType.NotInstalledOrUninstalled;
+                UnitOfWork.CurrentSession.Get<AgentSettings>("p018-exchange-off").ExchangeInstalled = true;     // no mailbox days bought
+                if (UnitOfWork.CurrentSession.Get<AppSession>(18) == null) UnitOfWork.CurrentSession.Save(new AppSession { AppSessionId = 18, AdminId = 1 });
+            });
+            HttpContext.Current.Request.Cookies.Add(OutsideTheRequest(() => new HttpCookie("sessionId", "18")));
+            // the admin's install settings ask for the Exchange component
+            IKESUserSettingsService settings = ServiceLocator.Instance.GetService<IKESUserSettingsService>();
+            var mine = settings.GetSettingsForUser(1);
+            mine.InstallOptions.ExchangeComponent = true;
+            settings.SaveUserSettings(mine);
+
+            IAntivirusService antivirus = ServiceLocator.Instance.GetService<IAntivirusService>();
+            antivirus.GetAVPartnerManager(0m);      // the partition's licence counts
+            antivirus.ScheduleInstall(new List<string> { "p018-exchange-off" }, Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).DefaultProfile.Id),
+                JobSchedule.Immediate, false, false, 0m, "", "", true, new InstallOptionsComponent());
+
+            Assert.False(Seed.Feature("p018-exchange-off").InstallOptions.ExchangeComponent);
+        }
+
+        [Fact]
         public void InstallerUpdateCheck_ReadsTheVersionsFile_AndLeavesCurrentInstallersAlone()
         {
             InstallRoot();
