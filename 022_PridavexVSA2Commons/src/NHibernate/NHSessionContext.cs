@@ -6,18 +6,22 @@ namespace Pridavex.VSA2.Commons.NHibernate
 {
     public class NHSessionContext : IWritableNHSessionContext
     {
-        private readonly IContainerValue<ISession> holder;
         private readonly IWindsorContainer container;
 
-        public NHSessionContext(IContainerValue<ISession> holder, IWindsorContainer container)
+        public NHSessionContext(IWindsorContainer container)
         {
-            this.holder = holder;
             this.container = container;
+        }
+
+        // the session holder of the calling thread (or web request), not of the one that made this context
+        private IContainerValue<ISession> Holder
+        {
+            get { return container.Resolve<IContainerValue<ISession>>(); }
         }
 
         public ISession Current
         {
-            get { return holder.Current; }
+            get { return Holder.Current; }
         }
 
         public void Transaction(Action<ISession> action)
@@ -44,28 +48,28 @@ namespace Pridavex.VSA2.Commons.NHibernate
 
         public void UseSession(ISession session, Action<ISession> action)
         {
-            var previous = holder.Current;
-            holder.Set(session);
+            var previous = Holder.Current;
+            Holder.Set(session);
             try
             {
                 action(session);
             }
             finally
             {
-                holder.Set(previous);
+                Holder.Set(previous);
             }
         }
 
         public ISession Bind(ISession value)
         {
-            holder.Set(value);
+            Holder.Set(value);
             return value;
         }
 
         public void Unbind()
         {
-            var session = holder.Current;
-            holder.Clear();
+            var session = Holder.Current;
+            Holder.Clear();
             if (session != null && session.IsOpen)
                 session.Dispose();
         }

@@ -19,12 +19,7 @@ namespace Pridavex.Tests.P013
         public HotfixTests(ServiceFixture fixture)
         {
             this.fixture = fixture;
-            // the install root the updater's paths are made from (appSetting PridavexInstallRoot of the service's config)
-            var settings = System.Configuration.ConfigurationManager.AppSettings;
-            typeof(System.Collections.Specialized.NameObjectCollectionBase)
-                .GetProperty("IsReadOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .SetValue(settings, false, null);
-            settings["PridavexInstallRoot"] = fixture.Root;
+            fixture.UseInstallRoot();
             fixture.Container.Resolve<MonitoringService>().CreateSiteIfNotExists();
         }
 

@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using NHibernate;
@@ -102,6 +104,26 @@ namespace Pridavex.Tests.P013
         {
             Container.Resolve<IScopedContext>().PartitionId = 1;
             return Container.Resolve<IWritableNHSessionContext>().Bind(Factory.OpenSession());
+        }
+
+        // the install root the updater's paths are made from (appSetting PridavexInstallRoot of the service's config)
+        public void UseInstallRoot()
+        {
+            // the web's configuration system (once a web test ran) keeps one AppSettings collection
+            var settings = ConfigurationManager.AppSettings;
+            typeof(System.Collections.Specialized.NameObjectCollectionBase)
+                .GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(settings, false, null);
+            settings["PridavexInstallRoot"] = Root;
+            // Mono's own makes AppSettings anew at each read, from the configuration it keeps
+            var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var kept = system.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (kept != null)
+            {
+                var keptSettings = ((Configuration)kept.GetValue(system, null)).AppSettings.Settings;
+                keptSettings.Remove("PridavexInstallRoot");
+                keptSettings.Add("PridavexInstallRoot", Root);
+            }
         }
 
         public static void WriteManifest(string folder, string version)
