@@ -4,7 +4,9 @@ using Castle.Windsor;
 using NHibernate;
 using NHibernate.Cfg;
 using NHibernate.Driver;
+using NHibernate.Event;
 using NHibernate.Tool.hbm2ddl;
+using NHibernate.Validator.Event;
 using Pridavex.Commons.Utility.ConnectionString;
 using Pridavex.VSA2.AppServices.VSA;
 using Pridavex.VSA2.Commons.IoCHelpers;
@@ -75,6 +77,10 @@ namespace Pridavex.VSA2.AppServices
                 contributor.IncludeInSchema(cfg);
             foreach (var contributor in contributors)
                 contributor.Configured(cfg);
+            // entities are checked against their constraint attributes before each insert and update
+            var validator = new ValidateEventListener();
+            cfg.AppendListeners(ListenerType.PreInsert, new IPreInsertEventListener[] { validator });
+            cfg.AppendListeners(ListenerType.PreUpdate, new IPreUpdateEventListener[] { validator });
 
             if (monitorOnly)
             {

@@ -63,6 +63,17 @@ namespace Pridavex.Tests.P013
             Assert.Null(DeviceOfAgent(100));
         }
 
+        // J1: an agent whose address breaks the device's constraints is not imported
+        [Fact]
+        public void SynchLeavesOutAnAgentWithAnInvalidAddress()
+        {
+            Core("insert into machNameTab values (200, 1, 'desk3', 'Windows XP', 1)");
+            Core("insert into userIpInfo values (200, '192.168.400.9', '255.255.255.0', '00-11-22-33-44-66')");
+            fixture.Container.Resolve<BlockingJobRunner>().Execute("VSACoreSynchJob");
+            Core("delete from machNameTab where agentGuid = 200");
+            Assert.Null(DeviceOfAgent(200));
+        }
+
         // J4: the system scripts are written with their reserved ids and the callback page
         [Fact]
         public void SystemScriptsAreWrittenWithTheirCallback()
