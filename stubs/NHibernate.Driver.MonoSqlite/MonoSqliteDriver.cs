@@ -10,7 +10,7 @@ using NHibernate.SqlTypes;
 
 namespace NHibernate.Driver
 {
-    public class MonoSqliteDriver : ReflectionBasedDriver
+    public partial class MonoSqliteDriver : ReflectionBasedDriver
     {
         // a string literal (left as it is), an N'...' literal or ISNULL( outside of strings
         private static readonly Regex TSqlForms = new Regex(@"'(?:[^']|'')*'|\bN('(?:[^']|'')*')|\bISNULL\s*\(", RegexOptions.IgnoreCase);

@@ -163,6 +163,32 @@ namespace Pridavex.Tests.P013
             }
         }
 
+        // J15: each SNMP walk time lands on its own device only
+        [Fact]
+        public void SnmpWalkTimesStayWithTheirDevices()
+        {
+            fixture.AddCollector(1501, "10.15.0.1", "00:00:00:00:15:01");
+            var devices = new[]
+            {
+                new NetworkedDevice { Name = "ap1", Ip = "10.15.0.2", UniversalId = Guid.NewGuid(), PartitionId = 1 },
+                new NetworkedDevice { Name = "ap2", Ip = "10.15.0.3", UniversalId = Guid.NewGuid(), PartitionId = 1 }
+            };
+            using (var session = fixture.Factory.OpenSession())
+            using (var tx = session.BeginTransaction())
+            {
+                Array.ForEach(devices, d => session.Save(d));
+                tx.Commit();
+            }
+            using (fixture.Bind())
+            {
+                var consumer = fixture.Container.Resolve<DeviceLastSnmpWalkConsumer>();
+                for (var i = 0; i < 2; i++)
+                    consumer.Consume(new DeviceLastSnmpWalkUpdate { AgentId = 1501, Devices = new[] { new DeviceLastSnmpWalkDTO { Id = devices[i].UniversalId, LastSnmpWalk = new DateTime(2026, 1, 2, 5 + i, 6, 7) } } });
+            }
+            Assert.Equal(new DateTime(2026, 1, 2, 5, 6, 7), Device(devices[0].Id).LastSnmpWalk);
+            Assert.Equal(new DateTime(2026, 1, 2, 6, 6, 7), Device(devices[1].Id).LastSnmpWalk);
+        }
+
         // J16, J17: the nmap log and the graphs land under the web's work folder
         [Fact]
         public void NmapLogsAndGraphsAreStoredUnderTheWebFolder()
