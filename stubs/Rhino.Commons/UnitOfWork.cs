@@ -17,6 +17,11 @@ namespace Rhino.Commons
             sessionFactory = factory;
         }
 
+        public static bool IsStarted
+        {
+            get { return current != null; }
+        }
+
         public static ISession CurrentSession
         {
             get

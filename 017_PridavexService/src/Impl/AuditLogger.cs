@@ -34,10 +34,11 @@ namespace Pridavex.Service.Impl
 			Session.Save(new ConfigAuditLogEntry(agentFullName, DateTime.Now, message));
 		}
 
-		// the service's session while it is open, else the one of the unit of work in progress
+		// the session of the unit of work in progress, so the entry is written with the work it audits;
+		// else the service's session
 		private ISession Session
 		{
-			get { return session != null && session.IsOpen ? session : UnitOfWork.CurrentSession; }
+			get { return UnitOfWork.IsStarted ? UnitOfWork.CurrentSession : session; }
 		}
 	}
 }

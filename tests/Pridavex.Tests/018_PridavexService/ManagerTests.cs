@@ -6,6 +6,7 @@ using Pridavex.Model.Antivirus;
 using Pridavex.Model.Antivirus.Alarm;
 using Pridavex.Service;
 using Pridavex.Service.TELSAVIA;
+using Pridavex.Service.TELSAVIA.ScheduledTasks;
 using Pridavex.Tests.P008;
 using Rhino.Commons;
 using Xunit;
@@ -84,7 +85,9 @@ namespace Pridavex.Tests.P018
             AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Save(new AVClientEvent(UnitOfWork.CurrentSession.Get<Agent>("p018-virus").Antivirus,
                 DateTime.Now, AVClientEventCode.ThreatDetected, false, "p018-eicar", @"C:\eicar.com", "0|96|0", "501")));
 
-            Assert.Contains("[Agent p018-virus] : 1 entries", ServiceLocator.Instance.GetEscalatedService<IAVLogService>().ProcessLogs(100));
+            // the batch's task, in the unit of work the task runner gives it
+            using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
+                Assert.Contains("[Agent p018-virus] : 1 entries", new AgentEvents().Process());
             Assert.Equal(AlarmType.VirusDetected, Seed.Read(s => s.CreateCriteria(typeof(AVAlert)).Add(NHibernate.Criterion.Restrictions.Eq("Agent.Id", "p018-virus")).UniqueResult<AVAlert>())?.AlarmType);
         }
     }
