@@ -22,7 +22,6 @@ namespace Pridavex.Tests.P008
                 agent.Antivirus.AVManager = session.Get<AVManager>(AVManager.DefaultId);
                 agent.Antivirus.InstallStatus = InstallStatusType.Installed;
                 agent.Antivirus.AVClientVersion = "2012.0.1";
-                agent.Antivirus.AgentId = id;
                 session.Save(agent);
                 session.Save(agent.Antivirus);
             });

@@ -83,10 +83,10 @@ namespace Pridavex.Tests.P012
                     script.Actions.Add(new Pause { Script = script, SecondsDuration = 5 });
                     UnitOfWork.CurrentSession.Save(script);
                     Agent agent = new Agent { Id = "77", Name = "pc1", FullName = "pc1.grp", GroupName = "grp", PartitionId = 1 };
-                    UnitOfWork.CurrentSession.Save(agent);
-                    AVFeature av = new AVFeature { AgentId = "77", Agent = agent, InstallStatus = InstallStatusType.Installed };
+                    AVFeature av = new AVFeature { InstallStatus = InstallStatusType.Installed };
                     av.SeatLicenses.Add(new SeatLicense { AVFeature = av, Effective = DateTime.Now, LicenseStatus = SeatLicense.LicenseStatusType.Applied, PartitionId = 1 });
-                    UnitOfWork.CurrentSession.Save(av);
+                    agent.Antivirus = av;
+                    UnitOfWork.CurrentSession.Save(agent);
                     agent.ScheduleScript(script, JobSchedule.Immediate);
                 });
             }

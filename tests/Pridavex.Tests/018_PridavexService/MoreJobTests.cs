@@ -134,21 +134,40 @@ namespace Pridavex.Tests.P018
         {
             InstallRoot();
             Installable("p018-install");
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<Agent>("p018-install").Antivirus.InstallStatus = InstallStatusType.NotInstalledOrUninstalled);
+
+            InstallForTheSignedInAdmin("p018-install");
+
+            Assert.Equal(InstallStatusType.Installed, Seed.Feature("p018-install").TargetInstallStatus);
+            Assert.Equal((int)AVScriptIDLite.InstallClientNow, Seed.Read(s => s.Get<Agent>("p018-install").Antivirus.ScheduledClientJob.Script.Id));
+        }
+
+        [Fact]
+        public void Install_OnAnAgentThatNeverHadTheFeature_SavesTheFeatureWithItsSeat()
+        {
+            InstallRoot();
+            Installable("p018-newav");
+            // an agent that never had the antivirus feature: no avfeature row
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.CreateQuery("delete Pridavex.Model.Antivirus.AVFeature where AgentId = :id").SetParameter("id", "p018-newav").ExecuteUpdate());
+
+            InstallForTheSignedInAdmin("p018-newav");
+
+            Assert.Equal(1, Seed.Read(s => s.Get<Agent>("p018-newav").Antivirus.SeatLicenses.Count));
+        }
+
+        // the page's install for the signed-in admin: its request carries the admin's session id
+        private static void InstallForTheSignedInAdmin(string id)
+        {
             AntivirusModule.InTransaction(delegate
             {
-                UnitOfWork.CurrentSession.Get<Agent>("p018-install").Antivirus.InstallStatus = InstallStatusType.NotInstalledOrUninstalled;
                 if (UnitOfWork.CurrentSession.Get<AppSession>(18) == null) UnitOfWork.CurrentSession.Save(new AppSession { AppSessionId = 18, AdminId = 1 });
             });
-            // the page's request carries the signed-in admin's session id
             HttpCookie cookie = OutsideTheRequest(() => new HttpCookie("sessionId", "18"));
             HttpContext.Current.Request.Cookies.Add(cookie);
             int profile = Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).DefaultProfile.Id);
 
-            ServiceLocator.Instance.GetService<IAntivirusService>().ScheduleInstall(new List<string> { "p018-install" }, profile, JobSchedule.Immediate,
+            ServiceLocator.Instance.GetService<IAntivirusService>().ScheduleInstall(new List<string> { id }, profile, JobSchedule.Immediate,
                 false, false, 0m, "", "", false, new InstallOptionsComponent());
-
-            Assert.Equal(InstallStatusType.Installed, Seed.Feature("p018-install").TargetInstallStatus);
-            Assert.Equal((int)AVScriptIDLite.InstallClientNow, Seed.Read(s => s.Get<Agent>("p018-install").Antivirus.ScheduledClientJob.Script.Id));
         }
 
         [Fact]
