@@ -155,6 +155,23 @@ namespace Pridavex.Tests.P018
             Assert.Equal(1, Seed.Read(s => s.Get<Agent>("p018-newav").Antivirus.SeatLicenses.Count));
         }
 
+        [Fact]
+        public void Reconnect_WithNoSignedInUser_LeavesTheAgentLoadable()
+        {
+            Installable("p018-system");
+            IList<string> keys = new List<string> { "p018-system" };
+            IAntivirusService antivirus = ServiceLocator.Instance.GetService<IAntivirusService>();
+            // a call without a session runs as the system user
+            User admin = VSAContext.Session.User;
+            VSAContext.Session.User = new SystemUser();
+            try { antivirus.ScheduleReconnect(keys, JobSchedule.Immediate); }
+            finally { VSAContext.Session.User = admin; }
+
+            antivirus.ScheduleReboot(keys, JobSchedule.Immediate);
+
+            Assert.Contains((int)AVScriptIDLite.AgentRebootNow, Seed.Read(s => new List<int>(s.Get<Agent>("p018-system").Jobs.Keys)));
+        }
+
         // the page's install for the signed-in admin: its request carries the admin's session id
         private static void InstallForTheSignedInAdmin(string id)
         {
