@@ -218,14 +218,7 @@ namespace Pridavex.Tests.P018
         [Fact]
         public void InstallerUpdateCheck_ReadsTheVersionsFile_AndLeavesCurrentInstallersAlone()
         {
-            InstallRoot();
-            // the installers on disk, at the paths the service maps (one with '/', one with '\')
-            foreach (string installer in new[] { "/ManagedFiles/VSAHiddenFiles/av/avgInstall.exe", @"\ManagedFiles\VSAHiddenFiles\av\avgExchangeInstall.exe" })
-            {
-                string path = VSAContext.Server.MapPath(installer);
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
-                File.WriteAllText(path, "");
-            }
+            InstallersOnDisk();
             Seed.Agent("p018-installer");
             AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).AVGInstallerVersion = "12.0.1.2");
             string xml = "<avg><windows32 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/i.exe\">12.0.1.2</windows32>"
@@ -237,6 +230,48 @@ namespace Pridavex.Tests.P018
                 OutsideTheRequest(() => WebRequest.Create(url));
 
                 Assert.Equal(new[] { "Exchange installer already exists or is current." }, updates.CheckForInstallerUpdate());
+            }
+        }
+
+        [Fact]
+        public void NewInstaller_IsDownloaded_AndTheManagerMarkedDownloadedWhileInstallsRun()
+        {
+            InstallersOnDisk();
+            Seed.Agent("p018-download");
+            AntivirusModule.InTransaction(delegate
+            {
+                Agent agent = UnitOfWork.CurrentSession.Get<Agent>("p018-download");
+                agent.Antivirus.InstallProgress.Status = ProgressStatusType.Started;
+                agent.ScheduleScript(UnitOfWork.CurrentSession.Load<Script>((int)AVScript.Update), new JobSchedule(DateTime.Now.AddHours(-1)));
+                agent.Antivirus.AVManager.AVGInstallerVersion = "12.0.1.2";
+            });
+            // the versions file names a newer installer, served from the same listener; an install under way keeps it Downloaded
+            string xml = "<avg><windows32 build=\"0a1\" size=\"1\" link=\"{0}\">12.0.2.3</windows32><ese32 build=\"0a1\" size=\"1\" link=\"{0}\">12.0.2.3</ese32></avg>";
+            using (HttpListener listener = Serve(xml, out string url))
+            {
+                AVUpdateService updates = (AVUpdateService)ServiceLocator.Instance.GetService<IAVUpdateService>();
+                updates.UpdateXmlUrl = url;
+                OutsideTheRequest(() => WebRequest.Create(url));
+
+                Assert.StartsWith("New AVG installer detected.", updates.CheckForInstallerUpdate()[0]);
+                for (int i = 0; i < 100 && Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).InstallerDownloadStatus) != AVManager.InstallDownloadStatus.Downloaded; i++)
+                    Thread.Sleep(100);
+            }
+
+            Assert.Equal(AVManager.InstallDownloadStatus.Downloaded, Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).InstallerDownloadStatus));
+            // the other installer checks start from a manager with no download under way
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).InstallerDownloadStatus = AVManager.InstallDownloadStatus.Completed);
+        }
+
+        // the installers on disk in a new install root, at the paths the service maps (one with '/', one with '\')
+        private static void InstallersOnDisk()
+        {
+            InstallRoot();
+            foreach (string installer in new[] { "/ManagedFiles/VSAHiddenFiles/av/avgInstall.exe", @"\ManagedFiles\VSAHiddenFiles\av\avgExchangeInstall.exe" })
+            {
+                string path = VSAContext.Server.MapPath(installer);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, "");
             }
         }
 
@@ -254,6 +289,8 @@ namespace Pridavex.Tests.P018
         {
             int port = new Random().Next(20000, 60000);
             url = "http://127.0.0.1:" + port + "/avg.xml";
+            // the body may name the served address ({0}), e.g. as a download link
+            byte[] bytes = Encoding.UTF8.GetBytes(string.Format(body, url));
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -264,7 +301,6 @@ namespace Pridavex.Tests.P018
                     while (listener.IsListening)
                     {
                         HttpListenerContext c = listener.GetContext();
-                        byte[] bytes = Encoding.UTF8.GetBytes(body);
                         c.Response.OutputStream.Write(bytes, 0, bytes.Length);
                         c.Response.Close();
                     }

@@ -661,19 +661,23 @@ namespace Pridavex.Service.TELSAVIA.Impl
       
         void c_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            var avm = AVManagerRepository.Get(AVManager.DefaultId);
-            if( e.Cancelled || e.Error != null)
+            // raised on another thread when the download ends, so it opens its own unit of work
+            using (UnitOfWork.Start())
             {
-                With.Transaction(() =>
-                    {
-                        avm.InstallerDownloadStatus = AVManager.InstallDownloadStatus.DownloadFailure;
-                        avm.InstallerDownloadTimeStamp = DateTime.Now;
-                    });
-                return;
-            }
-            else
-            {
-                CheckForInstallsAndRenameFile(avm);
+                var avm = AVManagerRepository.Get(AVManager.DefaultId);
+                if( e.Cancelled || e.Error != null)
+                {
+                    With.Transaction(() =>
+                        {
+                            avm.InstallerDownloadStatus = AVManager.InstallDownloadStatus.DownloadFailure;
+                            avm.InstallerDownloadTimeStamp = DateTime.Now;
+                        });
+                    return;
+                }
+                else
+                {
+                    CheckForInstallsAndRenameFile(avm);
+                }
             }
         }
 
