@@ -430,7 +430,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
                     avm.InstallerDownloadTimeStamp = DateTime.Now;
                     Repository<AVManager>.SaveOrUpdate(avm);
                     //For the Async Version, we can track by subscribing to the DownloadFileCompleted event
-                    webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(c_DownloadFileCompleted);
+                    webClient.DownloadFileCompleted += InUnitOfWork(c_DownloadFileCompleted);
                     webClient.DownloadFileAsync(updateCheck.DownloadLink, fileName);
                     retVal.Add( Xlate.Format("New AVG installer detected.  Updating from {0} to {1}", avm.AVGInstallerVersion, avm.DownloadingAVGInstallerVersion ));
                 }
@@ -472,7 +472,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
                     avm.InstallerX64DownloadTimeStamp = DateTime.Now;
                     Repository<AVManager>.SaveOrUpdate(avm);
                     //For the Async Version, we can track by subscribing to the DownloadFileCompleted event
-                    webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(c_X64DownloadFileCompleted);
+                    webClient.DownloadFileCompleted += InUnitOfWork(c_X64DownloadFileCompleted);
                     webClient.DownloadFileAsync(updateCheck.DownloadLink64, fileName);
                     retVal.Add(Xlate.Format("New x64 AVG installer detected.  Updating from {0} to {1}", avm.AVGInstallerVersion, avm.DownloadingAVGInstallerVersion));
                 }
@@ -505,7 +505,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
                     avm.ExchangeInstallerDownloadTimeStamp = DateTime.Now;
                     Repository<AVManager>.SaveOrUpdate(avm);
                     //For the Async Version, we can track by subscribing to the DownloadFileCompleted event
-                    webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(c_ExchangeDownloadFileCompleted);
+                    webClient.DownloadFileCompleted += InUnitOfWork(c_ExchangeDownloadFileCompleted);
                     webClient.DownloadFileAsync(updateCheck.DownloadLink, fileName);
                     retVal.Add(Xlate.Format("Exchange installer not on disk or out of date.  Beginning download."));
                 }
@@ -540,7 +540,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
                             avm.ExchangeX64InstallerDownloadTimeStamp = DateTime.Now;
                         });
                     //For the Async Version, we can track by subscribing to the DownloadFileCompleted event
-                    webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(c_X64ExchangeDownloadFileCompleted);
+                    webClient.DownloadFileCompleted += InUnitOfWork(c_X64ExchangeDownloadFileCompleted);
                     webClient.DownloadFileAsync(updateCheck.DownloadLink64, fileName);
                     retVal.Add(Xlate.Format("Exchange X64 installer not on disk or out of date.  Beginning download."));
                 }
@@ -589,6 +589,18 @@ namespace Pridavex.Service.TELSAVIA.Impl
             }
 
             return lstAssignments.Count;
+        }
+
+        // a download ends on another thread, so its handler runs in a unit of work of its own
+        private static AsyncCompletedEventHandler InUnitOfWork(AsyncCompletedEventHandler handler)
+        {
+            return (sender, e) =>
+            {
+                using (UnitOfWork.Start())
+                {
+                    handler(sender, e);
+                }
+            };
         }
 
         void c_X64ExchangeDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
@@ -661,23 +673,19 @@ namespace Pridavex.Service.TELSAVIA.Impl
       
         void c_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            // raised on another thread when the download ends, so it opens its own unit of work
-            using (UnitOfWork.Start())
+            var avm = AVManagerRepository.Get(AVManager.DefaultId);
+            if( e.Cancelled || e.Error != null)
             {
-                var avm = AVManagerRepository.Get(AVManager.DefaultId);
-                if( e.Cancelled || e.Error != null)
-                {
-                    With.Transaction(() =>
-                        {
-                            avm.InstallerDownloadStatus = AVManager.InstallDownloadStatus.DownloadFailure;
-                            avm.InstallerDownloadTimeStamp = DateTime.Now;
-                        });
-                    return;
-                }
-                else
-                {
-                    CheckForInstallsAndRenameFile(avm);
-                }
+                With.Transaction(() =>
+                    {
+                        avm.InstallerDownloadStatus = AVManager.InstallDownloadStatus.DownloadFailure;
+                        avm.InstallerDownloadTimeStamp = DateTime.Now;
+                    });
+                return;
+            }
+            else
+            {
+                CheckForInstallsAndRenameFile(avm);
             }
         }
 
