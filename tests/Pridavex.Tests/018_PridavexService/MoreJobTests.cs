@@ -25,6 +25,14 @@ namespace Pridavex.Tests.P018
         public MoreJobTests() { AntivirusModule.EnterWeb(); }
 
         [Fact]
+        public void DailyLanServiceUpdateTask_LoadsItsScriptByTheEnumId()
+        {
+            // the batch runs the task in a unit of work of its own
+            using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
+                Assert.Empty(new Pridavex.Service.TELSAVIA.ScheduledTasks.Updates().CheckForOldLanServiceUpdate());
+        }
+
+        [Fact]
         public void Updates_ScheduleAndCancel()
         {
             Seed.Agent("p018-update");

@@ -30,12 +30,18 @@ namespace Pridavex.NHib.Repository
 
         T IRepository<T>.Get(object id)
         {
-            return Session.Get<T>(id);
+            return Session.Get<T>(IdOf(id));
         }
 
         T IRepository<T>.Load(object id)
         {
-            return Session.Load<T>(id);
+            return Session.Load<T>(IdOf(id));
+        }
+
+        // callers also name an id by an enum member (Repository<Script>.Get(AVScript.X)): the id is its value
+        private static object IdOf(object id)
+        {
+            return id is System.Enum ? System.Convert.ChangeType(id, System.Enum.GetUnderlyingType(id.GetType())) : id;
         }
 
         public ICollection<T> GetAll(ICollection<TId> ids)
