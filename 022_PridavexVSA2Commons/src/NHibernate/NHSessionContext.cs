@@ -48,15 +48,16 @@ namespace Pridavex.VSA2.Commons.NHibernate
 
         public void UseSession(ISession session, Action<ISession> action)
         {
-            var previous = Holder.Current;
-            Holder.Set(session);
+            var holder = Holder;
+            var previous = holder.Current;
+            holder.Set(session);
             try
             {
                 action(session);
             }
             finally
             {
-                Holder.Set(previous);
+                holder.Set(previous);
             }
         }
 
@@ -68,8 +69,9 @@ namespace Pridavex.VSA2.Commons.NHibernate
 
         public void Unbind()
         {
-            var session = Holder.Current;
-            Holder.Clear();
+            var holder = Holder;
+            var session = holder.Current;
+            holder.Clear();
             if (session != null && session.IsOpen)
                 session.Dispose();
         }
