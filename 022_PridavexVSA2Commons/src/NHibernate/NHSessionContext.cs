@@ -21,7 +21,8 @@ namespace Pridavex.VSA2.Commons.NHibernate
 
         public ISession Current
         {
-            get { return Holder.Current; }
+            // a session disposed while bound counts as none, so the thread's next unit of work binds a fresh one
+            get { var session = Holder.Current; return session != null && session.IsOpen ? session : null; }
         }
 
         public void Transaction(Action<ISession> action)

@@ -27,10 +27,7 @@ namespace Pridavex.Tests.P013
         [Fact]
         public void NewServicePackageSchedulesTheServiceUpdate()
         {
-            Directory.CreateDirectory(fixture.Context.ServiceStagingPath);
-            ServiceFixture.WriteManifest(fixture.Context.ServiceRootPath, "1.0.0.0");
-            ServiceFixture.WriteManifest(fixture.Context.ServiceStagingPath, "2.0.0.0");
-            var hotfixer = fixture.Container.Resolve<MonitoringServiceHotfixer>();
+            var hotfixer = fixture.StageServicePackage("1.0.0.0", "2.0.0.0");
             hotfixer.Start();
             hotfixer.Stop();
             using (var session = fixture.Factory.OpenSession())

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Reflection;
+using System.Text;
 using System.Linq;
 using System.Threading;
 using NHibernate.Linq;
@@ -24,10 +26,7 @@ namespace Pridavex.Tests.P013
         [Fact]
         public void StagingChangeWhileRunningSchedulesTheServiceUpdate()
         {
-            Directory.CreateDirectory(fixture.Context.ServiceStagingPath);
-            ServiceFixture.WriteManifest(fixture.Context.ServiceRootPath, "5.0.0.0");
-            ServiceFixture.WriteManifest(fixture.Context.ServiceStagingPath, "5.0.0.0");
-            var hotfixer = fixture.Container.Resolve<MonitoringServiceHotfixer>();
+            var hotfixer = fixture.StageServicePackage("5.0.0.0", "5.0.0.0");
             hotfixer.Start();
             try
             {
@@ -45,6 +44,30 @@ namespace Pridavex.Tests.P013
             {
                 hotfixer.Stop();
             }
+        }
+
+        // J2: the watcher's minutes run DoHotfix on one thread: the session the first run disposed leaves room for a fresh one
+        [Fact]
+        public void HotfixRunThreeTimesOnOneThreadSchedulesOnce()
+        {
+            var hotfixer = fixture.StageServicePackage("5.0.0.0", "5.1.0.0");
+            var logged = new MemoryStream();
+            var logger = hotfixer.Logger;
+            hotfixer.Logger = new Castle.Core.Logging.StreamLogger("hotfix", logged);
+            try
+            {
+                var doHotfix = typeof(MonitoringServiceHotfixer).GetMethod("DoHotfix", BindingFlags.Instance | BindingFlags.NonPublic);
+                for (var i = 0; i < 3; i++)
+                    doHotfix.Invoke(hotfixer, new object[] { null, null });
+            }
+            finally
+            {
+                hotfixer.Logger = logger;
+            }
+            using (var session = fixture.Factory.OpenSession())
+                Assert.Equal(1, session.Query<ProcedureSchedule>().Count(s => s.AgentId == VSADbProcedureScheduler.KServerId));
+            Assert.Contains("A restart is already scheduled.", Encoding.UTF8.GetString(logged.ToArray()));
+            Assert.False((bool)typeof(MonitoringServiceHotfixer).GetField("updateInProgress", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hotfixer));
         }
     }
 }

@@ -126,6 +126,15 @@ namespace Pridavex.Tests.P013
             }
         }
 
+        // the service package installed and the one in staging, and the hotfixer that compares them
+        public Pridavex.Monitoring.Service.Hotfixing.MonitoringServiceHotfixer StageServicePackage(string installed, string staged)
+        {
+            Directory.CreateDirectory(Context.ServiceStagingPath);
+            WriteManifest(Context.ServiceRootPath, installed);
+            WriteManifest(Context.ServiceStagingPath, staged);
+            return Container.Resolve<Pridavex.Monitoring.Service.Hotfixing.MonitoringServiceHotfixer>();
+        }
+
         public static void WriteManifest(string folder, string version)
         {
             File.WriteAllText(Path.Combine(folder, "pkg-manifest.xml"), "<package version=\"" + version + "\" />");
