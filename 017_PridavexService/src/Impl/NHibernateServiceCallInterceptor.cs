@@ -44,6 +44,8 @@ namespace Pridavex.Service.Impl
 				using (UnitOfWork.Start())
 				{
 					invocation.Proceed();
+					// what the call changed of the entities it loaded is stored when it ends
+					UnitOfWork.CurrentSession.Flush();
 				}
 			}
 			else

@@ -84,6 +84,7 @@ namespace Pridavex.Service.ScheduledTasks
 				using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
 				{
 					messages = task.Execute() ?? new List<string>();
+					UnitOfWork.CurrentSession.Flush();
 				}
 				succeeded = true;
 			}

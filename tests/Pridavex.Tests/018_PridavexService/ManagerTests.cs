@@ -90,5 +90,43 @@ namespace Pridavex.Tests.P018
                 Assert.Contains("[Agent p018-virus] : 1 entries", new AgentEvents().Process());
             Assert.Equal(AlarmType.VirusDetected, Seed.Read(s => s.CreateCriteria(typeof(AVAlert)).Add(NHibernate.Criterion.Restrictions.Eq("Agent.Id", "p018-virus")).UniqueResult<AVAlert>())?.AlarmType);
         }
+
+        [Fact]
+        public void EventOfAGoneFeature_LeavesTheOtherAgentsEventsProcessed()
+        {
+            Seed.Agent("p018-beside");
+            Seed.Agent("p018-gone");
+            foreach (string id in new[] { "p018-gone", "p018-beside" })
+                AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Save(new AVClientEvent(UnitOfWork.CurrentSession.Get<Agent>(id).Antivirus,
+                    DateTime.Now, AVClientEventCode.ScanScriptFailed, false, "Script Failed", null, null, null)));
+            // the feature was de-installed: its agent's event stays in the log
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.CreateSQLQuery("delete from avfeature where agentGuid = 'p018-gone'").ExecuteUpdate());
+
+            using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
+                Assert.Contains("[Agent p018-beside] : 1 entries", new AgentEvents().Process());
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.CreateSQLQuery("delete from AVLog where agentGuid = 'p018-gone'").ExecuteUpdate());
+        }
+
+        [Fact]
+        public void ServiceStartingEvent_OfAnInstallWaitingForTheService_SchedulesTheInstallJob()
+        {
+            Seed.Agent("p018-starting");
+            IKESUserSettingsService settings = ServiceLocator.Instance.GetService<IKESUserSettingsService>();
+            var mine = settings.GetSettingsForUser(1);
+            mine.InstallOptions.KillWindowsDefender = false;
+            settings.SaveUserSettings(mine);
+            AntivirusModule.InTransaction(delegate
+            {
+                AVFeature av = UnitOfWork.CurrentSession.Get<Agent>("p018-starting").Antivirus;
+                av.InstallStatus = InstallStatusType.InstallPending;
+                av.InstallProgress.Status = ProgressStatusType.WaitingForService;
+                av.InstallStartedBy = UnitOfWork.CurrentSession.Get<Pridavex.Model.Session.User>(1);
+                UnitOfWork.CurrentSession.Save(new AVClientEvent(av, DateTime.Now, AVClientEventCode.PridavexServiceStarting, false, "2012.0.2", null, null, null));
+            });
+
+            using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
+                Assert.Contains("[Agent p018-starting] : 1 entries", new AgentEvents().Process());
+            Assert.Contains((int)AVScript.InstallAVG, Seed.Read(s => new List<int>(s.Get<Agent>("p018-starting").Jobs.Keys)));
+        }
     }
 }

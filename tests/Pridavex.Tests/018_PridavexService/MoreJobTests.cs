@@ -253,15 +253,22 @@ namespace Pridavex.Tests.P018
                 agent.ScheduleScript(UnitOfWork.CurrentSession.Load<Script>((int)AVScript.Update), new JobSchedule(DateTime.Now.AddHours(-1)));
                 agent.Antivirus.AVManager.AVGInstallerVersion = "12.0.1.2";
             });
-            // the versions file names a newer installer, served from the same listener; an install under way keeps it Downloaded
-            string xml = "<avg><windows32 build=\"0a1\" size=\"1\" link=\"{0}\">12.0.2.3</windows32><ese32 build=\"0a1\" size=\"1\" link=\"{0}\">12.0.2.3</ese32></avg>";
-            using (HttpListener listener = Serve(xml, out string url))
+            // the versions file names a newer installer, served from the same listener once the test lets it go; an install under way keeps it Downloaded
+            string xml = "<avg><windows32 build=\"0a1\" size=\"1\" link=\"{0}.exe\">12.0.2.3</windows32><ese32 build=\"0a1\" size=\"1\" link=\"{0}.exe\">12.0.2.3</ese32></avg>";
+            ManualResetEvent installerHeld = new ManualResetEvent(false);
+            using (HttpListener listener = Serve(xml, out string url, installerHeld))
             {
                 AVUpdateService updates = (AVUpdateService)ServiceLocator.Instance.GetService<IAVUpdateService>();
                 updates.UpdateXmlUrl = url;
                 OutsideTheRequest(() => WebRequest.Create(url));
+                // the versions file's readers are left open: with the installer held they would use up the address's two connections
+                OutsideTheRequest(() => ServicePointManager.FindServicePoint(new Uri(url)).ConnectionLimit = 10);
 
                 Assert.StartsWith("New AVG installer detected.", updates.CheckForInstallerUpdate()[0]);
+                // the download under way is stored: the next batch's check waits for it
+                Assert.Equal("12.0.2.3", Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).DownloadingAVGInstallerVersion));
+                Assert.StartsWith("Downloading installer as of", updates.CheckForInstallerUpdate()[0]);
+                installerHeld.Set();
                 for (int i = 0; i < 100 && Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).InstallerDownloadStatus) != AVManager.InstallDownloadStatus.Downloaded; i++)
                     Thread.Sleep(100);
             }
@@ -293,7 +300,7 @@ namespace Pridavex.Tests.P018
             finally { HttpContext.Current = request; }
         }
 
-        private static HttpListener Serve(string body, out string url)
+        private static HttpListener Serve(string body, out string url, WaitHandle installerHeld = null)
         {
             int port = new Random().Next(20000, 60000);
             url = "http://127.0.0.1:" + port + "/avg.xml";
@@ -309,8 +316,18 @@ namespace Pridavex.Tests.P018
                     while (listener.IsListening)
                     {
                         HttpListenerContext c = listener.GetContext();
-                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        c.Response.Close();
+                        ThreadPool.QueueUserWorkItem(__ =>
+                        {
+                            try
+                            {
+                                // what is not the versions file (the installer) may be held back
+                                if (installerHeld != null && c.Request.Url.AbsolutePath != "/avg.xml")
+                                    installerHeld.WaitOne();
+                                c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                                c.Response.Close();
+                            }
+                            catch (Exception) { }
+                        });
                     }
                 }
                 catch (Exception) { }
