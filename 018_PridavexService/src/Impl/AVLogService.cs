@@ -176,12 +176,14 @@ namespace Pridavex.Service.Impl
                 foreach (AVClientEvent avClientEvent
                          in avClientEvents)
                 {
-                    // An event whose feature is gone is marked processed here. Nothing explicitly
-                    // saves it; it is only persisted if the session change tracking flushes it.
+                    // An event whose feature is gone is stored as processed by a query of its own, which
+                    // keeps its agentGuid (an update of the entity would write the missing feature as null).
                     if (avClientEvent.AVFeature == null)
                     {
                         // Event associated with feature does not exist anymore (feature was de-installed)
                         avClientEvent.Processed = true;
+                        UnitOfWork.CurrentSession.CreateQuery("update AVClientEvent set Processed = :processed where Id = :id")
+                            .SetBoolean("processed", true).SetInt32("id", avClientEvent.Id).ExecuteUpdate();
                         continue;
                     }
 
@@ -236,9 +238,7 @@ namespace Pridavex.Service.Impl
 
                             result.Add(string.Format("[Agent {0}] : {1} entries", agentKey, eventsByAgent[agentKey].Count));
                             transaction.Commit();
-                            // Counts agents that committed, not events, despite the final "Total
-                            // events processed" label.
-                            i++;
+                            i += eventsByAgent[bAgentKey].Count;
                         }
                     }
                 }

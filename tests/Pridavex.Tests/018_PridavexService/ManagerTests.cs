@@ -96,15 +96,30 @@ namespace Pridavex.Tests.P018
         {
             Seed.Agent("p018-beside");
             Seed.Agent("p018-gone");
-            foreach (string id in new[] { "p018-gone", "p018-beside" })
+            foreach (string id in new[] { "p018-gone", "p018-gone", "p018-beside", "p018-beside" })
                 AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Save(new AVClientEvent(UnitOfWork.CurrentSession.Get<Agent>(id).Antivirus,
                     DateTime.Now, AVClientEventCode.ScanScriptFailed, false, "Script Failed", null, null, null)));
-            // the feature was de-installed: its agent's event stays in the log
+            // the feature was de-installed: its agent's events stay in the log
             AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.CreateSQLQuery("delete from avfeature where agentGuid = 'p018-gone'").ExecuteUpdate());
+            int batchSize = Seed.Read(s => s.Get<AVManager>(AVManager.DefaultId).ClientEventBatchSize);
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).ClientEventBatchSize = 2);
+            try
+            {
+                // the first batch holds the gone feature's two events: stored as processed, with their agent
+                using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
+                    Assert.Equal("Total events processed: 0", new AgentEvents().Process().Last());
+                Assert.Equal(2, Seed.Read(s => s.CreateSQLQuery("select count(*) from AVLog where agentGuid = 'p018-gone' and processed = 1").UniqueResult<long>()));
 
-            using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
-                Assert.Contains("[Agent p018-beside] : 1 entries", new AgentEvents().Process());
-            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.CreateSQLQuery("delete from AVLog where agentGuid = 'p018-gone'").ExecuteUpdate());
+                ICollection<string> next;
+                using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
+                    next = new AgentEvents().Process();
+                Assert.Contains("[Agent p018-beside] : 2 entries", next);
+                Assert.Equal("Total events processed: 2", next.Last());
+            }
+            finally
+            {
+                AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).ClientEventBatchSize = batchSize);
+            }
         }
 
         [Fact]
