@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.IO;
 using NHibernate;
 using Pridavex.Model;
 using Pridavex.Model.Antivirus;
@@ -43,26 +45,14 @@ namespace Pridavex.Tests.P008
             }
         }
 
+        // the manager and its default profile as a user loads them: the site's antivirus.sqlite.sql
         private static void Manager(ISession session)
         {
-            if (session.Get<AVManager>(AVManager.DefaultId) == null)
+            using (IDbCommand command = session.Connection.CreateCommand())
             {
-                AVProfile profile = new AVProfile { Name = "Sample Profile" };
-                session.Save(profile);
-                // the manager's scripts are those the module stored
-                AVManager manager = new AVManager
-                {
-                    DefaultProfile = profile,
-                    InstallForcedScript = session.Load<Script>((int)AVScript.InstallViaKServer),
-                    InstallPoliteScript = session.Load<Script>((int)AVScript.UpgradePolite),
-                    RemoveScript = session.Load<Script>((int)AVScript.Remove),
-                    EnableDisableScript = session.Load<Script>((int)AVScript.EnableDisableFileMonitor),
-                    FullScanScript = session.Load<Script>((int)AVScript.FullScan),
-                    CancelFullScanScript = session.Load<Script>((int)AVScript.CancelFullScan),
-                    UpdateScript = session.Load<Script>((int)AVScript.Update),
-                    UpdateConfigScript = session.Load<Script>((int)AVScript.LoadConfiguration)
-                };
-                session.Save(manager, AVManager.DefaultId);
+                session.Transaction.Enlist(command);
+                command.CommandText = File.ReadAllText(Path.Combine(WebHost.Root(), "008_PridavexAppTELSAVIA", "site", "antivirus.sqlite.sql"));
+                command.ExecuteNonQuery();
             }
         }
     }
