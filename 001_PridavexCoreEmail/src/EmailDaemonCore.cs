@@ -306,6 +306,8 @@ namespace Pridavex.Core.Email
             }
             while (items.Count > 0);
 
+            client.Dispose();
+
             // purge old emails if a purge cycle is configured
             DateTime? purgeTime = config.PurgeTime;
             if (purgeTime != null)
@@ -579,10 +581,13 @@ namespace Pridavex.Core.Email
                     {
                         cmd.Parameters.AddWithValue("@id", attachID);
                         cmd.Parameters.AddWithValue("@emailFK", newid);
-                        cmd.Parameters.AddWithValue("@contentName", attach.ContentId);
+                        cmd.Parameters.AddWithValue("@contentName", attach.Name ?? string.Empty);
 
                         byte[] data = new byte[attach.ContentStream.Length];
-                        attach.ContentStream.Read(data, 0, data.Length);
+                        attach.ContentStream.Position = 0;
+                        int offset = 0, read;
+                        while (offset < data.Length && (read = attach.ContentStream.Read(data, offset, data.Length - offset)) > 0)
+                            offset += read;
 
                         cmd.Parameters.AddWithValue("@attachmentContent", data);
                         cmd.Parameters.AddWithValue("@attachmentType", attach.ContentType.ToString());
