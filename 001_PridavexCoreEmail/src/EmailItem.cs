@@ -28,7 +28,10 @@ namespace Pridavex.Core.Email
 			string from = (string)reader["from"];
 			string to = SafeString(reader["to"]);
 
-			Message = new MailMessage(from, to);
+			Message = new MailMessage();
+			Message.From = new MailAddress(from);
+			if (!string.IsNullOrEmpty(to))
+				Message.To.Add(to);
 
 			Message.Subject = SafeString(reader["subject"]);
 
