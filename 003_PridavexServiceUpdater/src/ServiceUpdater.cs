@@ -87,7 +87,7 @@ namespace Pridavex.ServiceUpdater
                     WaitForFile(Path.Combine(target, file.Name));
                     file.CopyTo(Path.Combine(target, file.Name), true);
                     Thread.Sleep(500);
-                    sourceHashes[file.FullName] = getMd5Hash(File.ReadAllText(file.FullName));
+                    sourceHashes[file.FullName] = getMd5Hash(Convert.ToBase64String(File.ReadAllBytes(file.FullName)));
                 }
                 catch (Exception e)
                 {
@@ -103,7 +103,7 @@ namespace Pridavex.ServiceUpdater
                 results.Add(targetFile, false);
                 try
                 {
-                    results[targetFile] = verifyMd5Hash(File.ReadAllText(targetFile), item.Value);
+                    results[targetFile] = verifyMd5Hash(Convert.ToBase64String(File.ReadAllBytes(targetFile)), item.Value);
                 }
                 catch (Exception e)
                 {
@@ -219,6 +219,7 @@ namespace Pridavex.ServiceUpdater
                 Process process = null;
                 while (isRunning)
                 {
+                    if (process != null) { process.Dispose(); process = null; }
                     Process[] processes = Process.GetProcesses();
                     foreach (Process p in processes)
                     {
@@ -241,6 +242,12 @@ namespace Pridavex.ServiceUpdater
                         }
                     }
 
+                    foreach (Process q in processes)
+                    {
+                        if (q != process)
+                            q.Dispose();
+                    }
+
                     if (isRunning)
                     {
                         Logger.Log(String.Format("{0} is still running.", servicePath));
@@ -259,6 +266,8 @@ namespace Pridavex.ServiceUpdater
 
                     System.Threading.Thread.Sleep(3000);
                 }
+                if (process != null)
+                    process.Dispose();
             }
             catch (Exception e)
             {
