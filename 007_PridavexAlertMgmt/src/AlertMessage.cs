@@ -87,20 +87,24 @@ public class AlertMessage
 
     if(alertEmailToAddressList.Length > 0)
     {
-      // A comma wins over a semicolon; a list that mixes both splits only on commas. Entries are
-      // not trimmed.
+      // Commas and semicolons both separate entries; entries are trimmed and empty ones dropped.
       if(alertEmailToAddressList.Contains(","))
       {
-        emailAddressList = alertEmailToAddressList.Split(',');
+        emailAddressList = alertEmailToAddressList.Split(new char[]{ ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
       }
       else if(alertEmailToAddressList.Contains(";"))
       {
-        emailAddressList = alertEmailToAddressList.Split(';');
+        emailAddressList = alertEmailToAddressList.Split(new char[]{ ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
       }
       else
       {
         emailAddressList = new string[]{ alertEmailToAddressList};
       }
+      for(int i = 0; i < emailAddressList.Length; i++)
+      {
+        emailAddressList[i] = emailAddressList[i].Trim();
+      }
+      emailAddressList = Array.FindAll(emailAddressList, delegate(string addr) { return addr.Length > 0; });
     }
      
     return emailAddressList;
