@@ -90,7 +90,8 @@ namespace Pridavex.Collector.Monitoring.Model
                    Equals(other.OS, OS) && Equals(other.Status, Status) &&
                    other.IPServices.SequenceEqual(IPServices) &&
                    other.Services.SequenceEqual(Services) && Equals(other.ClassificationName, ClassificationName) &&
-                   other.SnmpEnabled.Equals(SnmpEnabled) &&
+                   other.SnmpEnabled.Equals(SnmpEnabled) && Equals(other.SnmpCommunity, SnmpCommunity) &&
+                   other.Ignore.Equals(Ignore) &&
                    Equals(other.SubnetMask, SubnetMask);
         }
 
