@@ -12,7 +12,7 @@ namespace Pridavex.Collector.Monitoring.Model
         private int _minuteInterval;
         private int _retryMinuteInterval;
 
-        private IDictionary<Guid, PerDeviceTaskAssignment> _assignments;
+        private IDictionary<Guid, PerDeviceTaskAssignment> _assignments = new Dictionary<Guid, PerDeviceTaskAssignment>();
 
         public virtual Guid Id
         {
