@@ -282,8 +282,15 @@ namespace Pridavex.Commons
             // Only one older generation is kept: the previous ".1" file is deleted before the
             // current log is moved onto that name.
             var previousLogFile = debugLogFile + ".1";
-            if (File.Exists(previousLogFile)) File.Delete(previousLogFile);
-            File.Move(debugLogFile, previousLogFile);
+            try
+            {
+                if (File.Exists(previousLogFile)) File.Delete(previousLogFile);
+                File.Move(debugLogFile, previousLogFile);
+            }
+            catch (IOException)
+            {
+                // Another writer rolled the log at the same time; the entry is appended to the current file.
+            }
         }
 
         #endregion
