@@ -67,19 +67,20 @@ namespace Pridavex.Commons.Utility.Curl
             // Check expiration
             if (!p.HasExited)
             {
-                // Kill only starts termination; ExitCode is read next and belongs to the killed
-                // process.
+                // Kill only starts termination, so wait for the killed process to end before
+                // ExitCode is read.
                 p.Kill();
+                p.WaitForExit();
                 curlError = string.Format("Curl failed to download {0} to {1} in {2} seconds.", sourceURL, destinationPathFileName, curlSetting);
             }
 
             int exitCode = p.ExitCode;
             p.Close();
             // Check Exit code, zero = success, non-zero = failure
-            if (exitCode != 0)
+            if (exitCode != 0 && string.IsNullOrEmpty(curlError))
             {
-                // A non-zero exit code is reported before the timeout message, so after a kill
-                // this exception is the one raised.
+                // A non-zero exit code is reported only when curl was not killed; after a kill
+                // the timeout message is raised instead.
                 string errorMessage = string.Format("Curl failed to download {0} to {1}  :: Exit Code : {2}", sourceURL, destinationPathFileName, exitCode);
                 throw new System.Exception(errorMessage);
             }
@@ -178,13 +179,14 @@ namespace Pridavex.Commons.Utility.Curl
             if (!p.HasExited)
             {
                 p.Kill();
+                p.WaitForExit();
                 extractError = string.Format("Extract.exe failed to extract {0} from {1} in {2} seconds.", fileList, cabFilename, maxSeconds);
             }
 
             int exitCode = p.ExitCode;
             p.Close();
             // Check Exit code, zero = success, non-zero = failure
-            if (exitCode != 0)
+            if (exitCode != 0 && string.IsNullOrEmpty(extractError))
             {
                 string errorMessage = string.Format("Extract.exe failed to extract {0} from {1}  :: Exit Code : {2}", fileList, cabFilename, exitCode);
                 throw new System.Exception(errorMessage);
