@@ -30,7 +30,7 @@ namespace Pridavex.Commons.Utility.Globalization.Repository
             string cmdTxt = "SELECT i.domainRef, i.sequenceNo, i.ref, i.value, ISNULL(l.value, i.value) as langValue " +
                             "FROM dbo.domainItems i LEFT OUTER JOIN dbo.domainItemLangs l " +
                               "ON i.id = l.itemFK AND i.partitionId = l.partitionId AND l.partitionid = @partitionId AND l.langId = @langId " +
-                            "WHERE i.domainRef = @domainRef AND i.ref = @itemRef";
+                            "WHERE i.domainRef = @domainRef AND i.ref = @itemRef AND i.partitionId = @partitionId";
 
             // String parameters are declared with size 32, so domainRef and itemRef must fit that
             // length.
@@ -84,7 +84,7 @@ namespace Pridavex.Commons.Utility.Globalization.Repository
             string cmdTxt = "SELECT i.domainRef, i.sequenceNo, i.ref, i.value, ISNULL(l.value, i.value) as langValue " +
                             "FROM dbo.domainItems i LEFT OUTER JOIN dbo.domainItemLangs l " +
                               "ON i.id = l.itemFK AND i.partitionId = l.partitionId AND l.partitionid = @partitionId AND l.langId = @langId " +
-                            "WHERE i.domainRef = @domainRef " +
+                            "WHERE i.domainRef = @domainRef AND i.partitionId = @partitionId " +
                             "ORDER BY i.sequenceNo";
 
             var parms = new[]
