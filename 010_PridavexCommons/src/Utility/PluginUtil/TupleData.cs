@@ -127,7 +127,7 @@ namespace Pridavex.Commons.Utility.PluginUtil {
 				select dataParameter.Split('=');
 
 			foreach (string[] kvPair in kvPairs) {
-				if (kvPair.Length == 2) {
+				if (kvPair.Length == 2 && kvPair[0].Length > 0) {
 					AssignDataValue(kvPair[0], kvPair[1]);
 				}
 				else if (kvPair[0].Length > 0) {
@@ -174,11 +174,11 @@ namespace Pridavex.Commons.Utility.PluginUtil {
 		}
 
 		/// <summary>
-		/// Rows with an empty name throw from AssignDataValue and stop the loop partway.
+		/// Rows with an empty name are skipped.
 		/// </summary>
 		public void AppendWithKServerDataObject(kServerData kServerData) {
-			foreach (kServerRow row in kServerData.kServerRows) {
-				AssignDataValue(row.name, row.value);
+			foreach (kServerRow row in kServerData.kServerRows ?? Enumerable.Empty<kServerRow>()) {
+				if (!string.IsNullOrEmpty(row.name)) AssignDataValue(row.name, row.value);
 			}
 		}
 		#endregion
