@@ -37,7 +37,8 @@ namespace Pridavex.Commons.Utility.PridavexWebService {
 			string soapPayload = CreateDispatcherSoapPayload(conduitName, assemblyName, className, safePartitionId, message);
 			string webServiceUrl = WebServiceHelpers.GetPridavexWebServiceUrl(WS_DISPATCHER_ASMX);
 
-			WebServiceHelpers.PostSoap11WebServiceCall(webServiceUrl, WS_DISPATCHER_NAMESPACE, WS_DISPATCHER_METHOD_SENDONEWAY, soapPayload);
+			using (var response = WebServiceHelpers.PostSoap11WebServiceCall(webServiceUrl, WS_DISPATCHER_NAMESPACE, WS_DISPATCHER_METHOD_SENDONEWAY, soapPayload).GetResponse()) {
+			}
 		}
 
 		/// <summary>
