@@ -74,6 +74,8 @@ namespace Pridavex.Commons.Utility.PridavexWebService {
 			// This constructor overload treats the string as the XML fragment itself, not as a
 			// URL.
 			using (var reader = new XmlTextReader(unEscapedString, XmlNodeType.Document, null)) {
+				reader.DtdProcessing = DtdProcessing.Prohibit;
+				reader.XmlResolver = null;
 				var ser = new XmlSerializer(objectForDeserialize.GetType());
 				objectForDeserialize = ser.Deserialize(reader);
 			}
