@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security;
 using System.Text;
 
 using Pridavex.Commons.Utility.HermesWebService;
@@ -118,6 +119,10 @@ namespace Pridavex.Commons.Utility.Scheduler
                 // Every colon splits, so "B : x:y" gives three parts; the else branch joins parts
                 // 1..n back together so that B maps to "x:y".
                 String[] schedulerDataKeyValuePair = schedulerDataPair.Split(new char[] { ':' });
+                if (schedulerDataKeyValuePair.Length < 2)
+                {
+                    continue;
+                }
 
                 // Some Scheduler Data Values contain embedded colons (AP:MatchesTheseCriteria looks like:[{TableDataName: 3covpd,...}]}])
                 // so if we have too many :, we have an embedded data value which might contain :
@@ -216,8 +221,8 @@ namespace Pridavex.Commons.Utility.Scheduler
             else
             {
                 Dictionary<string, string> schedulerDataProperties = GetSchedulerDataProperties(schedulerData);
-                // Fields are written in dictionary enumeration order. Keys and values are inserted
-                // as they are, apart from trimming.
+                // Fields are written in dictionary enumeration order. Keys and values are trimmed
+                // and encoded by WrapField.
                 foreach (string key in schedulerDataProperties.Keys)
                 {
                     sb.Append(WrapField(key, schedulerDataProperties[key]));
@@ -233,9 +238,9 @@ namespace Pridavex.Commons.Utility.Scheduler
         private static string WrapField(String fieldName, String fieldValue)
         {
             StringBuilder builder = new StringBuilder("&lt;DataField name=\"");
-            builder.Append(fieldName.Trim());
+            builder.Append(SecurityElement.Escape(SecurityElement.Escape(fieldName.Trim())));
             builder.Append("\"&gt;&lt;FieldValue value=\"");
-            builder.Append(fieldValue.Trim());
+            builder.Append(SecurityElement.Escape(SecurityElement.Escape(fieldValue.Trim())));
             builder.Append("\"/&gt;&lt;/DataField&gt;");
             return builder.ToString();
         }
