@@ -66,16 +66,28 @@ namespace Pridavex.Commons.Utility.XML
             // Each pass peels one layer of escaping while "amp;" remains, e.g. "&amp;amp;lt;"
             // becomes "&amp;lt;" and then "&lt;". The equality check stops the loop when a pass
             // changes nothing.
+            bool decoded = false;
             while (Regex.IsMatch(escapedXml, @"amp;", RegexOptions.IgnoreCase))
             {
                 string unescapedXml = UnEscaper(escapedXml);
                 if (unescapedXml == escapedXml)
                     break;
                 escapedXml = unescapedXml;
+                decoded = true;
             }
 
-            // A final pass decodes the last layer, so the example ends as "<".
-            return UnEscaper(escapedXml);
+            // A final pass decodes the last layer, so the example ends as "<". If the loop has
+            // already produced plain text, that text is returned as it is.
+            try
+            {
+                return UnEscaper(escapedXml);
+            }
+            catch (XmlException)
+            {
+                if (!decoded)
+                    throw;
+                return escapedXml;
+            }
         }
 
         private static string UnEscaper(string escapedXml)
