@@ -63,6 +63,7 @@ namespace Pridavex.CoreFacilities.Encryption {
             }
             catch (Exception)
             {
+                throw;
             }
 
             return message;
@@ -84,6 +85,7 @@ namespace Pridavex.CoreFacilities.Encryption {
             }
             catch
             {
+                throw;
             }
 
             return dstr;
