@@ -90,6 +90,8 @@ namespace Pridavex.Model.Antivirus {
             {
                 if (value.Kind != DateTimeKind.Utc)
                     _TimeUTC = value.ToUniversalTime();
+                else
+                    _TimeUTC = value;
             }
         }
 
