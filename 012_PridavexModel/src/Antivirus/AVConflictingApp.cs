@@ -49,7 +49,7 @@ namespace Pridavex.Model.Antivirus
             // Built from the same two fields as Equals, so equal objects hash alike in sets.
             // ExecutableName must be non-null or this throws. The name is compared
             // case-sensitively.
-            return this.AVManagerId.ToString().GetHashCode() + this.ExecutableName.GetHashCode();
+            return this.AVManagerId.GetHashCode() + this.ExecutableName.GetHashCode();
         }
 
         public override bool Equals(object obj)
