@@ -1456,9 +1456,8 @@ namespace Pridavex.Model.Antivirus
 		{
 			UpgradeStatus = InstallStatusType.Installed;
 			InstallProgress.ChangeStatus(ProgressStatusType.Completed, time);
-			// The user who started the install is credited with the upgrade, since no separate
-			// upgrade starter is read here.
-			UpgradedBy = InstallStartedBy;
+			// The user who started the upgrade is credited with the upgrade.
+			UpgradedBy = UpgradeStartedBy ?? UpgradedBy;
 			UpgradedOn = time;
 			CreateEvent(time, AVClientEventCode.AVGUpgraded);
 
@@ -1487,7 +1486,7 @@ namespace Pridavex.Model.Antivirus
 				// Progress completes only when the agent reports the assigned profile at its
 				// current version. Any other known profile is still recorded as loaded below, so
 				// IsAssignedProfileLoaded stays false for it.
-				if (passedProfile.Id == Profile.Id && loadedVersion == Profile.Version)
+				if (Profile != null && passedProfile.Id == Profile.Id && loadedVersion == Profile.Version)
 				{
 					ConfigurationProgress.ChangeStatus(ProgressStatusType.Completed, timestamp);
 				}

@@ -385,6 +385,7 @@ namespace Pridavex.Service.Impl {
                     av.InstallProgress.ChangeStatus(ProgressStatusType.PendingExecution, schedule.ExecutionTime);
                     av.EnableFileMonitor = true;
                     av.UpgradedBy = VSAContext.User;
+                    av.UpgradeStartedBy = VSAContext.User;
                     av.UpgradeStatus = InstallStatusType.UpgradePending;
                     av.AutoExtendLicense = true;
 
