@@ -122,6 +122,8 @@ namespace Pridavex.Model.Antivirus {
                 // ToUniversalTime treats both Local and Unspecified values as local time.
                 if (value.Kind != DateTimeKind.Utc)
                     _TimeUTC = value.ToUniversalTime();
+                else
+                    _TimeUTC = value;
             }
         }
 
