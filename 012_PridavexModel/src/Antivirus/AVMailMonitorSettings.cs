@@ -151,7 +151,7 @@ namespace Pridavex.Model.Antivirus
 
         /// <summary>
         /// Incoming and Outgoing are copied by reference, so after the copy both profiles share the
-        /// same directional objects. ScanPotentiallyUnwantedPrograms is not copied.
+        /// same directional objects. ScanPotentiallyUnwantedPrograms is copied with the other options.
         /// </summary>
         public virtual void CopyIn(AVMailMonitorSettings settings)
             
@@ -168,6 +168,7 @@ namespace Pridavex.Model.Antivirus
             ReportFilesContainingMacro = settings.ReportFilesContainingMacro;
             ReportHiddenExtensions = settings.ReportHiddenExtensions;
             ReportPasswordProtectedArchives = settings.ReportPasswordProtectedArchives;
+            ScanPotentiallyUnwantedPrograms = settings.ScanPotentiallyUnwantedPrograms;
             // The set's contents are synchronized in place and its instance is kept, as in
             // AVProfile.CopySettings.
             RemoveAttachedFileExtensions.RetainAll(settings.RemoveAttachedFileExtensions);
