@@ -427,6 +427,8 @@ namespace Pridavex.Model.Antivirus
             UpdateSettings.WriteXml(writer);
             writer.WriteEndElement();
 
+            writer.WriteEndElement();
+
         }
     }
 }
