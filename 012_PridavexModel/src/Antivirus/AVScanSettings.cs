@@ -175,6 +175,7 @@ namespace Pridavex.Model.Antivirus
             AddExtensions = settings.AddExtensions;
             ScanPotentiallyUnwantedPrograms = settings.ScanPotentiallyUnwantedPrograms;
             ScanForRootkits = settings.ScanForRootkits;
+            ScanOnComputerStartup = settings.ScanOnComputerStartup;
 
             ExcludeExtensions.RetainAll(settings.ExcludeExtensions);
             ExcludeExtensions.AddAll(settings.ExcludeExtensions);
