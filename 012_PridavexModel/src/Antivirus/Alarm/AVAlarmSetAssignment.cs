@@ -114,6 +114,7 @@ namespace Pridavex.Model.Antivirus.Alarm
             setAssignment.ScriptTargetAgent = this.ScriptTargetAgent;
             setAssignment.ScriptToRun = this.ScriptToRun;
             setAssignment.SendEmail = this.SendEmail;
+            ((AVAlarmSetAssignment)setAssignment).NotUpdatedDays = this.NotUpdatedDays;
 
             return setAssignment;
         }
