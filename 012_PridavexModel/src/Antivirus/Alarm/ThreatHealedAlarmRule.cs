@@ -39,11 +39,12 @@ namespace Pridavex.Model.Antivirus.Alarm
 
         public void processEvent(int alrtRegId, AVClientEvent theEvent, AVAlarmSetAssignment setAssignment)
         {
-            // ScriptToRun and ScriptTargetAgent are dereferenced here, so both must be non-null
-            // even when RunScript is off.
+            // A missing ScriptToRun or ScriptTargetAgent is passed as 0 and "0".
             AgentAlert aa = AlertUtil.CreateAgentAlert(alrtRegId, theEvent.AVFeature.AgentId,
-                setAssignment.CreateAlarm, setAssignment.CreateTicket, setAssignment.ScriptToRun.Id,
-                setAssignment.ScriptTargetAgent.Id, setAssignment.SendEmail, setAssignment.EmailRecipients);
+                setAssignment.CreateAlarm, setAssignment.CreateTicket,
+                setAssignment.ScriptToRun == null ? 0 : setAssignment.ScriptToRun.Id,
+                setAssignment.ScriptTargetAgent == null ? "0" : setAssignment.ScriptTargetAgent.Id,
+                setAssignment.SendEmail, setAssignment.EmailRecipients);
             
             String sXMLData = HermesWebServiceHelpers.CreateHermesDataPayload(aa);
             
