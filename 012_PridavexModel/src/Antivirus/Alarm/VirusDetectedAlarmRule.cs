@@ -56,7 +56,7 @@ namespace Pridavex.Model.Antivirus.Alarm
             SourceType entrySourceType = DetermineSourceType(theEvent);
             bool showAlarm = false;
 
-            if (theEvent.Code == AVClientEventCode.ThreatDeleted)
+            if (theEvent.Code == AVClientEventCode.ThreatDetected)
             {
                 //VIRUS is NOT healed, but CANNOT be deleted either
                 switch ((ThreatDetectedActionResult)Int32.Parse(theEvent.Message4))
