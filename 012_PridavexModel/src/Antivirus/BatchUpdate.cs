@@ -131,8 +131,8 @@ namespace Pridavex.Model.Antivirus
         public virtual Boolean ManifestUpdated
         {
             // Two null hashes compare equal, so a run that was never checked reports no manifest
-            // change.
-            get { return OldManifestHash != NewManifestHash; }
+            // change unless the constructor flag says otherwise.
+            get { return _ManifestUpdated || OldManifestHash != NewManifestHash; }
         }
 
         public virtual int EndpointsAffected
@@ -316,20 +316,21 @@ namespace Pridavex.Model.Antivirus
             try
             {
                 var newVersion = "";
-                var reader = XmlReader.Create(UpdateXmlUrl);
-                while ((reader.Name != "iavi") && !reader.EOF) reader.Read();
-                // Steps from the start tag onto its text node.
-                reader.Read();
-                newVersion = reader.Value;
-                reader.Close();
+                using (var reader = XmlReader.Create(UpdateXmlUrl))
+                {
+                    while ((reader.Name != "iavi") && !reader.EOF) reader.Read();
+                    // Steps from the start tag onto its text node.
+                    reader.Read();
+                    newVersion = reader.Value;
+                    reader.Close();
+                }
 
                 NewSignatureVersion = newVersion;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Unlike MarkAsFailed, this sets only the status. EndTime, Message and StackTrace
-                // keep their earlier values.
-                ProgressStatus = BatchUpdateProgressType.Failed;
+                // Records the status, end time, message and stack trace of the failure.
+                MarkAsFailed(ex);
             }
         }
     }
