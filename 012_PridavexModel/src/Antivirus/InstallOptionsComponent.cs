@@ -243,7 +243,7 @@ namespace Pridavex.Model.Antivirus
         /// made there too.
         /// </summary>
         private const string wsremoveFeatures = " /RemoveFeatures=fea_AntiSpm,fea_SysTool,fea_SrvAddI__ExAS,fea_Client,fea_GUI__Gadg,fea_FW";
-        private const string exchremoveFeatures = " /RemoveFeatures=fea_Client,fea_IDP,fea_GUI__Gadg,fea_FW,fea_SrvAddI__ExAS,fea_SysTool,EmailPluginsFea,fea_Emails__Outlook,fea_AntiSpm,fea_Emails__EMC";
+        private const string exchremoveFeatures = " /RemoveFeatures=fea_Client,fea_IDP,fea_GUI__Gadg,fea_FW,fea_SysTool,EmailPluginsFea,fea_Emails__Outlook,fea_AntiSpm,fea_Emails__EMC";
 
         /// <summary>
         /// Strips double quotes rather than escaping them, because each value is wrapped in quotes
@@ -466,7 +466,7 @@ namespace Pridavex.Model.Antivirus
             // added above.
             if (exchRemFeatures.Length > 0)
             {
-                exchangeCommandLineBuilder.Append(" /RemoveFeatures=fea_Client,fea_IDP,fea_GUI__Gadg,fea_FW,fea_SrvAddI__ExAS,fea_SysTool,EmailPluginsFea,fea_Emails__Outlook,fea_AntiSpm,fea_Emails__EMC,"+exchRemFeatures);
+                exchangeCommandLineBuilder.Append(" /RemoveFeatures=fea_Client,fea_IDP,fea_GUI__Gadg,fea_FW,fea_SysTool,EmailPluginsFea,fea_Emails__Outlook,fea_AntiSpm,fea_Emails__EMC,"+exchRemFeatures);
             }
             else
             {
@@ -703,7 +703,7 @@ namespace Pridavex.Model.Antivirus
 
             if (exchRemFeatures.Length > 0)
             {
-                exchangeCommandLineBuilder.Append(" /RemoveFeatures=fea_Client,fea_IDP,fea_GUI__Gadg,fea_FW,fea_SrvAddI__ExAS,fea_SysTool,EmailPluginsFea,fea_Emails__Outlook,fea_AntiSpm,fea_Emails__EMC," + exchRemFeatures);
+                exchangeCommandLineBuilder.Append(" /RemoveFeatures=fea_Client,fea_IDP,fea_GUI__Gadg,fea_FW,fea_SysTool,EmailPluginsFea,fea_Emails__Outlook,fea_AntiSpm,fea_Emails__EMC," + exchRemFeatures);
             }
             else
             {
