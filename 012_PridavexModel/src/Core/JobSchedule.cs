@@ -121,10 +121,10 @@ namespace Pridavex.Model.Core
 
             newSchedule.StaggerInterval = StaggerInterval;
 
-            // MonthPeriod must come before SecondPeriod: each setter clears the other field, and
-            // at most one is non-zero, so the non-zero one survives.
-            newSchedule.MonthPeriod = MonthPeriod; 
-            newSchedule.SecondPeriod = SecondPeriod;
+            // Each setter clears the other field, and at most one is non-zero, so only the
+            // non-zero one is copied.
+            if (MonthPeriod != 0) newSchedule.MonthPeriod = MonthPeriod; 
+            else newSchedule.SecondPeriod = SecondPeriod;
 
             return newSchedule;
         }
