@@ -51,12 +51,12 @@ namespace Pridavex.Model
         #region Object Methods
 
         /// <summary>
-        /// Script must be set before hashing or adding to a set, or this throws. Equality compares
-        /// Script.Id, so Script.ToString should follow the id to keep equal pages hashing alike.
+        /// Script must be set before hashing or adding to a set, or this throws. The hash uses the
+        /// page text and the script's id, the fields Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return (this._Url + this._Script.ToString()).GetHashCode();
+            return (this._Url + this._Script.Id.ToString()).GetHashCode();
         }
 
         public override bool Equals(object o)

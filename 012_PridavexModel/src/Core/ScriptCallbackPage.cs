@@ -41,12 +41,11 @@ namespace Pridavex.Model.Core
         }
 
         /// <summary>
-        /// The hash uses the script's ToString, which includes its id, name and step counts; adding
-        /// steps after the page is placed in a set changes its hash.
+        /// The hash uses the page text and the script's id, matching the fields compared by Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return (_Url + _Script).GetHashCode();
+            return ((_Url ?? string.Empty) + "|" + (_Script == null ? string.Empty : _Script.Id.ToString())).GetHashCode();
         }
 
         /// <summary>
