@@ -197,8 +197,10 @@ namespace Pridavex.Model
             if (obj == null)
                 return false;
 
-            // The direct cast throws InvalidCastException when obj is not a Job.
-            Job otherj = (Job)obj;
+            // An object that is not a Job is never equal.
+            Job otherj = obj as Job;
+            if (otherj == null)
+                return false;
 
             return otherj.AgentId == AgentId &&
                 otherj.ScriptId == ScriptId;

@@ -150,7 +150,11 @@ namespace Pridavex.Model.Core
                 return false;
             }
 
-            Job other = (Job)obj;
+            Job other = obj as Job;
+            if (other == null)
+            {
+                return false;
+            }
 
             return AgentId == other.AgentId && ScriptId == other.ScriptId;
         }
