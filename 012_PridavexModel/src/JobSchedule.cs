@@ -210,12 +210,13 @@ namespace Pridavex.Model
             set
             {
                 // This rescales the current period into the new unit, so changing from 2 Hours to
-                // Day gives 2 Days. Switching away from Month reads the month period while
-                // SecondPeriod is still zero and does not clear MonthPeriod, which keeps taking
-                // precedence.
+                // Day gives 2 Days. Switching away from Month reads the month period first and
+                // then clears MonthPeriod so the new unit takes effect.
                 if (value != RecurUnitType.Month)
                 {
-                    this.SecondPeriod = ((int) value) * this.RecurPeriod;
+                    int period = this.RecurPeriod;
+                    this._MonthPeriod = 0;
+                    this.SecondPeriod = ((int) value) * period;
                 }
                 else
                 {
