@@ -44,11 +44,10 @@ namespace Pridavex.Model
         {
             get
             {
-                // A new script with no id gets a random id, assigned only once. It is made from 8
-                // digits after "0." of a random double, e.g. 0.123456789 gives 12345678. Reading
-                // Id can throw when the double's text has fewer than 10 characters.
+                // A new script with no id gets a random id, assigned only once. It is a random
+                // number of at most 8 digits, from 1 to 99999999.
                 if (_Id == 0)
-                    _Id = Convert.ToInt32(randomizer.NextDouble().ToString().Substring(2, 8));
+                    _Id = randomizer.Next(1, 100000000);
                 return _Id;
             }
             set { _Id = value; }

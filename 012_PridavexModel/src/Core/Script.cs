@@ -44,10 +44,9 @@ namespace Pridavex.Model.Core
             {
                 if (_Id == 0)
                 {
-                    // A lazy id is made from digits 2-9 of a random double's text, giving up to 8
-                    // digits. This depends on the text being "0." followed by at least 8 digits; a
-                    // shorter string makes Substring throw. Random ids can repeat across scripts.
-                    _Id = Convert.ToInt32(randomizer.NextDouble().ToString().Substring(2, 8));
+                    // A lazy id is a random number of up to 8 digits. Random ids can repeat across
+                    // scripts.
+                    _Id = randomizer.Next(1, 100000000);
                 }
 
                 return _Id;
