@@ -183,6 +183,7 @@ namespace Pridavex.Model.Scripting.Builder
                 {
                     extendExisting = false;
                     existing.Min = min;
+                    if (max > existing.Max) existing.Max = max;
                     break;
                 }
                 // this overlaps the top of an existing range
