@@ -112,14 +112,14 @@ namespace Pridavex.Model.Scripting.Builder
             return expr.LTEQ(expr.RegisterVar(expr2));
         }
         /// <summary>
-        /// Contains never passes implicit variables to the ConditionTest, unlike the other
-        /// comparisons.
+        /// Contains passes the implicit left-hand variable to the ConditionTest; its right-hand
+        /// side is a constant.
         /// </summary>
         public ConditionTest Contains(string constant)
         {
             _ifCondition.Comparator = ScriptIfCondition.ComparatorType.Contains;
             _ifCondition.CompareToValue = constant;
-            return new ConditionTest(_ifCondition);
+            return new ConditionTest(_ifCondition, this.SurfaceImplicitLHSVar(), null);
         }
         public static ConditionTest operator ==(ComparableFunction expr, string constant)
         {
@@ -173,6 +173,13 @@ namespace Pridavex.Model.Scripting.Builder
             return expr.LTEQ(constant.ToString());
         }
 
+        private ConditionTest NewTest()
+        {
+            DefineVariableBase rhs = rhsImplicitVar;
+            rhsImplicitVar = null;
+            return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhs);
+        }
+
         /// <summary>
         /// A subclass that reports an LHS shortcut needs no defining step of its own, so no
         /// implicit variable is handed on.
@@ -199,7 +206,7 @@ namespace Pridavex.Model.Scripting.Builder
 				IfCondition.Comparator = ScriptIfCondition.ComparatorType.Equals;
 				IfCondition.CompareToValue = constant;
 			}
-			return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhsImplicitVar);
+			return NewTest();
 		}
 		/// <summary>
 		/// A null or empty constant turns into an Exists test, the counterpart of EQ's Absent.
@@ -215,31 +222,31 @@ namespace Pridavex.Model.Scripting.Builder
 				IfCondition.Comparator = ScriptIfCondition.ComparatorType.NotEquals;
 				IfCondition.CompareToValue = constant;
 			}
-			return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhsImplicitVar);
+			return NewTest();
 		}
 		virtual protected ConditionTest GT(string constant)
 		{
 			IfCondition.Comparator = ScriptIfCondition.ComparatorType.GreaterThan;
 			IfCondition.CompareToValue = constant;
-			return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhsImplicitVar);
+			return NewTest();
 		}
 		virtual protected ConditionTest LT(string constant)
 		{
 			IfCondition.Comparator = ScriptIfCondition.ComparatorType.LessThan;
 			IfCondition.CompareToValue = constant;
-			return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhsImplicitVar);
+			return NewTest();
 		}
 		virtual protected ConditionTest GTEQ(string constant)
 		{
 			IfCondition.Comparator = ScriptIfCondition.ComparatorType.GreaterThanOrEqualTo;
 			IfCondition.CompareToValue = constant;
-			return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhsImplicitVar);
+			return NewTest();
 		}
 		virtual protected ConditionTest LTEQ(string constant)
 		{
 			IfCondition.Comparator = ScriptIfCondition.ComparatorType.LessThanOrEqualTo;
 			IfCondition.CompareToValue = constant;
-			return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhsImplicitVar);
+			return NewTest();
 		}
 
         public override string ToString()
