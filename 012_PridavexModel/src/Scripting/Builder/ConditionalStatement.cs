@@ -24,9 +24,9 @@ namespace Pridavex.Model.Scripting.Builder
         public ConditionalStatement(ConditionalStatementType conditionalType, CodeBlockBuilder parentCodeBlockBuilder, ConditionBuilder builder)
             : base()
         {
-            // This dereferences parentCodeBlockBuilder before the null checks below, so a null
-            // parent fails here.
-            rootSub = parentCodeBlockBuilder.RootSub;
+            // A null parentCodeBlockBuilder leaves rootSub null, in line with the null checks
+            // below.
+            rootSub = (parentCodeBlockBuilder != null ? parentCodeBlockBuilder.RootSub : null);
             this._ConditionalType = conditionalType;
             this._ParentCodeBlockBuilder = parentCodeBlockBuilder;
             this.ConditionBuilder = builder;
