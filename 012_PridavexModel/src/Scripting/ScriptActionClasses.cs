@@ -393,7 +393,8 @@ namespace Pridavex.Model.Scripting
 			get { return Convert.ToString(Convert.ToByte(!ExecuteAsUser) * 2 + Convert.ToByte(WaitForCompletion)); }
 			set
 			{
-				// Throws on null or on text that is not a byte number.
+				// A null value keeps the current flags; text that is not a byte number throws.
+				if (value == null) return;
 				byte flags = Convert.ToByte(value);
 				// A clear bit 2 means User, matching the getter's use of the negated flag.
 				ExecuteAsUser = (flags & 2) == 0;
@@ -570,12 +571,12 @@ namespace Pridavex.Model.Scripting
 			set 
 			{
 				// The leading and trailing characters are both dropped, so a '#'-prefixed value
-				// must be at least two characters long. Numeric text must parse as Int32, so a
-				// fractional delay written by the getter, such as "1.5", does not read back.
-				if (value.StartsWith("#"))
+				// must be at least two characters long. Numeric text is parsed as a float, so a
+				// fractional delay written by the getter, such as "1.5", reads back.
+				if (value != null && value.StartsWith("#"))
 					DelayVariable = value.Substring(1, value.Length-2);
 				else
-					Delay = Convert.ToInt32(value);
+					Delay = Convert.ToSingle(value);
 			}
 		}
 		#endregion
@@ -847,7 +848,8 @@ namespace Pridavex.Model.Scripting
 	XmlInclude(typeof(IfUserLoggedIn)),
 	XmlInclude(typeof(IfTrue)),
     XmlInclude(typeof(IfApplicationRunning)),
-    XmlInclude(typeof(IfRegistryValue)) 
+    XmlInclude(typeof(IfRegistryValue)),
+    XmlInclude(typeof(IfFileExists))
     ]
 	public abstract class ScriptIfCondition
 	{
@@ -1198,9 +1200,11 @@ namespace Pridavex.Model.Scripting
                 // changed.
                 IfRegistryValue o= new IfRegistryValue();
 				o.RegistryKey = this.RegistryKey;
-				// Setting Script makes the copy the script's IfCondition, so reading this property
-				// replaces the script's current condition with the opposite.
+				// Setting Script makes the copy the script's IfCondition, so the script's current
+				// condition is put back afterwards.
+				ScriptIfCondition current = this.Script == null ? null : this.Script.IfCondition;
 				o.Script = this.Script;
+				if (current != null) this.Script.IfCondition = current;
 				o.CompareToValue = this.CompareToValue;
 				o.Comparator = OppositeComparator(this.Comparator);
 				return o;
@@ -1293,8 +1297,10 @@ namespace Pridavex.Model.Scripting
                 IfVariable o= new IfVariable();
                 o.VariableName = this.VariableName;
                 // As with IfRegistryValue, attaching the copy to the script makes it the script's
-                // IfCondition.
+                // IfCondition until the script's current condition is put back.
+                ScriptIfCondition current = this.Script == null ? null : this.Script.IfCondition;
                 o.Script = this.Script;
+                if (current != null) this.Script.IfCondition = current;
                 o.CompareToValue = this.CompareToValue;
                 o.Comparator = OppositeComparator(this.Comparator);
                 return o;

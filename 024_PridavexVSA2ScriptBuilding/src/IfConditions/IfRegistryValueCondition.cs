@@ -63,7 +63,9 @@ namespace Pridavex.VSA2.ScriptBuilding.IfConditions
 			{
 				IfRegistryValueCondition opposite = new IfRegistryValueCondition();
 				opposite.RegistryKey = this.RegistryKey;
+				AgentProcedureIfCondition current = this.AgentProcedure == null ? null : this.AgentProcedure.IfCondition;
 				opposite.AgentProcedure = this.AgentProcedure;
+				if (current != null) this.AgentProcedure.IfCondition = current;
 				opposite.CompareToValue = this.CompareToValue ;
 				opposite.Comparator = OppositeComparator(this.Comparator);
 				return opposite;

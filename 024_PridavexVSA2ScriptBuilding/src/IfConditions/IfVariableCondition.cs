@@ -51,7 +51,9 @@ namespace Pridavex.VSA2.ScriptBuilding.IfConditions
       {
         IfVariableCondition opposite = new IfVariableCondition();
         opposite.VariableName = VariableName;
+        AgentProcedureIfCondition current = AgentProcedure == null ? null : AgentProcedure.IfCondition;
         opposite.AgentProcedure = AgentProcedure;
+        if (current != null) AgentProcedure.IfCondition = current;
         opposite.CompareToValue = CompareToValue;
         opposite.Comparator = OppositeComparator(Comparator);
 
