@@ -119,8 +119,7 @@ namespace Pridavex.Model.Session
 
                 case CheckinFilterToggle.NeverOnline:
                     crit.CreateCriteria("Stats", "stats", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
-                        .Add(Expr.Sql("{alias}.offlineTime is null", OnlineSinceMinutes,
-                                      NHibernate.NHibernateUtil.Int32));
+                        .Add(Expr.Sql("{alias}.offlineTime is null"));
                     break;
                 }
 
@@ -284,6 +283,11 @@ namespace Pridavex.Model.Session
                         filter += ColumnFilterToSql(SqlValueToMatch(item.ColumnId), item.Filter);
                     }
 
+                    if (filter.Length == 0)
+                    {
+                        return crit.GetDetachedCriteria();
+                    }
+
                     filter = filter.Substring(0, filter.LastIndexOf(" AND "));
                     var filterString = " ({alias}.agentGuid IN (SELECT u.agentGuid FROM users u LEFT OUTER JOIN machNameTab a ON u.agentGuid=a.agentGuid LEFT OUTER JOIN userIpInfo i ON u.agentGuid=i.agentGuid LEFT OUTER JOIN agentState s ON u.agentGuid=s.agentGuid LEFT OUTER JOIN userLogon l ON u.agentGuid=l.agentGuid LEFT OUTER JOIN auditRsltSmbios b ON u.agentGuid=b.agentGuid LEFT OUTER JOIN lastReboot lr ON u.agentGuid=lr.agentGuid LEFT OUTER JOIN machNameTab mn ON u.agentGuid=mn.agentGuid LEFT OUTER JOIN auditRsltCpu c ON u.agentGuid=c.agentGuid AND c.resultGroup=1 AND c.locked=0 LEFT OUTER JOIN  auditRsltManual m ON u.agentGuid=m.agentGuid WHERE " + filter + " )) ";
                     crit.Add(Expr.Sql(filterString));
@@ -373,7 +377,7 @@ namespace Pridavex.Model.Session
             }
             else if (columnId == 16)
             {
-                colName = "CASE WHEN (b.procVersion IS NOT null OR DATALENGTH(b.procVersion)=0 OR b.procManuf LIKE '%intel%' OR b.procVersion LIKE '%intel%' OR b.procManuf LIKE '%pentium%' OR b.procVersion LIKE '%pentium%' OR b.procManuf LIKE '%celeron%' OR b.procVersion LIKE '%celeron%') THEN c.cpuDesc ELSE ISNULL(b.procVersion,'') END";
+                colName = "CASE WHEN (b.procVersion IS null OR DATALENGTH(b.procVersion)=0 OR b.procManuf LIKE '%intel%' OR b.procVersion LIKE '%intel%' OR b.procManuf LIKE '%pentium%' OR b.procVersion LIKE '%pentium%' OR b.procManuf LIKE '%celeron%' OR b.procVersion LIKE '%celeron%') THEN c.cpuDesc ELSE ISNULL(b.procVersion,'') END";
             }
             else if (columnId == 17)
             {
@@ -679,6 +683,12 @@ namespace Pridavex.Model.Session
 
             if (err.Length > 0)
             {
+                return "";
+            }
+
+            if (i > 0)
+            {
+                err = "Too many left parenthesis found";
                 return "";
             }
 
