@@ -71,12 +71,12 @@ namespace Pridavex.Model.Session
             {
                 AgentViewSpecification newSpec = new AgentViewSpecification();
 
-                if (AgentName != "" && AgentName != "*") {
+                if (!string.IsNullOrEmpty(AgentName) && AgentName != "*") {
                     newSpec.AgentName = AgentName;
                     newSpec.EnableAgentNameFilter = true;
                 }
 
-                if (GroupName != "" && GroupName != "*") {
+                if (!string.IsNullOrEmpty(GroupName) && GroupName != "*") {
                     newSpec.GroupName = GroupName;
                     newSpec.EnableGroupNameFilter = true;
                 }
