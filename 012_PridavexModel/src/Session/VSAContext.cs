@@ -28,6 +28,10 @@ namespace Pridavex.Model.Session
                     session = dummySession;
 
                     if( VSASession != null ) {
+                        session = new VSASession();
+                        session.User = new SystemUser();
+                        session.Filter = new SessionFilterSettings();
+                        session.Filter.MaximumRows = 30;
                         System.Web.HttpContext.Current.Session["VSASession"] = session;
                     }
                 }
