@@ -40,9 +40,11 @@ namespace Pridavex.Model.Session
 
                     // The install root is derived from the service's registry entry rather than
                     // from configuration.
-                    key = key.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Kserver.exe");
-
-                    string path = (string)key.GetValue("ImagePath");
+                    string path;
+                    using (key = key.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Kserver.exe"))
+                    {
+                        path = (string)key.GetValue("ImagePath");
+                    }
 
                     // Keeps everything before the first "\KServer\" in ImagePath and appends
                     // "\Webpages\"; e.g. "C:\Prog\KServer\ks.exe" gives "C:\Prog\Webpages\".
