@@ -329,7 +329,7 @@ namespace Pridavex.Monitoring.Service.AgentInstallation
             if (targetMachineType == TargetAgentMachineType.LINUX)
             {
                 var targetFileExtractorItem = new StringBuilder();
-                var fileSize = filepath.Length + 1;
+                var fileSize = new FileInfo(path).Length + 1;
                 targetFileExtractorItem.Append("\n# Starting FileExtractorItem:\n");
                 targetFileExtractorItem.Append("Type: " + fileName + "\n");
                 targetFileExtractorItem.Append("Size: " + fileSize + "\n");
