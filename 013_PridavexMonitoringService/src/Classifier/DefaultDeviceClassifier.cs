@@ -18,7 +18,7 @@ namespace Pridavex.Monitoring.Service.Classifier
             if ((lowers.Contains("windows") && !lowers.Contains("windows mobile")) || lowers.Contains("vista"))
                 return "Computer/Windows";
 
-            if (lowers.Contains("linux"))
+            if (lowers.Contains("linux") && !lowers.Contains("android"))
                 return "Computer/Linux";
 
             if (lowers.Contains("unix"))

@@ -99,7 +99,7 @@ namespace Pridavex.VSA2.Model.Targets
 
                 string ostype = OsType.ToLower();
                 if (ostype.Contains("windows") || ostype.Contains("vista")) return "Windows";
-                else if (ostype.Contains("linux") || ostype.Contains("unix") || ostype.Contains("solaris")) return "Linux";
+                else if ((ostype.Contains("linux") && !ostype.Contains("android")) || ostype.Contains("unix") || ostype.Contains("solaris")) return "Linux";
                 else if (ostype.Contains("mac os x") || ostype.Contains("mac")) return "Mac";
                 else if (ostype.Contains("printer")) return "Printer";
                 else if (ostype.Contains("router") || ostype.Contains("cisco") || ostype.Contains("juniper")) return "Router";
