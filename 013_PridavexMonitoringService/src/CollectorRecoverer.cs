@@ -40,6 +40,8 @@ namespace Pridavex.Monitoring.Service
 					logger.InfoFormat("Received rejoin collector request for device id {0}", message.DeviceId);
 
 					var device = nhSession.Get<NetworkedDevice>(message.DeviceId);
+					if (device == null)
+						return;
 					device.ComputerPlatform.MakeCollector();
 					var nc = device.ComputerPlatform.AgentCollector;
 					nc.Enable();
