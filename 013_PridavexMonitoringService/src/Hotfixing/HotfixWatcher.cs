@@ -27,6 +27,8 @@ namespace Pridavex.Monitoring.Service.Hotfixing
 
         private bool keepWatching;
 
+        private readonly object checkLock = new object();
+
         private static string pkgFilename = "pkg-manifest.xml";
 
         public HotfixWatcher(IFileSystemWatcherFactory watcherFactory, IVersionFile versionFile,
@@ -97,7 +99,14 @@ namespace Pridavex.Monitoring.Service.Hotfixing
                     Thread.Sleep(TimeSpan.FromSeconds(1));
                     if (sw.Elapsed >= checkPeriod)
                     {
-                        CheckIfVersionChanged(this, new FileSystemEventArgs(WatcherChangeTypes.Changed, "", ""));
+                        try
+                        {
+                            CheckIfVersionChanged(this, new FileSystemEventArgs(WatcherChangeTypes.Changed, "", ""));
+                        }
+                        catch (Exception ex)
+                        {
+                            logger.Error("Periodic hotfix version check failed", ex);
+                        }
                         sw.Reset();
                         sw.Start();
                     }
@@ -115,30 +124,33 @@ namespace Pridavex.Monitoring.Service.Hotfixing
             if (e.ChangeType != WatcherChangeTypes.Changed && e.ChangeType != WatcherChangeTypes.Created)
                 return;
 
-            AppVersion newVersion = versionFile.SafeRead(pkgFilePath);
-
-            if (newVersion == null)
+            lock (checkLock)
             {
-                logger.InfoFormat("No manifest file exists yet: '{0}'", pkgFilePath);
-                return;
+                AppVersion newVersion = versionFile.SafeRead(pkgFilePath);
+
+                if (newVersion == null)
+                {
+                    logger.InfoFormat("No manifest file exists yet: '{0}'", pkgFilePath);
+                    return;
+                }
+
+                var installed = getInstalledVersion.Invoke();
+
+                if (installed == null)
+                {
+                    logger.WarnFormat("Unable to determine current version in file '{0}'!", pkgFilePath);
+                    return;
+                }
+
+                if (newVersion.Equals(installed))
+                {
+                    logger.InfoFormat("Manifest file '{0}' is unchanged. Do nothing.", pkgFilePath);
+                    return;
+                }
+
+                logger.InfoFormat("Manifest file '{0}' changed.", pkgFilePath);
+                OnVersionChanged(new VersionChangedHandlerArgs(installed, newVersion));
             }
-
-            var installed = getInstalledVersion.Invoke();
-
-            if (installed == null)
-            {
-                logger.WarnFormat("Unable to determine current version in file '{0}'!", pkgFilePath);
-                return;
-            }
-
-            if (newVersion.Equals(installed))
-            {
-                logger.InfoFormat("Manifest file '{0}' is unchanged. Do nothing.", pkgFilePath);
-                return;
-            }
-
-            logger.InfoFormat("Manifest file '{0}' changed.", pkgFilePath);
-            OnVersionChanged(new VersionChangedHandlerArgs(installed, newVersion));
         }
 
         protected void OnVersionChanged(VersionChangedHandlerArgs args)
