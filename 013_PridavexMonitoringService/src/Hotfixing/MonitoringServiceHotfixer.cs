@@ -26,6 +26,7 @@ namespace Pridavex.Monitoring.Service.Hotfixing
     public class MonitoringServiceHotfixer
     {
         private volatile bool updateInProgress = false;
+        private readonly object updateLock = new object();
         private int scheduledProcedureId;
 
         private HotfixWatcher watcher;
@@ -94,13 +95,16 @@ namespace Pridavex.Monitoring.Service.Hotfixing
 
         protected void DoHotfix(object sender, VersionChangedHandlerArgs args)
         {
-            if (updateInProgress)
+            lock (updateLock)
             {
-                logger.Info("There's alredy an update in progress.");
-                return;
-            }
+                if (updateInProgress)
+                {
+                    logger.Info("There's alredy an update in progress.");
+                    return;
+                }
 
-            updateInProgress = true;
+                updateInProgress = true;
+            }
 
             //Wait for the files to be copied over
             Thread.Sleep(1000);
@@ -135,7 +139,7 @@ namespace Pridavex.Monitoring.Service.Hotfixing
                         var servicePath = Path.Combine(pridavexPath, "mvccontrollers\\knd\\service", @"Pridavex.NetworkDiscovery.Service.exe");
                         var stagingPath = Path.Combine(pridavexPath, "mvccontrollers\\knd\\service", "staging");
                         var installDir = Path.Combine(pridavexPath, "mvccontrollers\\knd\\service");
-                        var updaterArgs = "\"Pridavex Network Discovery\" " + stagingPath + " " + installDir + " " + servicePath;
+                        var updaterArgs = "\"Pridavex Network Discovery\" \"" + stagingPath + "\" \"" + installDir + "\" \"" + servicePath + "\"";
 
                         scheduledProcedureId = paramScheduler.Schedule(VSADbProcedureScheduler.KServerId, script.Id, "KND: Update KND Service (PARAMETERS)", new Dictionary<string, string> { { "updaterPath", serviceUpdaterPath }, { "args", updaterArgs } });
                         logger.Info("Scheduled update for monitoring service");
