@@ -48,7 +48,7 @@ namespace Pridavex.Monitoring.Service.Management
             switch (queueType)
             {
                 case QueueType.Standard:
-                    DeleteQueueIfExists(CombinedPath(queuePath, "errors"));
+                    CreateQueueIfNotExists(CombinedPath(queuePath, "errors"));
                     CreateQueueIfNotExists(CombinedPath(queuePath, "discarded"));
                     CreateQueueIfNotExists(CombinedPath(queuePath, "timeout"));
                     CreateQueueIfNotExists(CombinedPath(queuePath, "subscriptions"));
