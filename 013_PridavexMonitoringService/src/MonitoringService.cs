@@ -250,6 +250,7 @@ namespace Pridavex.Monitoring.Service
 
         public void Stop()
         {
+            this.scheduler.Stop();
             this.bus.Stop();
         }
 

@@ -40,7 +40,7 @@ namespace Castle.Components.Scheduler
             }
         }
 
-        private void Stop()
+        public void Stop()
         {
             lock (running)
             {

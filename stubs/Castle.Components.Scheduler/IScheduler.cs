@@ -6,5 +6,6 @@ namespace Castle.Components.Scheduler
         bool CreateJob(JobSpec jobSpec, CreateJobConflictAction conflictAction);
         string[] ListJobNames();
         void Start();
+        void Stop();
     }
 }
