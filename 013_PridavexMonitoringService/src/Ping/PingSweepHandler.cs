@@ -27,7 +27,7 @@ namespace Pridavex.Monitoring.Service.Ping {
         }
 
         public void Consume(PingSweepResults message) {
-			if (message.DeviceUpdates == null)
+			if (message.DeviceUpdates == null || !message.DeviceUpdates.Any())
 			{
 				logger.Info("Ping scan reported 0 devices");
 				return;
