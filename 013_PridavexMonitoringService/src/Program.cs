@@ -106,7 +106,7 @@ namespace Pridavex.Monitoring.Service {
         }
 
         public static void DeferStart(Action go) {
-            new WaitOnEnvironmentLauncher(6000, go);
+            new WaitOnEnvironmentLauncher(6000, go).Go();
         }
 
         public class RootServiceLauncher {
