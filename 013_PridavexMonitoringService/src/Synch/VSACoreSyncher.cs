@@ -217,7 +217,7 @@ namespace Pridavex.Monitoring.Service.Synch
                 {
                     Logger.InfoFormat("Merging {0} new VSA devices (found existing mac address from scanning)", existingAgents.Count());
                     var matchingIds = existingAgents.Select(x => x.MatchingDeviceId);
-                    var lookup = existingAgents.ToDictionary(x => x.MatchingDeviceId);
+                    var lookup = existingAgents.GroupBy(x => x.MatchingDeviceId).ToDictionary(g => g.Key, g => g.First());
                     var pageSize = 500;
                     for (int count = 0; count < (existingAgents.Count() / pageSize) + 1; count++)
                     {
