@@ -35,8 +35,13 @@ public class UTCDateTimeInterceptor : EmptyInterceptor
 
     public override bool OnFlushDirty(object entity, object id, object[] currentState, object[] previousState, string[] propertyNames, NHibernate.Type.IType[] types)
     {
-        // Returning false reports no change, so dates on update are written as given, without
-        // conversion.
+        // Client events are converted to utc on update as on save. Returning false for other
+        // entities reports no change, so their dates are written as given.
+        if (entity is AVClientEvent)
+        {
+            ConvertLocalDateToUtc(currentState, types);
+            return true;
+        }
         return false;
     }
 
@@ -72,9 +77,8 @@ public class UTCDateTimeInterceptor : EmptyInterceptor
                         System.DateTime dt = (DateTime)state[ii];
                         
                         // ToLocalTime treats an Unspecified value as UTC, so a stored 10:15
-                        // becomes local time. The string round trip uses the current culture and
-                        // keeps whole seconds only, so 10:15:30.250 comes back as 10:15:30.
-                        dt = DateTime.SpecifyKind(Convert.ToDateTime(dt.ToLocalTime().ToString()), DateTimeKind.Unspecified);
+                        // becomes local time, keeping its fractional seconds.
+                        dt = DateTime.SpecifyKind(dt.ToLocalTime(), DateTimeKind.Unspecified);
                         state[ii] = dt ;
                     }
                 }

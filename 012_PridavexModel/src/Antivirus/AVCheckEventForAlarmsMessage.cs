@@ -81,10 +81,10 @@ namespace Pridavex.Model.Antivirus {
         {
             get
             {
-                // Same conversion as AVHistoricalEvent: local time, fractions of a second dropped,
+                // Same conversion as AVHistoricalEvent: local time, fractions of a second kept,
                 // Unspecified kind.
                 var time_ = this.TimeUTC;
-                return DateTime.SpecifyKind(Convert.ToDateTime(time_.ToLocalTime().ToString()), DateTimeKind.Unspecified);
+                return DateTime.SpecifyKind(time_.ToLocalTime(), DateTimeKind.Unspecified);
             }
             set
             {

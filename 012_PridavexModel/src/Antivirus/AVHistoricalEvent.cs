@@ -112,10 +112,10 @@ namespace Pridavex.Model.Antivirus {
         {
             get
             {
-                // Converts stored UTC to local time and passes it through a culture-formatted
-                // string, which drops fractions of a second. The result is marked Unspecified.
+                // Converts stored UTC to local time, keeping fractions of a second. The result is
+                // marked Unspecified.
                 var time_ = this.TimeUTC;
-                return DateTime.SpecifyKind(Convert.ToDateTime(time_.ToLocalTime().ToString()), DateTimeKind.Unspecified);
+                return DateTime.SpecifyKind(time_.ToLocalTime(), DateTimeKind.Unspecified);
             }
             set
             {
