@@ -82,7 +82,9 @@ namespace Pridavex.Scripts.Antivirus
 					// since the previous version uninstalled this file may not be shutdown
 					.ExecuteShellCommand(@"net stop PridavexAVService")
 					.Pause(2)
-					.ExecuteFile(@"""#agentInstallDir#\KasAVSrv.exe""", @"-u", RunAs.User, Continue.Next)
+					.If(Is.FileAt(@"#agentInstallDir#\KasAVSrv.exe"))
+						.ExecuteFile(@"""#agentInstallDir#\KasAVSrv.exe""", @"-u", RunAs.System, Continue.Next)
+					.EndIf
 
 					.ErrorTrappingOff()
 					.DeleteFile(@"#agentTempDir#\telsavia\AVGUNINSTALL.LOG")
