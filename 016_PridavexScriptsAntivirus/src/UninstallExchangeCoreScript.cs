@@ -45,8 +45,10 @@ namespace Pridavex.Scripts.Antivirus
                         .SetVar("exchangeUninstallString").To(Get.Reg(@"HKEY_LOCAL_MACHINE\Software\Microsoft\Windows\CurrentVersion\Uninstall\AVG9Uninstall\UninstallString"))
                         .ExecuteShellCommand("#exchangeUninstallString# /silent")
                     .Else
-                        .SetVar("avgdir").To(Get.Reg(@"HKEY_LOCAL_MACHINE\SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\AVG9Uninstall\UninstallString"))
-                        .ExecuteShellCommand("#avgdir# /silent")
+                        .If(Is.RegValueAt(@"HKEY_LOCAL_MACHINE\SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\AVG9Uninstall\UninstallString"))
+                            .SetVar("avgdir").To(Get.Reg(@"HKEY_LOCAL_MACHINE\SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\AVG9Uninstall\UninstallString"))
+                            .ExecuteShellCommand("#avgdir# /silent")
+                        .EndIf
                     .EndIf
                .EndSub();
 
