@@ -73,7 +73,7 @@ namespace Pridavex.Scripts.Antivirus
             string licensekey = "SELECT tempValue FROM tempData WHERE tempName = (SELECT CASE exchsvrstate WHEN 1 THEN 'zzvals28' Else 'zzvals12' END from users where agentguid = +++GETVARGUID:)";
             // Meant to strip a trailing character from sourceLocal. This path is the root of the
             // telsavia_update share tree.
-            string localPath = "SELECT Top 1 sourceLocal=CASE WHEN substring(sourceLocal, len(sourceLocal), (len(sourceLocal) - 1)) LIKE '' " +
+            string localPath = "SELECT Top 1 sourceLocal=CASE WHEN substring(sourceLocal, len(sourceLocal), (len(sourceLocal) - 1)) LIKE '\\' " +
                 "THEN substring(sourceLocal, 1, (len(sourceLocal) - 1)) ELSE sourceLocal END " +
                 "FROM patchparams WHERE sourceMachineAgentGuid = +++GETVARGUID:";
             //scripts
@@ -321,8 +321,8 @@ namespace Pridavex.Scripts.Antivirus
                 SetVar("localPath").To(Get.SQL(localPath)).
                 UseCredentials().
                 // Remove the downloaded AVG files so they are fetched again
-                ExecuteShellCommand(@"del  #localPath#\telsavia_update\files\90\*.ctf").
-                ExecuteShellCommand(@"del  #localPath#\telsavia_update\files\2012\*.ctf").
+                ExecuteShellCommand(@"del  ""#localPath#\telsavia_update\files\90\*.ctf""").
+                ExecuteShellCommand(@"del  ""#localPath#\telsavia_update\files\2012\*.ctf""").
                 Call((int)AVScript.TELSAVIA_Update_LAN_Share).
               EndSub();
 
