@@ -166,18 +166,23 @@ namespace Pridavex.Service.Scripting
 					{
 
 						// An exception here skips the rest of this handler. Ids added before the
-						// failure stay in staticHandlers.
+						// failure are removed from staticHandlers and the error is logged.
+						var addedIds = new List<int>();
 						try
 						{
 							var obj = Activator.CreateInstance(type) as IStaticScriptCallbackHandler;
 							foreach (int id in obj.MatchingScriptIDs)
 							{
 								staticHandlers.Add(id, type);
+								addedIds.Add(id);
 							}
 							OldIoC.Register(type, type);
 						}
-						catch (Exception)
+						catch (Exception ex)
 						{
+							foreach (int id in addedIds)
+								staticHandlers.Remove(id);
+							log.Error("Could not register static script callback handler " + type.FullName, ex);
 						}
 					}
 				}
