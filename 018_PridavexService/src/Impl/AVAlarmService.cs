@@ -118,7 +118,8 @@ namespace Pridavex.Service.Impl
                 alarmSetAssignment.SendEmail = sendEmail;
                 alarmSetAssignment.EmailRecipients = emailAddresses;
 
-                alarmSetAssignment.NotUpdatedDays = alarmSetAssignment.AlarmSet.NotUpdatedDays;
+                int days;
+                alarmSetAssignment.NotUpdatedDays = int.TryParse(notUpdatedDays, out days) ? days : alarmSetAssignment.AlarmSet.NotUpdatedDays;
 
                 assignedAgent.Antivirus.AlarmSets.Add(alarmSetAssignment);
                 alarmSetAssignment.Agent = assignedAgent;
@@ -204,6 +205,8 @@ namespace Pridavex.Service.Impl
         {
             DetachedCriteria query = DetachedCriteria.For(typeof(AVAlarmSet)).Add(Restrictions.Eq("Id", alarmSetId));
             AVAlarmSet alarmSet = Repository<AVAlarmSet>.FindOne(query);
+            if (alarmSet == null)
+                return ShareRole.None;
             if (alarmSet.Owner == VSAContext.User)
                 return ShareRole.Owner;
             if ( VSAContext.User.IsMasterAdmin == true)
