@@ -80,12 +80,12 @@ namespace Pridavex.Service.Impl
 
             String message = null;
 
-            // No warning is given when no time is recorded. Instead, LastUpdateTime is stamped.
-            // CheckForUpdatesLastCompletedAt stays null, so this runs on every call.
+            // No warning is given when no time is recorded. Instead, CheckForUpdatesLastCompletedAt is stamped.
+            // Later calls then measure from that stamp.
             if (!updateTime.HasValue)
             {
                 // if a pattern has not been received, use the current time
-                avManager.LastUpdateTime = DateTime.Now;
+                avManager.CheckForUpdatesLastCompletedAt = DateTime.Now;
                 AVManagerRepository.Save(avManager);
             }
             else if (DateTime.Now.AddMinutes(-CHECK_FOR_UPDATES_NOTIFY_MINUTES) > updateTime)
