@@ -104,6 +104,9 @@ namespace Pridavex.Service.Impl {
                     return (AgentRepository.FindAllFiltered(dc, filter, startRowIndex, maximumRows));
                 case HydrateLevel.Minimum:
                     dc
+                        .CreateAlias("Stats", "stats", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
+                        .CreateAlias("av.Profile", "profile", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
+                        .CreateAlias("av.LoadedProfile", "ldprofile", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
                         .SetProjection(Projections.ProjectionList()
                                            .Add(Projections.Property("FullName"), "FullName")
                                            .Add(Projections.Property("stats.ConnectionState"), "Stats.ConnectionState")
@@ -584,10 +587,9 @@ namespace Pridavex.Service.Impl {
                         Boolean verSup_MajAvgSup = av.AVClientVersion.StartsWith("9");
 
                         if (!verSup_92012 || !verSup_MajAvgSup ) {
-                            // Load is used rather than Get, and the result replaces the
-                            // uninstall-now script for the rest of the loop.
-                            script = ScriptRepository.Load((Int32)AVScriptIDLite.UninstallAVClientNow2012);
-                            agent.ScheduleScript(script, schedule);
+                            // Load is used rather than Get.
+                            Script script2012 = ScriptRepository.Load((Int32)AVScriptIDLite.UninstallAVClientNow2012);
+                            agent.ScheduleScript(script2012, schedule);
                         }
                     }
                 }
@@ -608,6 +610,7 @@ namespace Pridavex.Service.Impl {
             av.Agent.CancelJob(av.ScheduledClientJob);
             if (proxiedInstallJob != null)
             {
+                av.LanSourceAgent.CancelJob(proxiedInstallJob);
                 av.SetProxiedInstallJob(null);
                 Persister.GetNamedQuery("native-delete-script")
                     .SetParameter("id", proxiedInstallJob.Script.Id)
@@ -713,8 +716,7 @@ namespace Pridavex.Service.Impl {
         }
 
         /// <summary>
-        /// Any exception, including one while creating the partner, is swallowed and null is
-        /// returned.
+        /// Any exception, including one while creating the partner, is logged and rethrown.
         /// </summary>
         public virtual AVPartnerManager GetAVPartnerManager(decimal partitionId) {
             AVPartnerManager avpartner = null;
@@ -724,8 +726,10 @@ namespace Pridavex.Service.Impl {
                 avpartner = Repository<AVPartnerManager>.Get(partitionId);
                 if (avpartner == null)
                     avpartner = setUpNewPartner(partitionId);
-            } catch(Exception)
+            } catch(Exception ex)
             {
+                log.Error("Unable to load or create the partner manager", ex);
+                throw;
             }
 
             return avpartner;
@@ -926,6 +930,10 @@ namespace Pridavex.Service.Impl {
                     return (AgentRepository.ReportAllKeysFiltered(dc, filter));
 
                 case HydrateLevel.Minimum:
+                    dc
+                        .CreateAlias("Stats", "stats", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
+                        .CreateAlias("av.Profile", "profile", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
+                        .CreateAlias("av.LoadedProfile", "ldprofile", NHibernate.SqlCommand.JoinType.LeftOuterJoin);
                     dc.SetProjection(Projections.ProjectionList()
                                                        .Add(Projections.Property("FullName"), "FullName")
                                                        .Add(Projections.Property("stats.ConnectionState"), "Stats.ConnectionState")
@@ -1138,8 +1146,7 @@ namespace Pridavex.Service.Impl {
 
             // Builds a list of at most numMachines agents ordered by threat count, highest first,
             // by insertion: each agent scans the list from the tail toward the head. Agents with a
-            // count of zero never enter while the list is empty, but can be appended later if
-            // there is room and no larger entry is passed.
+            // count of zero never enter the list.
             List<Agent> ret = new List<Agent>(numMachines);
 
             foreach (var agent in agents) {
@@ -1178,7 +1185,7 @@ namespace Pridavex.Service.Impl {
                             // Only reached when the tail entry already has an equal or higher
                             // count, so appending keeps the order; once the list is full such
                             // agents are dropped.
-                            if (ret.Count < numMachines) {
+                            if (ret.Count < numMachines && num > 0) {
                                 ret.Add(agent);
                                 break;
                             }
