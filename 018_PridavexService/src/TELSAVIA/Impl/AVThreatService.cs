@@ -276,10 +276,14 @@ namespace Pridavex.Service.TELSAVIA.Impl
             int numOfNonPUPs = 0, numNoHash = 0;
             foreach (AVThreat threat in threats)
             {
+                if (threat.Source != SourceType.PUP)
+                    numOfNonPUPs++;
+            }
+            foreach (AVThreat threat in threats)
+            {
                 //Threat must be a PUP
                 if (threat.Source != SourceType.PUP)
                 {
-                    numOfNonPUPs++;
                     continue;
                 }
 
@@ -296,7 +300,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
 
                 String md5 = threat.ThreatPath.Substring(threat.ThreatPath.LastIndexOf('\\') + 1);
 
-                profile.AddPUPExclusion(md5, threat.CheckSum, threat.Size);
+                if (numOfNonPUPs == 0)
+                    profile.AddPUPExclusion(md5, threat.CheckSum, threat.Size);
                
                 // Each profile is saved only once, even when many of the threats belong to it.
                 if (!profiles.Contains(profile))
@@ -304,8 +309,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
             }
 
             // A single non-PUP in the selection cancels the whole request: no profile is saved and
-            // no threats are restored. Exclusions already added to loaded profiles are simply left
-            // unsaved.
+            // no threats are restored, and no exclusions are added to the loaded profiles.
             if (numOfNonPUPs > 0)
             {
                 errors.Add(Xlate.Format("{0} of the selected threats were not PUPs.  Please deselect these threats and try again.", numOfNonPUPs));
@@ -351,8 +355,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
         public virtual object[][] GetThreatsByCount(SessionFilterSettings filter, ThreatFilterSpecification filterSpecification, int maxResults)
         {
             DetachedCriteria c = GetThreatsBaseCriteria(filter, filterSpecification, null).GetDetachedCriteria();
-            // This limit is applied before the grouping projection, and the fixed cap of six that
-            // follows then limits the result to the six most frequent threat names.
+            // A positive limit caps the number of most frequent threat names returned; otherwise
+            // the result is limited to the six most frequent threat names.
             if (maxResults > 0) c.SetMaxResults(maxResults);
             ICollection<object[]> results = c
                 .SetProjection(Projections.ProjectionList()
@@ -360,7 +364,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
                         .Add(Projections.RowCount(), "threatCount"))
                 .GetExecutableCriteria(Persister)
                 .AddOrder(Order.Desc("threatCount"))
-                .SetMaxResults(6)
+                .SetMaxResults(maxResults > 0 ? maxResults : 6)
                 .List<object[]>();
             object[][] ret = new object[results.Count][];
             results.CopyTo(ret, 0);
