@@ -420,8 +420,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
             else
             {
                 var updateCheck = new InstallerUpdate(avm, VSAContext.Server.MapPath(@"/ManagedFiles/VSAHiddenFiles/av/avgInstall.exe"));
-                XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl);
-                updateCheck.CheckForNewInstaller(xmlReader);
+                using (XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl))
+                    updateCheck.CheckForNewInstaller(xmlReader);
                 if (updateCheck.ThereWasUpdate)
                 {
                     WebClient webClient = new WebClient();
@@ -461,8 +461,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
                 var updateCheck = new InstallerUpdate(avm, VSAContext.Server.MapPath(@"/ManagedFiles/VSAHiddenFiles/av/avgX64Install.exe"));
 
 
-                XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl);
-                updateCheck.CheckForNewX64Installer(xmlReader);
+                using (XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl))
+                    updateCheck.CheckForNewX64Installer(xmlReader);
 
                 if (updateCheck.ThereWasX64Update)
                 {
@@ -474,7 +474,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
                     //For the Async Version, we can track by subscribing to the DownloadFileCompleted event
                     webClient.DownloadFileCompleted += InUnitOfWork(c_X64DownloadFileCompleted);
                     webClient.DownloadFileAsync(updateCheck.DownloadLink64, fileName);
-                    retVal.Add(Xlate.Format("New x64 AVG installer detected.  Updating from {0} to {1}", avm.AVGInstallerVersion, avm.DownloadingAVGInstallerVersion));
+                    retVal.Add(Xlate.Format("New x64 AVG installer detected.  Updating from {0} to {1}", avm.AVGX64InstallerVersion, avm.DownloadingAVGX64InstallerVersion));
                 }
                 foreach (var message in CheckForExchangeX64InstallerUpdate(avm))
                     retVal.Add(message);
@@ -494,8 +494,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
             else{
                 var updateCheck = new InstallerUpdate(avm, VSAContext.Server.MapPath(@"\ManagedFiles\VSAHiddenFiles\av\avgExchangeInstall.exe"));
 
-                XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl);
-                updateCheck.CheckForNewExchangeInstaller(xmlReader);
+                using (XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl))
+                    updateCheck.CheckForNewExchangeInstaller(xmlReader);
 
                 if (updateCheck.ThereWasUpdate)
                 {
@@ -528,8 +528,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
             else{
                 var updateCheck = new InstallerUpdate(avm, VSAContext.Server.MapPath(@"\ManagedFiles\VSAHiddenFiles\av\avgExchangeX64Install.exe"));
 
-                XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl);
-                updateCheck.CheckForNewX64ExchangeInstaller(xmlReader);
+                using (XmlReader xmlReader = XmlReader.Create(this.UpdateXmlUrl))
+                    updateCheck.CheckForNewX64ExchangeInstaller(xmlReader);
                 if (updateCheck.ThereWasX64Update)
                 {
                     WebClient webClient = new WebClient();
