@@ -59,7 +59,7 @@ namespace Pridavex.Service.TELSAVIA.Impl
         {
             // Scans the manifest for the last file entry whose name starts with Pridavex and ends
             // in .dll; a missing or unreadable manifest leaves the name empty.
-            XmlReader reader = XmlReader.Create(path + "kweb-telsavia.xml");
+            using (XmlReader reader = XmlReader.Create(path + "kweb-telsavia.xml"))
             while (reader.Read())
             {
                 if (reader.Name == "file")
