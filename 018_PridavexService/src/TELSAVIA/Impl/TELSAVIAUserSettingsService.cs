@@ -24,6 +24,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
 			var sessionId = HttpContext.Current.Request.Cookies["sessionId"].Value;
 			var crit = DetachedCriteria.For(typeof(AppSession)).Add(Restrictions.Eq("AppSessionId", Convert.ToInt32(sessionId)));
 			var session = Repository<AppSession>.FindOne(crit);
+			if (session == null)
+				throw new InvalidOperationException(String.Format("No session found for session id {0}", sessionId));
 			return GetSettingsForUser(session.AdminId);
 		}
 
