@@ -48,24 +48,19 @@ namespace Pridavex.Service.TELSAVIA.ScheduledTasks
         {
             IList<string> results = new List<string>();
 
-            // Copies processed rows into the history table before the delete below removes them,
-            // so this insert must run first. Both statements run inside the same [Transaction].
+            // Moves processed rows into the history table in one statement, so every row removed
+            // from the live log is the same row copied into history. It runs inside the [Transaction].
+            // Only rows flagged processed=1 are removed, so unprocessed events stay in the live
+            // log for the event processor.
             string sql = 
-                "insert into AVLogHistory (eventTime,eventType,message1,message2,message3,message4,CodeText,agentGuid) "
-              + "select top (10000) eventTime,eventType,message1,message2,message3,message4,CodeText,agentGuid from AVLog where processed=1";
+                "delete top (10000) from AVLog "
+              + "output deleted.eventTime,deleted.eventType,deleted.message1,deleted.message2,deleted.message3,deleted.message4,deleted.CodeText,deleted.agentGuid "
+              + "into AVLogHistory (eventTime,eventType,message1,message2,message3,message4,CodeText,agentGuid) "
+              + "where processed=1";
             int rows = Repository.ExecuteNHibernate(sql);
             if (rows > 0)
             {
                 results.Add(string.Format("{0} log  entries moved ", rows));
-            }
-
-            // Only rows flagged processed=1 are removed, so unprocessed events stay in the live
-            // log for the event processor.
-            sql = "delete top (10000) avlog from avlog where processed=1";
-            rows = Repository.ExecuteNHibernate(sql);
-            if (rows > 0)
-            {
-                results.Add(string.Format("{0} log  entries purged ", rows));
             }
 
 
