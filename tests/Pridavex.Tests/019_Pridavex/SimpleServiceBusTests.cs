@@ -137,8 +137,10 @@ namespace Pridavex.Tests.P019
             bus.Stop();
         }
 
-        [Fact]
-        public void InMemoryBusPostsOtherMessagesToTheWebServer()
+        [Theory]
+        [InlineData("up")]
+        [InlineData("\u00ff\u00fe\u00fb>?")] // its body's base64 holds a '+'
+        public void InMemoryBusPostsOtherMessagesToTheWebServer(string text)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -167,14 +169,14 @@ namespace Pridavex.Tests.P019
             var bus = new InMemoryInboundServiceBus(new WindsorContainer().Kernel, 1, "SERVICE",
                 "http://127.0.0.1:" + port + "/agentListener/Message.rails", new WindsorContainer(), new IMessageVetoer[0]);
 
-            bus.Send("SERVICE", new Ping { Text = "up" });
+            bus.Send("SERVICE", new Ping { Text = text });
 
             Assert.True(server.Join(Wait));
             listener.Stop();
-            var body = posted.Substring(posted.IndexOf("&body=") + "&body=".Length);
-            Assert.StartsWith("type=" + typeof(Ping).AssemblyQualifiedName + "&body=", posted);
-            var ping = (Ping)Serializer.NonGeneric.Deserialize(typeof(Ping), new MemoryStream(Convert.FromBase64String(body)));
-            Assert.Equal("up", ping.Text);
+            var form = System.Web.HttpUtility.ParseQueryString(posted);
+            Assert.Equal(typeof(Ping).AssemblyQualifiedName, form["type"]);
+            var ping = (Ping)Serializer.NonGeneric.Deserialize(typeof(Ping), new MemoryStream(Convert.FromBase64String(form["body"])));
+            Assert.Equal(text, ping.Text);
         }
     }
 }

@@ -123,8 +123,8 @@ namespace Pridavex.Collector.Transport
                                 }
 
                                 var encoding = new System.Text.ASCIIEncoding(); 
-                                string postData = "type=" + message.GetType().AssemblyQualifiedName;
-                                postData+= "&body=" + encoded;
+                                string postData = "type=" + WebUtility.UrlEncode(message.GetType().AssemblyQualifiedName);
+                                postData+= "&body=" + WebUtility.UrlEncode(encoded);
                                 byte[] data = encoding.GetBytes(postData);
                                 
                                 Logger.InfoFormat("The outbound url after sedning the initial request is {0}.", correctedOutboundUrl);
@@ -319,12 +319,13 @@ namespace Pridavex.Collector.Transport
                         
                         webRequest.ContentLength = data.Length;
                         
-                        var stream = webRequest.GetRequestStream();
-                        stream.Write(data, 0, data.Length);
-                        stream.Close();
+                        using (var stream = webRequest.GetRequestStream())
+                        {
+                                stream.Write(data, 0, data.Length);
+                        }
 
-                        var response = (HttpWebResponse)webRequest.GetResponse();
-                        
+                        using (var response = (HttpWebResponse)webRequest.GetResponse())
+                        {
                         var finalUrl= string.Empty;
                         if (response.StatusCode == HttpStatusCode.Found)
                         {
@@ -337,6 +338,7 @@ namespace Pridavex.Collector.Transport
                         Logger.InfoFormat("The final web request string is: {0}.", url); 
                         response.Close();
                         return url;
+                        }
                 }
                 catch(Exception ex)
                 {
