@@ -42,13 +42,14 @@ namespace Pridavex.SimpleServiceBus.Management
                                 {
                                         string wmiQuery = string.Format("select CommandLine from Win32_Process where Caption like 'cmd.exe' and CommandLine like '%rabbitmq-server.bat%'");
                                         
-                                        ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiQuery);
-                                        ManagementObjectCollection results = searcher.Get();
-      
                                         string s = "";
-                                        foreach(ManagementBaseObject result in results)
+                                        using(ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiQuery))
+                                        using(ManagementObjectCollection results = searcher.Get())
                                         {
-                                                s = result["CommandLine"] as string;
+                                                foreach(ManagementBaseObject result in results)
+                                                {
+                                                        s = result["CommandLine"] as string;
+                                                }
                                         }
                                         
                                         if(string.IsNullOrEmpty(s))
@@ -101,6 +102,13 @@ namespace Pridavex.SimpleServiceBus.Management
 			                        .Select(line=>line.Split(new[] { ' ', '\t' }, 2)[0])
 			                        .ToList();
 			cache.WriteAllConnectivity(lst);
+			foreach(var c in currentConnections.ToList())
+			{
+				if(!lst.Contains(c))
+					currentConnections.Remove(c);
+			}
+			foreach(var c in lst)
+				currentConnections.Add(c);
 			
 			return lst;
 		}
@@ -113,7 +121,6 @@ namespace Pridavex.SimpleServiceBus.Management
 			var lst = lines.Where(line => !string.IsNullOrEmpty(line.Trim()) && !line.StartsWith("Listing ") && !line.StartsWith("..."))
 			                        .Select(line=>line.Split(new[] { ' ', '\t' }, 2)[0])
 			                        .ToList();
-			cache.WriteAllConnectivity(lst);
 			
 			return lst;
 		}
