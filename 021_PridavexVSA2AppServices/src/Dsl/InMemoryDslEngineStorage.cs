@@ -61,12 +61,12 @@ namespace Pridavex.VSA2.AppServices.Dsl
 
             if (string.IsNullOrEmpty(container))
             {
-                return this.codeContents.Select(x => x.Value).ToArray();
+                return this.codeContents.Select(x => x.Key).ToArray();
             }
 
             matchingUrls =
                 this.codeContents.Where(x => x.Key.StartsWith(container + separator))
-                    .Select(x => x.Value)
+                    .Select(x => x.Key)
                     .ToArray();
 
             return matchingUrls;
