@@ -38,7 +38,10 @@ namespace Pridavex.VSA2.AppServices.Messaging
 		}
 
 		public void Stop(ITransport transport)
-		{ }
+		{
+			transport.MessageArrived -= MessageArrived;
+			transport.MessageProcessingCompleted -= MessageProcessingCompleted;
+		}
 
 		private bool MessageArrived(CurrentMessageInformation arg)
 		{

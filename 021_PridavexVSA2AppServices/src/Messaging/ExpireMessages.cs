@@ -30,7 +30,9 @@ namespace Pridavex.VSA2.AppServices.Messaging
         }
 
         public void Stop(ITransport transport)
-        { }
+        {
+            transport.MessageArrived -= ExpireAsNeeded;
+        }
 
         public bool ExpireAsNeeded(CurrentMessageInformation info)
         {

@@ -41,6 +41,9 @@ namespace Pridavex.VSA2.AppServices.Messaging
 		}
 
 		public void Stop(ITransport transport)
-		{}
+		{
+			transport.MessageArrived -= MessageArrived;
+			transport.MessageProcessingCompleted -= MessageProcessingCompleted;
+		}
 	}
 }
