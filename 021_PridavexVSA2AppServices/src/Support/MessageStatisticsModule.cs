@@ -17,7 +17,7 @@ namespace Pridavex.VSA2.AppServices.Support
     {
         private Dictionary<Type, AccumulatedStats> stats;
         [ThreadStatic]
-        private Stopwatch stopwatch;
+        private static Stopwatch stopwatch;
         private SharedQueue accumulatorQueue;
         private Thread statsThread;
         private bool stopped;
@@ -56,6 +56,7 @@ VALUES (:First,:Last,:TypeName,:TotalCount,:TotalElapsed,:AverageElapsed, :Excep
             transport.MessageProcessingCompleted += MessageFinished;
             accumulatorQueue = new SharedQueue();
             statsThread = new Thread(ProcessMessagesInThread);
+            stopped = false;
             statsThread.Start();
             intervalTracker.Start();
 
@@ -126,12 +127,14 @@ CREATE TABLE [{0}].[MessageStats](
 
         private void FlushStatsAsNeeded()
         {
-            if(intervalTracker.Elapsed < interval){return;}
+            if(intervalTracker.Elapsed < interval && stopped == false){return;}
             intervalTracker.Reset();
             intervalTracker.Start();
 
             if (stats.Count == 0) { return;}
 
+            try
+            {
             using (ISession nhSession = nhSessionFactory.OpenSession())
             {
                 using (var tran =nhSession.BeginTransaction())
@@ -149,11 +152,20 @@ CREATE TABLE [{0}].[MessageStats](
                     stats = new Dictionary<Type, AccumulatedStats>();
                 }
             }
+            }
+            catch (Exception ex)
+            {
+                logger.Error("Failed to write message stats", ex);
+            }
         }
 
         public void Stop(ITransport transport)
         {
+            transport.MessageArrived -= MessageArrived;
+            transport.MessageProcessingCompleted -= MessageFinished;
             stopped = true;
+            statsThread.Join();
+            FlushStatsAsNeeded();
         }
 
     }
