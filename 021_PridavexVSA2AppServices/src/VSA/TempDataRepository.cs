@@ -32,7 +32,7 @@ namespace Pridavex.VSA2.AppServices.VSA
                 .SetParameter("tempValue", obj.Value)
                 .SetParameter("expireTemp", obj.ExpireTemp)
                 .SetParameter("creationDate", obj.CreationDate)
-                .UniqueResult();
+                .ExecuteUpdate();
 
             Logger.Debug("Result: {0}", val);
         }
