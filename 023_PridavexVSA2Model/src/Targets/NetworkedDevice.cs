@@ -269,7 +269,7 @@ namespace Pridavex.VSA2.Model.Targets
             FromVSA = false;
             legacyAgent = null;
             Agent = null;
-            OwningAgent = OwningAgentCollector.Device.OwningAgent;
+            if (OwningAgentCollector != null) OwningAgent = OwningAgentCollector.Device.OwningAgent;
         }
 
         #endregion VSA Updates
