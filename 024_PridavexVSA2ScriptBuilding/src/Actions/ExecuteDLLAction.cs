@@ -60,6 +60,7 @@ namespace Pridavex.VSA2.ScriptBuilding.Actions
       get{ return Convert.ToString(Convert.ToByte(!ExecuteAsUser)*2 + Convert.ToByte(WaitForCompletion)); }
       set
       { 
+        if (value == null) return;
         byte runIndicator = Convert.ToByte(value);
         ExecuteAsUser = ((runIndicator & 2) == 0);
         WaitForCompletion = ((runIndicator & 1) == 1);
