@@ -62,7 +62,7 @@ namespace Pridavex.VSA2.ScriptBuilding.Actions
             }
             set
             {
-                if (value.StartsWith("#"))
+                if (value != null && value.StartsWith("#"))
                 {
                     DelayVariable = value.Substring(1, value.Length - 2);
                 }
