@@ -38,7 +38,7 @@ namespace Pridavex.VSA2.ScriptBuilding {
                         // retrieve a number between 0.0000... and 0.9999....
                         randNum = randomizer.NextDouble();
                     }
-                    _Id = Convert.ToInt32(randNum.ToString().Substring(2, 8));
+                    _Id = (int)(randNum * 99999999) + 1;
                 }
                 return _Id;
             }
