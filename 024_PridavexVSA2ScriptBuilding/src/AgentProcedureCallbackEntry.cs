@@ -70,7 +70,7 @@ namespace Pridavex.VSA2.ScriptBuilding
 
         public override int GetHashCode()
         {
-            return (this._Url + this.agentProcedure.ToString()).GetHashCode();
+            return (this._Url + this.agentProcedure.Id.ToString()).GetHashCode();
         }
 
         public override bool Equals(object o)
