@@ -118,6 +118,7 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
 				{
 					newCollapsed = false;
 					r.Min = min;
+					if( max > r.Max ) r.Max = max;
 					break;
 				}
 				if( r.Max >= min && r.Max <= max ) // max of existing in range
