@@ -98,7 +98,14 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
         {
             ifCondition.Comparator = AgentProcedureIfCondition.ComparatorType.Contains;
             ifCondition.CompareToValue = constant;
-            return new ConditionTest(ifCondition);
+            return new ConditionTest(ifCondition, SurfaceImplicitLHSVar(), null);
+        }
+
+        private ConditionTest NewTest()
+        {
+            DefineVariableBaseAction rhs = rhsImplicitVar;
+            rhsImplicitVar = null;
+            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhs);
         }
 
 
@@ -178,7 +185,7 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
                 IfCondition.Comparator = AgentProcedureIfCondition.ComparatorType.Equals;
                 IfCondition.CompareToValue = constant;
             }
-            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhsImplicitVar);
+            return NewTest();
         }
 
         protected virtual ConditionTest NEQ(string constant)
@@ -192,35 +199,35 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
                 IfCondition.Comparator = AgentProcedureIfCondition.ComparatorType.NotEquals;
                 IfCondition.CompareToValue = constant;
             }
-            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhsImplicitVar);
+            return NewTest();
         }
 
         protected virtual ConditionTest GT(string constant)
         {
             IfCondition.Comparator = AgentProcedureIfCondition.ComparatorType.GreaterThan;
             IfCondition.CompareToValue = constant;
-            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhsImplicitVar);
+            return NewTest();
         }
 
         protected virtual ConditionTest LT(string constant)
         {
             IfCondition.Comparator = AgentProcedureIfCondition.ComparatorType.LessThan;
             IfCondition.CompareToValue = constant;
-            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhsImplicitVar);
+            return NewTest();
         }
 
         protected virtual ConditionTest GTEQ(string constant)
         {
             IfCondition.Comparator = AgentProcedureIfCondition.ComparatorType.GreaterThanOrEqualTo;
             IfCondition.CompareToValue = constant;
-            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhsImplicitVar);
+            return NewTest();
         }
 
         protected virtual ConditionTest LTEQ(string constant)
         {
             IfCondition.Comparator = AgentProcedureIfCondition.ComparatorType.LessThanOrEqualTo;
             IfCondition.CompareToValue = constant;
-            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhsImplicitVar);
+            return NewTest();
         }
 
         public override string ToString()
