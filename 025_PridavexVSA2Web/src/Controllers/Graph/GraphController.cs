@@ -29,7 +29,7 @@ namespace Pridavex.VSA2.Web.Controllers.Graph
 
             var completedRequests = new List<string>();
 
-            foreach(var requestId in requestIds)
+            foreach(var requestId in requestIds ?? new string[0])
             {
                var filename = Context.Server.MapPath(string.Format("../work/charts/{0}.png", requestId));
                var completed = File.Exists(filename);
@@ -51,19 +51,19 @@ namespace Pridavex.VSA2.Web.Controllers.Graph
             var timeString = string.Format(" --end now --start end-2000m --step 300 -w {0} -h {1} ", width, height);
             if (chart.ChartDuration > 1440 && chart.ChartDuration <= 10800)
             {
-                timeString = " --end now --start end-12000m --step 1800 ";
+                timeString = string.Format(" --end now --start end-12000m --step 1800 -w {0} -h {1} ", width, height);
             }
             else if (chart.ChartDuration > 10800 && chart.ChartDuration <= 43200)
             {
-                timeString = " --end now --start end-800h --step 7200 ";
+                timeString = string.Format(" --end now --start end-800h --step 7200 -w {0} -h {1} ", width, height);
             }
             else if (chart.ChartDuration > 43200 && chart.ChartDuration <= 129600)
             {
-                timeString = " --end now --start end-90d --step 86400 ";
+                timeString = string.Format(" --end now --start end-90d --step 86400 -w {0} -h {1} ", width, height);
             }
             else if (chart.ChartDuration > 129600)
             {
-                timeString = " --end now --start end-365d --step 86400 ";
+                timeString = string.Format(" --end now --start end-365d --step 86400 -w {0} -h {1} ", width, height);
             }
 
             switch (chart.DeviceComponent.Type.ToLower())
@@ -111,6 +111,7 @@ namespace Pridavex.VSA2.Web.Controllers.Graph
                         {
                             case ("database"):
                                 var details = session.Get<ChartDefinition>(request.Id);
+                                if (details == null) continue;
                                 details.ChartDuration = duration;
 
                                 if(width <= 0) width = 200;
@@ -121,7 +122,7 @@ namespace Pridavex.VSA2.Web.Controllers.Graph
 
                                 if (details.DeviceComponent.Device.OwningAgentCollector == null)
                                 {
-                                    return new List<FetchChartReceiptDTO>();
+                                    continue;
                                 }
                                 
                                 collectorQueueName = details.DeviceComponent.Device.OwningAgentCollector.BusId;
@@ -130,6 +131,7 @@ namespace Pridavex.VSA2.Web.Controllers.Graph
 
                             case ("uptime"):
                                 var networkDevice = session.Get<NetworkedDevice>(request.Id);
+                                if (networkDevice == null) continue;
                                 
                                 var rrdFilename = string.Concat(networkDevice.UniversalId, "_uptime");
                                 string timeString = " --end now --start end-2d --step 120 ";
@@ -142,12 +144,12 @@ namespace Pridavex.VSA2.Web.Controllers.Graph
                                 }
                                 else
                                 {
-                                    return new List<FetchChartReceiptDTO>();         
+                                    continue;
                                 }
                                 break;
 
                             default:
-                                break;
+                                continue;
                         }
 
                         var fetchRequest = new GraphFetchRequest()
