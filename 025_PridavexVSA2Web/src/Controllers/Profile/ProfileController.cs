@@ -135,8 +135,6 @@ namespace Pridavex.VSA2.Web.Controllers.Profile
         private readonly PingProfileColumnsetHelper pingColumnsetHelper;
         private readonly ScanProfileColumnsetHelper scanColumnsetHelper;
 
-        private ILogger logger = NullLogger.Instance;
-
         public ProfileController(ISimpleServiceBus bus, ISession nhSession, PingProfileColumnsetHelper pingColumnsetHelper, ScanProfileColumnsetHelper scanColumnsetHelper)
         {
             this.bus = bus;
@@ -197,7 +195,7 @@ namespace Pridavex.VSA2.Web.Controllers.Profile
                 var profile = nhSession.Get<Pridavex.VSA2.Model.Profiles.Profile>(id);
                 nhSession.Delete(profile);
 
-                logger.InfoFormat("Deleted profile {0}", profile.Id);
+                Logger.InfoFormat("Deleted profile {0}", profile.Id);
 
                 tx.Commit();
             }
