@@ -22,7 +22,16 @@ namespace Pridavex.VSA2.Web.Controllers.Rescues
                             (action, attr) => attr)
                 .Any();
 
-            RenderSharedView("rescues/generic");
+            if (isJson)
+            {
+                Response.StatusCode = 500;
+                Response.ContentType = "application/json";
+                RenderText(Newtonsoft.Json.JsonConvert.SerializeObject(new { error = exception.Message }));
+            }
+            else
+            {
+                RenderSharedView("rescues/generic");
+            }
             Logger.Error("Uncaught Exception", exception);
             PropertyBag["exception"] = exception;
         }
