@@ -126,7 +126,7 @@ namespace Pridavex.VSA2.Web
         {
             try
             {
-                string appPath = Context.Request.ApplicationPath.ToString().ToLower();
+                string appPath = System.Web.HttpRuntime.AppDomainAppVirtualPath.ToString().ToLower();
                 appPath = appPath.Replace("/", "");
                 if (appPath == "kamcontrollers" || appPath == "kavcontrollers")
                     isKND = false;
@@ -156,7 +156,7 @@ namespace Pridavex.VSA2.Web
         public static IWindsorContainer InitializeContainer()
         {
             //Configures log4net itself
-            XmlConfigurator.Configure(new FileInfo("log4net.xml"));
+            XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.xml")));
             var controllerAssembly = typeof(VSAController).Assembly;
 
             var container = new StrictContainer("windsor.config");
@@ -395,9 +395,13 @@ namespace Pridavex.VSA2.Web
             {
                 Response.Write("You are not logged in.");
             }
-            else
+            else if (Request.IsLocal)
             {
                 PrintError(excp);
+            }
+            else
+            {
+                Response.Write("<p>An unexpected error occurred.</p>");
             }
 
             Response.Write("</body></html>");
