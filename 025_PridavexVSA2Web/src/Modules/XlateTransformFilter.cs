@@ -8,6 +8,7 @@ namespace Pridavex.VSA2.Web.Modules
     public class XlateTransformFilter : TransformFilter
     {
         private MarkupXlator _markupXlator;
+        private readonly MemoryStream _pending = new MemoryStream();
         public MarkupXlator MarkupXlator
         {
             get { return _markupXlator; }
@@ -23,7 +24,21 @@ namespace Pridavex.VSA2.Web.Modules
         {
             if (Closed) throw new System.ObjectDisposedException("XlateTransformFilter");
 
-            string content = Encoding.UTF8.GetString(buffer, offset, count);
+            _pending.Write(buffer, offset, count);
+        }
+
+        // The output is translated when it is flushed, which the host does at the end of the
+        // request while the request's components are still at hand.
+        public override void Flush()
+        {
+            if (_pending.Length == 0)
+            {
+                base.Flush();
+                return;
+            }
+
+            string content = Encoding.UTF8.GetString(_pending.GetBuffer(), 0, (int)_pending.Length);
+            _pending.SetLength(0);
 
             if (MarkupXlator == null)
             {
@@ -34,6 +49,13 @@ namespace Pridavex.VSA2.Web.Modules
             byte[] newBytes = Encoding.UTF8.GetBytes(content);
 
             BaseStream.Write(newBytes, 0, newBytes.Length);
+            base.Flush();
+        }
+
+        public override void Close()
+        {
+            if (!Closed) Flush();
+            base.Close();
         }
     }
 }

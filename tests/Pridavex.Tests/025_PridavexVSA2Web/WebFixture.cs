@@ -133,6 +133,7 @@ namespace Pridavex.Tests.P025
             {
                 var bytes = Encoding.UTF8.GetBytes(output.ToString());
                 filter.Write(bytes, 0, bytes.Length);
+                filter.Close(); // as HttpResponse does at the end of the request
                 Text = Encoding.UTF8.GetString(sink.ToArray());
                 return this;
             }
