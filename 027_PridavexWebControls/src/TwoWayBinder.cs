@@ -182,9 +182,16 @@ namespace Pridavex.Web.Controls
 
                 if (ctrl is ListControl)
                 {
-                    // List controls are read as enum values only, matched without regard to case;
-                    // a non-enum property throws here.
-                    val = Enum.Parse(paramType, (ctrl as ListControl).SelectedValue, true);
+                    // Enum properties are matched without regard to case; other properties take the
+                    // selected value converted to their type.
+                    if (paramType.IsEnum)
+                    {
+                        val = Enum.Parse(paramType, (ctrl as ListControl).SelectedValue, true);
+                    }
+                    else
+                    {
+                        val = Convert.ChangeType((ctrl as ListControl).SelectedValue, Nullable.GetUnderlyingType(paramType) ?? paramType);
+                    }
                 }
                 else if (ctrl is CheckBox)
                 {
@@ -207,7 +214,19 @@ namespace Pridavex.Web.Controls
                     {
                         // Convert.ChangeType uses the current culture, so numbers and dates are
                         // parsed by the page's culture.
-                        val = Convert.ChangeType(str, paramType);
+                        System.Type convType = Nullable.GetUnderlyingType(paramType);
+                        if (string.IsNullOrEmpty(str) && (convType != null || paramType.IsValueType))
+                        {
+                            if (convType == null)
+                            {
+                                continue;
+                            }
+                            val = null;
+                        }
+                        else
+                        {
+                            val = Convert.ChangeType(str, convType ?? paramType);
+                        }
                     }
                 }
                 else
@@ -306,8 +325,8 @@ namespace Pridavex.Web.Controls
                 if (_Container == null)
                 {
                     // Looked up once and cached; ContainerId must name a control findable from the
-                    // Page, or the scan fails on a null container.
-                    _Container = Page.FindControl(_ContainerId);
+                    // binder's naming container or the Page, or the scan fails on a null container.
+                    _Container = NamingContainer.FindControl(_ContainerId) ?? Page.FindControl(_ContainerId);
                 } 
                 return _Container;
             }
@@ -330,8 +349,12 @@ namespace Pridavex.Web.Controls
             foreach (string prop in props)
             {
                 cur += prop;
-                // Each step uses the runtime type of the current value, so a null intermediate
-                // object throws here.
+                // Each step uses the runtime type of the current value; a null intermediate
+                // object yields null for the whole path.
+                if (value == null)
+                {
+                    return null;
+                }
                 getTemp = GetGetter(value.GetType(), prop);
                 value = getTemp.Get(value);
 
