@@ -96,7 +96,9 @@ namespace Pridavex.KID {
             } else if (xpathExpr != null) {
                 XmlDocument document = new XmlDocument();
 
-                document.Load(column.CreateReader());
+                using (XmlReader docReader = column.CreateReader()) {
+                    document.Load(docReader);
+                }
                 XPathNavigator navigator = document.CreateNavigator();
                 bool value = (bool)navigator.Evaluate(xpathExpr);
                 result = new SqlBoolean(value);
