@@ -159,7 +159,7 @@ namespace Pridavex.KID {
             }
             return sID;
         }
-        public string ToString() {
+        public override string ToString() {
             return ToString(eType);
         }
         /// <summary>
