@@ -8,11 +8,15 @@ namespace Pridavex.KID {
 
         public static Expression Parse(string text) {
             ParserContext context = new ParserContext(text);
-            return ParseExpression(context);
+            Expression result = ParseExpression(context);
+            if (!context.IsEOF) {
+                throw new ParseException("Unexpected text after the expression");
+            }
+            return result;
         }
 
         /// <summary>
-        /// Grammar: a parenthesized group, or a comparison optionally followed by a boolean
+        /// Grammar: a parenthesized group or a comparison, optionally followed by a boolean
         /// operator and the rest of the text. Operators chain to the right, so "a and b or c" is
         /// read as a and (b or c), with no precedence.
         /// </summary>
@@ -26,12 +30,12 @@ namespace Pridavex.KID {
             } else {
                 result = new SimpleExpression();
                 result.Parse(context);
-                context.SkipWhitespace();
-                // A closing parenthesis ends the comparison so the enclosing group can consume it.
-                if (!context.IsEOF && !context.IsChar(')')) {
-                    result = new BooleanExpression(result);
-                    result.Parse(context);
-                }
+            }
+            context.SkipWhitespace();
+            // A closing parenthesis ends the comparison so the enclosing group can consume it.
+            if (!context.IsEOF && !context.IsChar(')')) {
+                result = new BooleanExpression(result);
+                result.Parse(context);
             }
             context.SkipWhitespace();
             return result;
@@ -79,9 +83,12 @@ namespace Pridavex.KID {
             context.SkipWhitespace();
 
 
-            // A "!" followed by anything other than "=" falls through to the other cases and ends
-            // in an unrecognized operator error.
-            if (context.IsChar('!') && context.NextChar() && context.IsChar('=')) {
+            // A "!" followed by anything other than "=" ends in an unrecognized operator error.
+            if (context.IsChar('!')) {
+                if (!context.NextChar() || !context.IsChar('=')) {
+                    string token = context.ParseToken(NotWhitespace);
+                    throw new ParseException("Unrecognized operator '!" + token + "'");
+                }
                 relation = RelationType.NotEquals;
                 context.NextChar();
             } else if (context.IsChar('<')) {
@@ -113,7 +120,7 @@ namespace Pridavex.KID {
             if (!context.NextChar()) {
                 context.CheckEOF();
             }
-            fieldValue = context.ParseToken(NotQuote);
+            fieldValue = context.IsChar('\"') ? String.Empty : context.ParseToken(NotQuote);
             // Throws when the text ends before the closing quote.
             context.CheckEOF();
             context.NextChar();
