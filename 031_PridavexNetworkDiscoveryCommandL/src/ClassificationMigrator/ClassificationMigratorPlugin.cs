@@ -21,6 +21,8 @@ namespace Pridavex.NetworkDiscovery.CommandLineUtility.ClassificationMigrator
             IWritableNHSessionContext contextCurrent = StartUnitOfWork(container);
             decimal customerPartitionId = 1;
 
+            using (container)
+            using (contextCurrent.Current)
             using (var transaction = contextCurrent.Current.BeginTransaction())
             {
                 const string partitionIdFilterName = "partition";
