@@ -21,18 +21,24 @@ namespace Pridavex.NetworkDiscovery.CommandLineUtility.CollectorHotfix
             Console.WriteLine("Temp File: {0}", tempFile);
 
             File.Copy(pkgManiFest, tempFile, true);
-            ModifyPackageManifest(pkgManiFest);
+            try
+            {
+                ModifyPackageManifest(pkgManiFest);
 
-            Console.WriteLine("Sleeping 60 seconds.");
-            6.Times(() =>
-                              {
-                                  Console.Write(".");
-                                  Thread.Sleep(1000 * 10);
-                              });
-            Console.WriteLine();
-            
-            Console.WriteLine("Restoring original {0}", pkgManiFest);
-            File.Copy(tempFile, pkgManiFest, true);
+                Console.WriteLine("Sleeping 60 seconds.");
+                6.Times(() =>
+                                  {
+                                      Console.Write(".");
+                                      Thread.Sleep(1000 * 10);
+                                  });
+                Console.WriteLine();
+            }
+            finally
+            {
+                Console.WriteLine("Restoring original {0}", pkgManiFest);
+                File.Copy(tempFile, pkgManiFest, true);
+                File.Delete(tempFile);
+            }
         }
 
         private static void ModifyPackageManifest(string packageManifest)
