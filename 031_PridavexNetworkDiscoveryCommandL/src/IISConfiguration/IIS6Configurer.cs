@@ -38,18 +38,19 @@ namespace Pridavex.NetworkDiscovery.CommandLineUtility.IISConfiguration
         {
             try
             {
-                DirectoryEntry root = new DirectoryEntry(metabasePath);
-
-                var property = root.Properties[propertyName];
-                if (!property.Contains(newValue))
+                using (DirectoryEntry root = new DirectoryEntry(metabasePath))
                 {
-                    Log("Setting Property on DirectoryEntry.");
-                    root.Properties[propertyName][0] = newValue;
-                    root.CommitChanges();
-                }
-                else
-                {
-                    Log("Directory Entry Already Contains PRoperty. Doing nothing.");
+                    var property = root.Properties[propertyName];
+                    if (!property.Contains(newValue))
+                    {
+                        Log("Setting Property on DirectoryEntry.");
+                        root.Properties[propertyName].Add(newValue);
+                        root.CommitChanges();
+                    }
+                    else
+                    {
+                        Log("Directory Entry Already Contains PRoperty. Doing nothing.");
+                    }
                 }
             }
             catch (Exception exception)
