@@ -124,6 +124,7 @@ namespace Pridavex.Tests.P025
             public override TextWriter Output { get { return output; } }
             public override Stream Filter { get { return filter; } set { filter = value; } }
             public override string ContentType { get; set; }
+            public override int StatusCode { get; set; } = 200;
             public override void Write(string s) { output.Write(s); }
             public override void ClearContent() { output.GetStringBuilder().Clear(); }
             public string Text { get; private set; }

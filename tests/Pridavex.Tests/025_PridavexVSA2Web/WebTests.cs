@@ -179,6 +179,32 @@ namespace Pridavex.Tests.P025
         }
 
         [Fact]
+        public void FailingJsonActionAnswersWithAJsonError()
+        {
+            var answer = web.Run("techsupport/getqueryresults.rails", "hql=" + HttpUtility.UrlEncode("select x from NoSuchEntity x"));
+            Assert.Equal(500, answer.StatusCode);
+            Assert.Equal("application/json", answer.ContentType);
+            Assert.NotNull((string)JObject.Parse(answer.Text)["error"]);
+        }
+
+        [Fact]
+        public void FetchChartsSkipUnknownChartsButAnswerTheOthers()
+        {
+            var collector = new AgentCollector { Device = Device(555000002) };
+            var device = Device(2002);
+            device.OwningAgentCollector = collector;
+            var component = new DeviceComponent { Device = device, Type = "cpu", Target = "dev2002_cpu" };
+            var chart = new ChartDefinition { DeviceComponent = component, Title = "CPU", YLegend = "%" };
+            Save(collector.Device, collector, device, component, chart);
+
+            var requests = "[{\"Id\":987654,\"ChartSource\":\"database\"},{\"Id\":987654,\"ChartSource\":\"uptime\"},{\"Id\":" + chart.Id + ",\"ChartSource\":\"database\"}]";
+            var receipts = JArray.Parse(web.Run("graph/fetchcharts.rails", "duration=2000&width=300&height=80&requests=" + HttpUtility.UrlEncode(requests)).Text);
+            Assert.Equal(chart.Id.ToString(), (string)receipts.Single()["Id"]);
+            var sent = QueueMessages("discovery.foragents").Single(x => x.Contains((string)receipts.Single()["RequestId"]));
+            Assert.Contains("--step 1800 -w 300 -h 80", sent);
+        }
+
+        [Fact]
         public void WebContextNeedsASessionOutsideTheOpenPages()
         {
             var factory = web.Container.Resolve<IWebContextFactory>();

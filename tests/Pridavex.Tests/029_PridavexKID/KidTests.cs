@@ -77,6 +77,15 @@ namespace Pridavex.Tests.P029
             Assert.False(Expression.Parse("Missing != \"x\"").Evaluate(fields));
         }
 
+        [Fact]
+        public void GroupIsFollowedByTheRestAndEmptyValueParses()
+        {
+            var fields = new FieldDictionary { { "Customer", "ACME" }, { "Status", "" } };
+            Assert.False(Expression.Parse("(Customer = \"ACME\") and Status = \"x\"").Evaluate(fields));
+            Assert.True(Expression.Parse("Status = \"\" and Customer = \"ACME\"").Evaluate(fields));
+            Assert.Throws<ParseException>(() => Expression.Parse("Customer !< \"x\""));
+        }
+
         [Theory]
         [InlineData("Customer ~ \"x\"")]
         [InlineData("Customer = x")]
