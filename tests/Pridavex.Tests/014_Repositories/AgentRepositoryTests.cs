@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
+using NHibernate;
 using Pridavex.CoreFacilities;
 using Pridavex.Model;
+using Pridavex.Model.Antivirus;
 using Pridavex.Model.Session;
 using Pridavex.Repositories;
 using Pridavex.Tests.P012;
@@ -44,6 +47,23 @@ namespace Pridavex.Tests.P014
                 IAgentRepository agents = OldIoC.Resolve<IAgentRepository>();
                 Assert.Equal(new[] { "p014-b", "p014-c" }, agents.FindAllFiltered(1, 2).Select(a => a.Name));
             }
+        }
+
+        [Fact]
+        public void ClientEventTime_LoadedThenUpdated_IsWrittenBackAsTheStoredUtcWithItsMilliseconds()
+        {
+            UTCDateTimeInterceptor interceptor = new UTCDateTimeInterceptor();
+            AVClientEvent clientEvent = new AVClientEvent();
+            DateTime stored = new DateTime(2012, 5, 14, 10, 15, 30, 250, DateTimeKind.Unspecified);
+            // the row as read: its utc time and a message
+            object[] state = { stored, "p014" };
+            string[] names = { "TimeUTC", "Message1" };
+            NHibernate.Type.IType[] types = { NHibernateUtil.DateTime, NHibernateUtil.String };
+
+            interceptor.OnLoad(clientEvent, 1, state, names, types);
+            Assert.True(interceptor.OnFlushDirty(clientEvent, 1, state, (object[])state.Clone(), names, types));
+
+            Assert.Equal(stored, (DateTime)state[0]);
         }
     }
 }

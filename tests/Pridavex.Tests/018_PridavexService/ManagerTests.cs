@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Pridavex.DataAccess;
 using Pridavex.Model;
 using Pridavex.Model.Antivirus;
 using Pridavex.Model.Antivirus.Alarm;
@@ -31,6 +32,40 @@ namespace Pridavex.Tests.P018
             Assert.StartsWith("WARNING: ProcessBatch has not completed", ServiceLocator.Instance.GetService<IAVManagerService>().ProcessBatchStatus());
             AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).ProcessBatchLastCompletedAt = DateTime.Now);
             Assert.Null(ServiceLocator.Instance.GetService<IAVManagerService>().ProcessBatchStatus());
+        }
+
+        [Fact]
+        public void AgentsWithTheAntivirus_AreListedWithTheirProfiles_AndOnlyThoseWithThreatsAreTopMachines()
+        {
+            Seed.Agent("p018-top-a");
+            Seed.Agent("p018-top-b");
+            int profile = 0;
+            AntivirusModule.InTransaction(delegate
+            {
+                foreach (string id in new[] { "p018-top-a", "p018-top-b" })
+                {
+                    AVFeature av = UnitOfWork.CurrentSession.Get<Agent>(id).Antivirus;
+                    av.Profile = av.AVManager.DefaultProfile;
+                    profile = av.Profile.Id;
+                }
+                // an open threat on the first agent only
+                UnitOfWork.CurrentSession.Save(new AVThreat { Antivirus = UnitOfWork.CurrentSession.Get<Agent>("p018-top-a").Antivirus, ThreatPath = @"C:\q\p018top", ThreatName = "p018top",
+                    CheckSum = "cd", Size = 1, Source = SourceType.Antivirus, ActionProgressStatus = ProgressStatusType.None, LastDetectedAt = DateTime.Now, FirstDetectedAt = DateTime.Now });
+            });
+            IAntivirusService antivirus = ServiceLocator.Instance.GetService<IAntivirusService>();
+            Pridavex.Model.Session.SessionFilterSettings filter = new Pridavex.Model.Session.SessionFilterSettings
+            {
+                AgentName = "*", GroupName = "*",
+                UnderlyingViewSpec = new Pridavex.Model.Session.AgentViewSpecification { EnableAgentNameFilter = true, AgentName = "p018-top-" }
+            };
+
+            Agent row = antivirus.GetAgentsWithAVInstalled(filter, HydrateLevel.Minimum, 0, 10).Cast<Agent>().First();
+            Assert.Equal("p018-top-a.p008", row.FullName);
+            Assert.Equal("Sample Profile", row.Antivirus.Profile.Name);
+            Assert.Equal(new[] { "p018-top-a.p008", "p018-top-b.p008" },
+                antivirus.GetAgentsWithAVInstalledPlusSpecificProfile(profile, filter, HydrateLevel.Minimum, 0, 10).Cast<Agent>().Select(a => a.FullName));
+
+            Assert.Equal("p018-top-a", Assert.Single(antivirus.GetTopMachinesWithThreats(filter, 5, true)).Id);
         }
 
         [Fact]

@@ -128,6 +128,33 @@ namespace Pridavex.Tests.P018
         }
 
         [Fact]
+        public void PUPExclusion_WithANonPUPSelected_IsRefused_AndTheProfileKeepsItsExclusions()
+        {
+            Seed.Agent("p018-mixed");
+            List<int> ids = new List<int>();
+            int profile = 0;
+            AntivirusModule.InTransaction(delegate
+            {
+                AVFeature av = UnitOfWork.CurrentSession.Get<Agent>("p018-mixed").Antivirus;
+                av.Profile = av.AVManager.DefaultProfile;
+                profile = av.Profile.Id;
+                foreach (SourceType source in new[] { SourceType.PUP, SourceType.Antivirus })
+                {
+                    AVThreat threat = new AVThreat { Antivirus = av, ThreatPath = @"C:\q\p018mixed" + source, ThreatName = "p018", CheckSum = "ef" + source, Size = 1,
+                        Source = source, Quarantined = true, ActionProgressStatus = ProgressStatusType.None, LastDetectedAt = DateTime.Now, FirstDetectedAt = DateTime.Now };
+                    UnitOfWork.CurrentSession.Save(threat);
+                    ids.Add(threat.Id);
+                }
+            });
+            int excluded = Seed.Read(s => s.Get<AVProfile>(profile).ExcludePUPs.Count);
+
+            IList<string> errors = ServiceLocator.Instance.GetService<IAVThreatService>().AddThreatsToPUPExclusionList(ids);
+
+            Assert.Equal("1 of the selected threats were not PUPs.  Please deselect these threats and try again.", Assert.Single(errors));
+            Assert.Equal(excluded, Seed.Read(s => s.Get<AVProfile>(profile).ExcludePUPs.Count));
+        }
+
+        [Fact]
         public void Reconnect_SchedulesTheReconnectScript()
         {
             Installable("p018-reconnect");
