@@ -7,6 +7,7 @@ using Pridavex.Model;
 using Pridavex.Model.Antivirus;
 using Pridavex.Model.Antivirus.Alarm;
 using Pridavex.Model.Query;
+using Pridavex.Model.Scripting;
 using Pridavex.Model.Scripting.Builder;
 using Xunit;
 
@@ -56,6 +57,28 @@ namespace Pridavex.Tests.P012
             Script script = root.ListScripts().Single(s => s.Id == 1500);
             Assert.Equal("My Sub", script.Name);
             Assert.NotEmpty(script.Actions);
+        }
+
+        [Fact]
+        public void ComparisonsHandOnOnlyTheVariablesTheyDefine()
+        {
+            ComparableFunction sql = Get.SQL("select 1");
+            Assert.Same((DefineVariableBase)sql, sql.Contains("x").ImplicitlyDefinedVars.Single());
+
+            ComparableFunction left = Get.SQL("select 2");
+            Assert.Equal(2, (left == Get.SQL("select 3")).ImplicitlyDefinedVars.Count);
+            Assert.Same((DefineVariableBase)left, (left == "4").ImplicitlyDefinedVars.Single());
+        }
+
+        [Fact]
+        public void CallbackPageKeepsItsHashWhenItsScriptGrows()
+        {
+            Script script = new Script(1600, "Notify").RegisterCallbackPage(Callback.OnDone, "done.asp");
+            ScriptCallbackPage page = script.ScriptCallbackPages.Single();
+            int hash = page.GetHashCode();
+            script.Add(new Pause(1));
+            Assert.Equal(hash, page.GetHashCode());
+            Assert.True(script.ScriptCallbackPages.Contains(page));
         }
     }
 

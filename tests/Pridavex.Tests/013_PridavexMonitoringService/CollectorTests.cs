@@ -163,6 +163,19 @@ namespace Pridavex.Tests.P013
             }
         }
 
+        // a ping sweep that found no devices changes nothing
+        [Fact]
+        public void EmptyPingSweepLeavesTheDevicesAlone()
+        {
+            var device = fixture.AddCollector(1301, "10.13.0.1", "00:00:00:00:13:01");
+            fixture.Bind();
+            fixture.Container.Resolve<PingSweepHandler>().Consume(new PingSweepResults
+            {
+                AgentId = 1301, PingEnded = DateTime.UtcNow, DeviceUpdates = new PingDeviceInfo[0]
+            });
+            Assert.Null(Device(device.Id).LastSeen);
+        }
+
         // J15: each SNMP walk time lands on its own device only
         [Fact]
         public void SnmpWalkTimesStayWithTheirDevices()

@@ -83,6 +83,26 @@ namespace Pridavex.Tests.P024
         }
 
         [Fact]
+        public void ComparisonsHandOnOnlyTheVariablesTheyDefine()
+        {
+            ComparableFunction sql = Get.SQL("select 1");
+            Assert.Same((DefineVariableBaseAction)sql, sql.Contains("x").ImplicitlyDefinedVars.Single());
+
+            ComparableFunction left = Get.SQL("select 2");
+            Assert.Equal(2, (left == Get.SQL("select 3")).ImplicitlyDefinedVars.Count);
+            Assert.Same((DefineVariableBaseAction)left, (left == "4").ImplicitlyDefinedVars.Single());
+        }
+
+        [Fact]
+        public void CallbackPageIsStillFoundAfterAStepIsAdded()
+        {
+            var procedure = new AgentProcedure(400, "Notify").RegisterCallbackPage(Callback.OnDone, "done.asp");
+            AgentProcedureCallbackEntry page = procedure.ScriptCallbackPages.Single();
+            procedure.Add(new PauseAction(1));
+            Assert.True(procedure.ScriptCallbackPages.Contains(page));
+        }
+
+        [Fact]
         public void ElseAndEndIfOutsideAnIfAreRejected()
         {
             CodeBlockBuilder sub = new BuildRoot().Sub(1, "S");
