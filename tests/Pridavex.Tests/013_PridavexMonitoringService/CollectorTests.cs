@@ -48,7 +48,7 @@ namespace Pridavex.Tests.P013
             }
         }
 
-        // J7: the saga schedules the install script, tracks the collector's reports and ends installed
+        // the saga schedules the install script, tracks the collector's reports and ends installed
         [Fact]
         public void InstallationSagaSchedulesTheScriptAndEndsInstalled()
         {
@@ -68,7 +68,7 @@ namespace Pridavex.Tests.P013
             Assert.Equal(1, Queued("discovery.web"));
         }
 
-        // J8: uninstalling schedules the uninstall script and removes the collector with the devices only it found
+        // uninstalling schedules the uninstall script and removes the collector with the devices only it found
         [Fact]
         public void UninstallRemovesTheCollectorAndItsDevices()
         {
@@ -92,7 +92,7 @@ namespace Pridavex.Tests.P013
             Assert.False(Device(collector.Id).ComputerPlatform.HasCollector);
         }
 
-        // J9, J10: refresh schedules the collector update once; rejoin enables the collector and asks it for a full dump
+        // refresh schedules the collector update once; rejoin enables the collector and asks it for a full dump
         [Fact]
         public void RefreshSchedulesTheUpdateAndRejoinAsksForAFullDump()
         {
@@ -109,7 +109,7 @@ namespace Pridavex.Tests.P013
             Assert.Equal(before + 1, Queued("discovery.foragents"));
         }
 
-        // J11: a starting collector gets its version stored, a network to scan and the scan profiles
+        // a starting collector gets its version stored, a network to scan and the scan profiles
         [Fact]
         public void StartingCollectorGetsItsNetworkAndProfiles()
         {
@@ -126,7 +126,7 @@ namespace Pridavex.Tests.P013
             }
         }
 
-        // J12-J15: discovered devices are merged, a ping sweep renames, progress and SNMP walk times are kept
+        // discovered devices are merged, a ping sweep renames, progress and SNMP walk times are kept
         [Fact]
         public void DiscoveredDevicesAreMergedAndKeptUpToDate()
         {
@@ -176,7 +176,7 @@ namespace Pridavex.Tests.P013
             Assert.Null(Device(device.Id).LastSeen);
         }
 
-        // J15: each SNMP walk time lands on its own device only
+        // each SNMP walk time lands on its own device only
         [Fact]
         public void SnmpWalkTimesStayWithTheirDevices()
         {
@@ -202,7 +202,7 @@ namespace Pridavex.Tests.P013
             Assert.Equal(new DateTime(2026, 1, 2, 6, 6, 7), Device(devices[1].Id).LastSnmpWalk);
         }
 
-        // J16, J17: the nmap log and the graphs land under the web's work folder
+        // the nmap log and the graphs land under the web's work folder
         [Fact]
         public void NmapLogsAndGraphsAreStoredUnderTheWebFolder()
         {
@@ -224,7 +224,7 @@ namespace Pridavex.Tests.P013
                 Assert.Equal(1, session.Query<ScanEvent>().Count(e => e.EventGuid == eventId));
         }
 
-        // J18: device commands are applied and sent on to the collector owning the devices
+        // device commands are applied and sent on to the collector owning the devices
         [Fact]
         public void DeviceCommandsFanOutToTheOwningCollector()
         {

@@ -23,7 +23,7 @@ namespace Pridavex.Tests.P013
             fixture.Container.Resolve<MonitoringService>().CreateSiteIfNotExists();
         }
 
-        // J2: a newer service package in staging schedules the service updater on the server's agent
+        // a newer service package in staging schedules the service updater on the server's agent
         [Fact]
         public void NewServicePackageSchedulesTheServiceUpdate()
         {
@@ -37,7 +37,7 @@ namespace Pridavex.Tests.P013
             }
         }
 
-        // J3: a newer collector package becomes the deployable version and schedules the update on every collector
+        // a newer collector package becomes the deployable version and schedules the update on every collector
         [Fact]
         public void NewCollectorPackageSchedulesTheCollectorUpdates()
         {

@@ -22,7 +22,7 @@ namespace Pridavex.Tests.P013
             fixture.UseInstallRoot();
         }
 
-        // J2: a staging package that changes while the service runs schedules the service update from the watcher's thread
+        // a staging package that changes while the service runs schedules the service update from the watcher's thread
         [Fact]
         public void StagingChangeWhileRunningSchedulesTheServiceUpdate()
         {
@@ -46,7 +46,7 @@ namespace Pridavex.Tests.P013
             }
         }
 
-        // J2: the watcher's minutes run DoHotfix on one thread: the session the first run disposed leaves room for a fresh one
+        // the watcher's minutes run DoHotfix on one thread: the session the first run disposed leaves room for a fresh one
         [Fact]
         public void HotfixRunThreeTimesOnOneThreadSchedulesOnce()
         {

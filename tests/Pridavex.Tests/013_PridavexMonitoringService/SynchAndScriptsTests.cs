@@ -43,7 +43,7 @@ namespace Pridavex.Tests.P013
                 session.CreateSQLQuery(sql).ExecuteUpdate();
         }
 
-        // J1: the scheduled synch imports a new VSA agent, a forced synch takes its changes and its removal
+        // the scheduled synch imports a new VSA agent, a forced synch takes its changes and its removal
         [Fact]
         public void SynchImportsUpdatesAndRemovesVsaAgents()
         {
@@ -63,7 +63,7 @@ namespace Pridavex.Tests.P013
             Assert.Null(DeviceOfAgent(100));
         }
 
-        // J1: an agent whose address breaks the device's constraints is not imported
+        // an agent whose address breaks the device's constraints is not imported
         [Fact]
         public void SynchLeavesOutAnAgentWithAnInvalidAddress()
         {
@@ -74,7 +74,7 @@ namespace Pridavex.Tests.P013
             Assert.Null(DeviceOfAgent(200));
         }
 
-        // J4: the system scripts are written with their reserved ids and the callback page
+        // the system scripts are written with their reserved ids and the callback page
         [Fact]
         public void SystemScriptsAreWrittenWithTheirCallback()
         {
@@ -100,7 +100,7 @@ namespace Pridavex.Tests.P013
             }
         }
 
-        // J5: a message row written by the web is published on the bus and removed
+        // a message row written by the web is published on the bus and removed
         [Fact]
         public void DatabaseChannelPublishesStoredMessages()
         {
@@ -117,7 +117,7 @@ namespace Pridavex.Tests.P013
             Assert.Single(Directory.GetFiles(fixture.QueueFolder("discovery.service"), "*.msg"));
         }
 
-        // J21: agent install requests become one collector-manager call each in an agent procedure
+        // agent install requests become one collector-manager call each in an agent procedure
         [Fact]
         public void AgentInstallPackageCarriesEachStartRequest()
         {
