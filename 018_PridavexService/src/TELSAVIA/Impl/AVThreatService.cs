@@ -521,8 +521,8 @@ namespace Pridavex.Service.TELSAVIA.Impl
             if (!String.IsNullOrEmpty(filterSpec.AgentName))
             {
                 // The "a" alias is added only when filtering by agent name.
-                // GetExtendedThreatsBaseCriteria also creates "a" when sorting by agent, so both
-                // paths together can add that alias twice.
+                // GetExtendedThreatsBaseCriteria also asks for "a" when sorting by agent; the
+                // pipeline then reuses this join.
                 c.CreateCriteria("av.Agent", "a");
                 c.Add(Restrictions.Like("a.FullName", filterSpec.AgentName.Replace('*', '%')));
             }
