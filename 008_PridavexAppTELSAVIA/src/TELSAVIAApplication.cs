@@ -209,18 +209,18 @@ namespace Pridavex.App.TELSAVIA
                     // The type name is built from the enum member name, so an AlarmType
                     // without a matching "<Name>AlarmRule" class in the Pridavex.Model
                     // assembly is skipped silently by the empty catch.
-                    System.Runtime.Remoting.ObjectHandle ojb = Activator.CreateInstance("Pridavex.Model", name);
-                    IAVAlarmRule avar = (IAVAlarmRule)ojb.Unwrap();
-                    foreach (int code in avar.ApplicableEventCodes)
+                    System.Runtime.Remoting.ObjectHandle handle = Activator.CreateInstance("Pridavex.Model", name);
+                    IAVAlarmRule rule = (IAVAlarmRule)handle.Unwrap();
+                    foreach (int code in rule.ApplicableEventCodes)
                     {
                         // Dictionary.Add throws on a code already mapped, so a code
                         // claimed by two rule types aborts the rest of that rule's codes
                         // through the empty catch below; the rule keeps only the codes
                         // added before the clash.
-                        eventCodeDictionary.Add(code, avar);
+                        eventCodeDictionary.Add(code, rule);
                         // Set inside the loop, so a rule with no applicable event codes
                         // never gets its AlarmTypeValue assigned.
-                        avar.AlarmTypeValue = type;
+                        rule.AlarmTypeValue = type;
                     }
                 }
                 catch (Exception) { }

@@ -412,18 +412,18 @@ namespace Pridavex.VSA2.Web
             //Collect the stacktraces in reverse order, so that the 
             //user can see the "real" error before worrying about the framework
             //   stuff that wrapped it.
-            var ex2 = new List<Exception>();
+            var exceptionChain = new List<Exception>();
             for (var ex = excp; ex != null; ex = ex.InnerException)
             {
-                ex2.Add(ex);
+                exceptionChain.Add(ex);
             }
-            ex2.Reverse();
+            exceptionChain.Reverse();
 
-            foreach (var ex3 in ex2)
+            foreach (var exception in exceptionChain)
             {
-                Response.Write(string.Format("<p><strong>{0}</strong></p>", Server.HtmlEncode(ex3.Message)));
-                Response.Write(string.Format("<p><i>{0}</i></p>", Server.HtmlEncode(ex3.GetType().ToString())));
-                Response.Write(string.Format("<p bgcolor='#ffffcc'>{0}</p>", Server.HtmlEncode(ex3.StackTrace)));
+                Response.Write(string.Format("<p><strong>{0}</strong></p>", Server.HtmlEncode(exception.Message)));
+                Response.Write(string.Format("<p><i>{0}</i></p>", Server.HtmlEncode(exception.GetType().ToString())));
+                Response.Write(string.Format("<p bgcolor='#ffffcc'>{0}</p>", Server.HtmlEncode(exception.StackTrace)));
                 Response.Write("<p></p>");
             }
         }

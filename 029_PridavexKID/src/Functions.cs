@@ -65,13 +65,13 @@ namespace Pridavex.KID {
         /// </summary>
         private static string GenerateRandomNumber(double Min, double Max) {
             int seed = 0;
-            byte[] eight_bytes = new byte[4];
+            byte[] seedBytes = new byte[4];
             RNGCryptoServiceProvider RNG = new RNGCryptoServiceProvider();
-            RNG.GetNonZeroBytes(eight_bytes);
-            seed = (eight_bytes[0] & 0x7F) << 24 |
-                    eight_bytes[1] << 16 |
-                    eight_bytes[2] << 8 |
-                    eight_bytes[3];
+            RNG.GetNonZeroBytes(seedBytes);
+            seed = (seedBytes[0] & 0x7F) << 24 |
+                    seedBytes[1] << 16 |
+                    seedBytes[2] << 8 |
+                    seedBytes[3];
 
             double range = Max - Min;
             Random rand = new Random(seed);

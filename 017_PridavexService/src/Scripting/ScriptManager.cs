@@ -137,11 +137,11 @@ namespace Pridavex.Service.Scripting
 							OldIoC.Register(
 								interfaceType,
 								type,
-								delegate(Type interfaceType1, Type concreteType)
+								delegate(Type requestedType, Type concreteType)
 								{
-									var thing = (INHibernateService)Activator.CreateInstance(concreteType);
-									thing.AuditLogger = new AuditLogger(thing.Persister, Pridavex.Model.Session.VSAContext.User.Name);
-									return thing;
+									var service = (INHibernateService)Activator.CreateInstance(concreteType);
+									service.AuditLogger = new AuditLogger(service.Persister, Pridavex.Model.Session.VSAContext.User.Name);
+									return service;
 								}
 							);
 					}

@@ -38,10 +38,10 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
                     blockType = BlockType.ForLoop;
                     break;
             }
-            OnFailure of = parentCodeBlockBuilder != null ? parentCodeBlockBuilder.OnFailure : OnFailure.Abort;
-            Range of1 = parentCodeBlockBuilder != null ? parentCodeBlockBuilder.CurrentRange : null;
-            _DoBlock = new CodeBlockBuilder(blockType, this, of, of1);
-            _ElseBlock = new CodeBlockBuilder(BlockType.Else, this, of, of1);
+            OnFailure onFailure = parentCodeBlockBuilder != null ? parentCodeBlockBuilder.OnFailure : OnFailure.Abort;
+            Range range = parentCodeBlockBuilder != null ? parentCodeBlockBuilder.CurrentRange : null;
+            _DoBlock = new CodeBlockBuilder(blockType, this, onFailure, range);
+            _ElseBlock = new CodeBlockBuilder(BlockType.Else, this, onFailure, range);
         }
 
         public virtual ConditionalStatementType ConditionalType

@@ -112,17 +112,17 @@ namespace Pridavex.Commons.Utility.XML
         {
             // Removes a leading <?xml ...?> declaration, then any xmlns:xsd or xmlns:xsi
             // declaration whose value is an http or https URL, in single or double quotes.
-            const string responseGeoIP1 = @"^<\?xml.*\?>";
-            const string responseGeoIP2 = @"https?://[-\w.]+(:\d+)?(/([\w-/_.]*)?)?";
-            string xsd = string.Format(@" xmlns:xsd='{0}'", responseGeoIP2);
-            string xsi = string.Format(@" xmlns:xsi='{0}'", responseGeoIP2);
-            string xsdq = string.Format(@" xmlns:xsd=""{0}""", responseGeoIP2);
-            string xsiq = string.Format(@" xmlns:xsi=""{0}""", responseGeoIP2);
+            const string xmlDeclarationPattern = @"^<\?xml.*\?>";
+            const string httpUrlPattern = @"https?://[-\w.]+(:\d+)?(/([\w-/_.]*)?)?";
+            string xsd = string.Format(@" xmlns:xsd='{0}'", httpUrlPattern);
+            string xsi = string.Format(@" xmlns:xsi='{0}'", httpUrlPattern);
+            string xsdq = string.Format(@" xmlns:xsd=""{0}""", httpUrlPattern);
+            string xsiq = string.Format(@" xmlns:xsi=""{0}""", httpUrlPattern);
 
             string cleanXml = String.IsNullOrEmpty(xml) ? String.Empty : xml.Trim();
             if (cleanXml.Length > 0)
             {
-                cleanXml = Regex.Replace(cleanXml, responseGeoIP1, string.Empty);
+                cleanXml = Regex.Replace(cleanXml, xmlDeclarationPattern, string.Empty);
                 cleanXml = Regex.Replace(cleanXml, xsd, string.Empty);
                 cleanXml = Regex.Replace(cleanXml, xsi, string.Empty);
                 cleanXml = Regex.Replace(cleanXml, xsdq, string.Empty);

@@ -31,7 +31,7 @@ namespace Pridavex.Model.Antivirus.Alarm
         {
             // Severity defaults to true and the title defaults to "Not Reported", so an event with
             // no messages still yields a severe alarm.
-            bool sev = true;
+            bool createAlarm = true;
             string title = "Not Reported";
 
             if (!String.IsNullOrEmpty(theEvent.Message1))
@@ -40,7 +40,7 @@ namespace Pridavex.Model.Antivirus.Alarm
                 // alarm severe.
                 if (theEvent.Message1 == "@update_result_no_update_found")
                 {
-                    sev = false; // False sev if it's a no update message
+                    createAlarm = false; // no alarm for a no update message
                 }
             }
 
@@ -56,7 +56,7 @@ namespace Pridavex.Model.Antivirus.Alarm
             string sDesc = String.Format("TELSAVIA generated a Definition Updated Alarm at {0} on {1}", DateTime.Now
                 , setAssignment.Agent.FullName);
 
-            return new AVAlarmInformation(sSetInfo, sDesc, "Definition Updated", sev,
+            return new AVAlarmInformation(sSetInfo, sDesc, "Definition Updated", createAlarm,
                 "Definiton", title);
         }
 

@@ -27,24 +27,24 @@ namespace Pridavex.Model.Antivirus.Alarm
             string alarmSource = setAssignment.AlarmSet.Name + ".Protection Disabled on " + setAssignment.Agent.FullName;
             string alarmMessage = string.Format(
                 "TELSAVIA generated a Protection Disabled Alarm at {0} on {1}", DateTime.Now, setAssignment.Agent.FullName);
-            bool thirdParam = true;
+            bool createAlarm = true;
 
             // A file-monitor-stopped event only raises the alarm when the monitor is still Off, in
             // Error or Unknown. All other events always raise it.
             if (theEvent.Code == AVClientEventCode.FileMonitorStopped)
             {
                 // File monitor is off => do not create the alarm!
-                thirdParam = false;
+                createAlarm = false;
 
                 // Verify that FM is still disabled => create alarm if some error occurred (status is unknown)
                 MonitorStatusType fmStatus = theEvent.AVFeature.FileMonitorStatus;
                 if (fmStatus == MonitorStatusType.Off || fmStatus == MonitorStatusType.Error || 
                     fmStatus == MonitorStatusType.Unknown)
                 {
-                    thirdParam = true;
+                    createAlarm = true;
                 }
             }
-            return new AVAlarmInformation(alarmSource, alarmMessage, "Protection Disabled", thirdParam);
+            return new AVAlarmInformation(alarmSource, alarmMessage, "Protection Disabled", createAlarm);
         }
 
         /// <summary>

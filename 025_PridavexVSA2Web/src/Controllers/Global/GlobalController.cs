@@ -11,10 +11,10 @@ namespace Pridavex.VSA2.Web.Controllers.Global
         [return: JSONReturnBinder]
         public virtual object GetGlobalStatusSummary()
         {
-            IFutureValue<int> f1 = NHSession.CreateCriteria(typeof(AgentCollector)).Add(Restrictions.Eq("Disabled", false)).SetProjection(
+            IFutureValue<int> activeCollectorCount = NHSession.CreateCriteria(typeof(AgentCollector)).Add(Restrictions.Eq("Disabled", false)).SetProjection(
                 Projections.RowCount()).FutureValue<int>();
 
-            return new { ActiveCollectors = f1.Value };
+            return new { ActiveCollectors = activeCollectorCount.Value };
         }
     }
 }
