@@ -26,11 +26,10 @@ namespace Pridavex.Commons.DynamicScript.IfConditions {
 				return Param1;
 			}
 			set {
-				var rx = value;
-				if ( rx.Length == 0 ) {
+				if ( value.Length == 0 ) {
 					throw new ArgumentException( "IfApplicationIsRunning.Param1 cannot be null or empty!" );
 				}
-				Param1 = rx;
+				Param1 = value;
 			}
 		}
 
@@ -72,11 +71,10 @@ namespace Pridavex.Commons.DynamicScript.IfConditions {
 				return Param1;
 			}
 			set {
-				var rx = value;
-				if ( rx.Length == 0 ) {
+				if ( value.Length == 0 ) {
 					throw new ArgumentException( "IfTestFileInDirectoryPath.Param1 cannot be null or empty!" );
 				}
-				Param1 = rx;
+				Param1 = value;
 			}
 		}
 
@@ -126,11 +124,10 @@ namespace Pridavex.Commons.DynamicScript.IfConditions {
 				return Param1;
 			}
 			set {
-				var rx = value;
-				if ( rx.Length == 0 ) {
+				if ( value.Length == 0 ) {
 					throw new ArgumentException( "IfTestRegistryKey.Param1 cannot be null or empty!" );
 				}
-				Param1 = rx;
+				Param1 = value;
 			}
 		}
 
@@ -176,11 +173,10 @@ namespace Pridavex.Commons.DynamicScript.IfConditions {
 				return Param1;
 			}
 			set {
-				var rx = value;
-				if ( rx.Length == 0 ) {
+				if ( value.Length == 0 ) {
 					throw new ArgumentException( "IfServiceIsRunning.Param1 cannot be null or empty!" );
 				}
-				Param1 = rx;
+				Param1 = value;
 			}
 		}
 
@@ -281,11 +277,10 @@ namespace Pridavex.Commons.DynamicScript.IfConditions {
 				return Param1;
 			}
 			set {
-				var rx = value;
-				if( rx.Length == 0 ) {
+				if( value.Length == 0 ) {
 					throw new ArgumentException( "IfCheckVariable.Param1 cannot be null or empty!" );
 				}
-                Param1 = rx;
+                Param1 = value;
 			}
 		}
 
