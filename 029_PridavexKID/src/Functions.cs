@@ -101,16 +101,11 @@ namespace Pridavex.KID {
         public static string GenerateKeffid() {
             DateTime now = DateTime.Now;
             string yr, dy;
-            TimeSpan diff;
-            string n;
 
             yr = now.Year.ToString();
             dy = "000" + now.DayOfYear.ToString();
             dy = dy.Substring(dy.Length - 3, 3);
-            diff = now.Subtract(DateTime.Today);
-            n = "00000000" + Math.Truncate(diff.TotalMilliseconds).ToString();
-            n = n.Substring(n.Length - 8, 8);
-            return string.Format("{0}{1}{2}", yr, dy, "86399999");
+            return string.Format("{0}{1}{2}", yr, dy, PridavexID.EFFID_MSEC);
         }
     }
 }

@@ -567,7 +567,7 @@ namespace Pridavex.Service.Impl {
                     var av = agent.Antivirus;
                     CancelInstallRemoveJobs(av);
                     av.TargetInstallStatus = InstallStatusType.NotInstalledOrUninstalled;
-                    av.UpgradeStatus = 0;
+                    av.UpgradeStatus = InstallStatusType.Uninstalled;
                     av.InstallProgress.ChangeStatus(ProgressStatusType.PendingExecution);
                     // The latest major client uses the uninstall-now script, and version 9 uses
                     // the version 10 uninstall script.
@@ -605,7 +605,7 @@ namespace Pridavex.Service.Impl {
             av.TargetInstallStatus = av.InstallStatus;
             av.InstallProgress.Status = ProgressStatusType.Cancelling;
             av.ConfigurationProgress.Status = ProgressStatusType.Inactive;
-            av.UpgradeStatus = 0;
+            av.UpgradeStatus = InstallStatusType.Uninstalled;
             Job proxiedInstallJob = av.ProxiedInstallJob;
             av.Agent.CancelJob(av.ScheduledClientJob);
             if (proxiedInstallJob != null)
@@ -1081,7 +1081,6 @@ namespace Pridavex.Service.Impl {
         }
 
         public virtual ICollection<Agent> GetLANEndpointsWithOldTELSAVIA(Pridavex.Model.Session.SessionFilterSettings filter) {
-            var tmpav = new AVFeature();
             var m = GetAVManager();
             DetachedCriteria dc = DetachedCriteria.For<Agent>();
             dc.CreateCriteria("Antivirus", "av")
@@ -1093,7 +1092,6 @@ namespace Pridavex.Service.Impl {
 
         [Attributes.NoTransaction]
         public virtual ICollection<Agent> GetEndpointsWithOldTELSAVIA(Pridavex.Model.Session.SessionFilterSettings filter) {
-            var tmpav = new AVFeature();
             var m = GetAVManager();
             DetachedCriteria dc = DetachedCriteria.For<Agent>();
             dc.CreateCriteria("Antivirus", "av")

@@ -6,6 +6,7 @@ using Castle.Windsor;
 using Pridavex.VSA2.ScriptBuilding;
 using Pridavex.VSA2.ScriptBuilding.Fluent;
 using NHibernate;
+using Pridavex.VSA2.AppServices.Procedures;
 
 namespace Pridavex.VSA2.AppServices.ScriptManagement
 {
@@ -48,7 +49,7 @@ namespace Pridavex.VSA2.AppServices.ScriptManagement
                 var context = new ScriptBuildContext();
                 var scriptBuilds = scriptBuilders.SelectMany(x => x.GetScripts(context));
 
-                var invalidScripts = scriptBuilds.Where(x => x.Id <= 0 || x.Id >= 1600);
+                var invalidScripts = scriptBuilds.Where(x => x.Id <= 0 || x.Id >= ProcedureIdGenerator.FirstRuntimeId);
                 if (invalidScripts.Count() > 0)
                 {
                     var invalidScript = invalidScripts.First();
