@@ -122,7 +122,7 @@ namespace Pridavex.Web.Controls
             string val;
             foreach (string key in cntrls.Keys)
             {
-                ctrl = (System.Web.UI.Control) cntrls[key];
+                ctrl = cntrls[key];
                 data = Get(bindFrom, key);
                 // A null value leaves the field unchanged rather than clearing it.
                 if (data != null)
@@ -173,7 +173,7 @@ namespace Pridavex.Web.Controls
             string str;
             foreach (string key in cntrls.Keys)
             {
-                ctrl = (System.Web.UI.Control)cntrls[key];
+                ctrl = cntrls[key];
                 val = null;
 
                 setter = GetSetter(type, key);

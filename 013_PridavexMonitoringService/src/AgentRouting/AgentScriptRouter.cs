@@ -44,12 +44,12 @@ namespace Pridavex.Monitoring.Service.AgentRouting
 
         public void Consume(RouteToAgent package)
         {
-            logger.InfoFormat("Routing {0} messages to agent {1}", ((object[])package.Messages).Length, package.AgentId);
+            logger.InfoFormat("Routing {0} messages to agent {1}", package.Messages.Length, package.AgentId);
 
             using (var session = nhSessionFactory.OpenSession())
             using (ITransaction tx = session.BeginTransaction())
             {
-                AgentProcedure builder = new AgentProcedure(string.Format("DISCOVERY MESSAGE ({0}) COUNT {1}", package.Messages.First().GetType().Name, ((object[])package.Messages).Length))
+                AgentProcedure builder = new AgentProcedure(string.Format("DISCOVERY MESSAGE ({0}) COUNT {1}", package.Messages.First().GetType().Name, package.Messages.Length))
                     .Add(new DefineAgentInstallDirectoryPathAction("agentDir"));
 
                 foreach (object eventPackage in package.Messages)

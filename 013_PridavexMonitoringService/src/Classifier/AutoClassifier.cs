@@ -62,19 +62,19 @@ namespace Pridavex.Monitoring.Service.Classifier
             else
             {
                 string fullPath = classifier.Classify(device);
-                Logger.Debug("Device {0} classified with fullpath of {1}", ((Target)device).Id, fullPath);
+                Logger.Debug("Device {0} classified with fullpath of {1}", device.Id, fullPath);
 
                 // attempt to find classification in db
                 Classification classification = GetClassificationByName(fullPath, nhSession);
 
                 if (classification != null)
                 {
-                    Logger.Debug("Device {0} moving to {1}", ((Target)device).Id, ((Target)classification).Name);
+                    Logger.Debug("Device {0} moving to {1}", device.Id, classification.Name);
                     device.MoveToClassification(classification);
                 }
                 else
                 {
-                    Logger.Error("Device {0} with osType {1} classification not found. Defaulting to Unclassified.", ((Target)device).Id, device.OsType);
+                    Logger.Error("Device {0} with osType {1} classification not found. Defaulting to Unclassified.", device.Id, device.OsType);
                     Classification unclassified = GetClassificationByName("Unclassified", nhSession);
                     device.MoveToClassification(unclassified);
                 }

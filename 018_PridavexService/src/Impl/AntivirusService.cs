@@ -210,10 +210,10 @@ namespace Pridavex.Service.Impl {
             IList<Agent> agents = HydrateAVAgentsForProcessing(agentKeys);
 
             if (immediate) {
-                scanScript = Persister.Get<Script>((Int32) AVScriptIDLite.ScanForMalwareImmediate) as Script;
+                scanScript = Persister.Get<Script>((Int32) AVScriptIDLite.ScanForMalwareImmediate);
                 logTxt = "scheduled scan (Immediate)";
             } else {
-                scanScript = Persister.Get<Script>((Int32) AVScriptIDLite.ScanForMalware) as Script;
+                scanScript = Persister.Get<Script>((Int32) AVScriptIDLite.ScanForMalware);
                 logTxt = "scheduled scan";
             }
 
@@ -316,7 +316,7 @@ namespace Pridavex.Service.Impl {
             TELSAVIAUserSettings telsaviaUserSettings = GetAndValidateCurrentUserSettings();
             AVManager mgr = GetAVManager();
             Script script = Repository<Script>.Get((Int32) AVScriptIDLite.UpgradeAVClientFromKServer);
-            AVProfile profile = Persister.Get<AVProfile>(profileId) as AVProfile;
+            AVProfile profile = Persister.Get<AVProfile>(profileId);
             Service.ServiceLocator.Instance.GetService<IAVProfileService>().WriteProfileIfNeeded(profile);
 			
             IList<Agent> agents = HydrateAVAgentsForProcessing(agentKeys);
@@ -447,7 +447,7 @@ namespace Pridavex.Service.Impl {
             // With RunScriptBeforeInstall on, the pre-install script that also copies the
             // installer is used; otherwise the client is installed immediately.
             Script script = telsaviaUserSettings.InstallOptions.RunScriptBeforeInstall ? Repository<Script>.Get((Int32) AVScriptIDLite.InstallAndCopyInstaller) : Repository<Script>.Get((Int32) AVScriptIDLite.InstallClientNow);
-            AVProfile profile = Persister.Get<AVProfile>(profileId) as AVProfile;
+            AVProfile profile = Persister.Get<AVProfile>(profileId);
             Service.ServiceLocator.Instance.GetService<IAVProfileService>().WriteProfileIfNeeded(profile);
 
             IList<Agent> agents = HydrateAVAgentsForProcessing(agentKeys);
