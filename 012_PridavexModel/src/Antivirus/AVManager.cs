@@ -343,7 +343,7 @@ namespace Pridavex.Model.Antivirus
                 return "Requires Agent Update" ;
             }
 
-            //#722059:Installing AV: no verification against Exchange version
+            // Installing AV: no verification against Exchange version
             if (feature != null && feature.InstallStatus == InstallStatusType.Installed && agent.Settings.ExchangeInstalled && feature.Exchange.InstallStatus == InstallStatusType.Installed && !String.IsNullOrEmpty(feature.AVClientVersion)  &&
                 feature.AVClientVersion.StartsWith("9"))
             {
@@ -353,7 +353,7 @@ namespace Pridavex.Model.Antivirus
                 return "Upgrade available for Exchange Component";
             }
 
-            //#722059:Installing AV: no verification against Exchange version
+            // Installing AV: no verification against Exchange version
             if (feature != null && agent.Antivirus.InstallStatus == InstallStatusType.Installed && !String.IsNullOrEmpty(feature.AVClientVersion) && feature.AVClientVersion.StartsWith("9"))
             {
                 return "Upgrade available";
@@ -374,7 +374,7 @@ namespace Pridavex.Model.Antivirus
         }
 
         /// <summary>
-        /// 55724: OS evaluation only occurs for Workstations (OS=WIN).
+        /// OS evaluation only occurs for Workstations (OS=WIN).
         /// </summary>
         /// <param name="agent"></param>
         /// <returns></returns>
@@ -386,7 +386,7 @@ namespace Pridavex.Model.Antivirus
         }
 
         /// <summary> 
-        /// 53424: For all OS's that ICAV supports.
+        /// For all OS's that ICAV supports.
         /// </summary>
         /// <param name="agent"></param>
         /// <returns></returns>

@@ -38,7 +38,7 @@ namespace Pridavex.Model.Session
         }
 
         /// <summary>
-        /// SS32788: Uses the Criteria as the checksum rather than the original
+        /// Uses the Criteria as the checksum rather than the original
         /// criteria which breaks when we have (, )
         /// </summary>
         public override string Checksum
@@ -82,7 +82,7 @@ namespace Pridavex.Model.Session
                     crit.Add(Expr.Or(Expr.Like("GroupName", LikeFilterize(GroupName)), Expr.Like("GroupName", LikeFilterize(GroupName + ".*"))));
                 }
 
-                //SS37765: Limit the results to the user context
+                // Limit the results to the user context
                 if (this.FilterForUser != null && !FilterForUser.CanAccessAllAgentGroups)
                 {
                     crit.Add(Expr.InG("GroupName", FilterForUser.AccessibleAgentGroupNames));
