@@ -88,18 +88,7 @@ public class AlertMessage
     if(alertEmailToAddressList.Length > 0)
     {
       // Commas and semicolons both separate entries; entries are trimmed and empty ones dropped.
-      if(alertEmailToAddressList.Contains(","))
-      {
-        emailAddressList = alertEmailToAddressList.Split(new char[]{ ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-      }
-      else if(alertEmailToAddressList.Contains(";"))
-      {
-        emailAddressList = alertEmailToAddressList.Split(new char[]{ ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-      }
-      else
-      {
-        emailAddressList = new string[]{ alertEmailToAddressList};
-      }
+      emailAddressList = alertEmailToAddressList.Split(new char[]{ ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
       for(int i = 0; i < emailAddressList.Length; i++)
       {
         emailAddressList[i] = emailAddressList[i].Trim();

@@ -322,7 +322,6 @@ namespace Pridavex.Model.Antivirus
                     // Steps from the start tag onto its text node.
                     reader.Read();
                     newVersion = reader.Value;
-                    reader.Close();
                 }
 
                 NewSignatureVersion = newVersion;

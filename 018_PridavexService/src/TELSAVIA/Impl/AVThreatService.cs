@@ -279,6 +279,15 @@ namespace Pridavex.Service.TELSAVIA.Impl
                 if (threat.Source != SourceType.PUP)
                     numOfNonPUPs++;
             }
+
+            // A single non-PUP in the selection cancels the whole request: no exclusion is added,
+            // no profile is saved and no threats are restored.
+            if (numOfNonPUPs > 0)
+            {
+                errors.Add(Xlate.Format("{0} of the selected threats were not PUPs.  Please deselect these threats and try again.", numOfNonPUPs));
+                return errors;
+            }
+
             foreach (AVThreat threat in threats)
             {
                 //Threat must be a PUP
@@ -300,21 +309,13 @@ namespace Pridavex.Service.TELSAVIA.Impl
 
                 String md5 = threat.ThreatPath.Substring(threat.ThreatPath.LastIndexOf('\\') + 1);
 
-                if (numOfNonPUPs == 0)
-                    profile.AddPUPExclusion(md5, threat.CheckSum, threat.Size);
+                profile.AddPUPExclusion(md5, threat.CheckSum, threat.Size);
                
                 // Each profile is saved only once, even when many of the threats belong to it.
                 if (!profiles.Contains(profile))
                     profiles.Add(profile);
             }
 
-            // A single non-PUP in the selection cancels the whole request: no profile is saved and
-            // no threats are restored, and no exclusions are added to the loaded profiles.
-            if (numOfNonPUPs > 0)
-            {
-                errors.Add(Xlate.Format("{0} of the selected threats were not PUPs.  Please deselect these threats and try again.", numOfNonPUPs));
-                return errors;
-            }
             if(numNoHash > 0)
             {
                 errors.Add(Xlate.Format("{0} of the selected PUPs did not have a checksum, these threats will not be restored.", numNoHash));

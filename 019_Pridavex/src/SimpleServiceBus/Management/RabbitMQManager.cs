@@ -102,13 +102,8 @@ namespace Pridavex.SimpleServiceBus.Management
 			                        .Select(line=>line.Split(new[] { ' ', '\t' }, 2)[0])
 			                        .ToList();
 			cache.WriteAllConnectivity(lst);
-			foreach(var c in currentConnections.ToList())
-			{
-				if(!lst.Contains(c))
-					currentConnections.Remove(c);
-			}
-			foreach(var c in lst)
-				currentConnections.Add(c);
+			currentConnections.Clear();
+			currentConnections.UnionWith(lst);
 			
 			return lst;
 		}
