@@ -120,6 +120,8 @@ namespace Pridavex.Core.Email
                     break;
                 }
             }
+            if (client == null)
+                return;
 
             using (SqlConnection connection = new SqlConnection(connectionString))
             {

@@ -204,7 +204,13 @@ namespace Pridavex.ServiceUpdater
                     controller.Stop();
                 }
 
-                controller.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromMinutes(3));
+                try
+                {
+                    controller.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromMinutes(3));
+                }
+                catch (System.ServiceProcess.TimeoutException)
+                {
+                }
                 Logger.Log("Stopped " + serviceName);
 
                 if (controller.Status != ServiceControllerStatus.Stopped)

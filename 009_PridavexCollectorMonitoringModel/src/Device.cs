@@ -60,6 +60,7 @@ namespace Pridavex.Collector.Monitoring.Model
             Device m = MemberwiseClone() as Device;
             m.IPServices = IPServices.Cast<IPService>().Select(service => service.Clone()).ToList();
             m.Services = Services.Cast<Service>().Select(service => service.Clone()).ToList();
+            m.OS = OS == null ? null : OS.Clone();
             return m;
         }
 
@@ -87,7 +88,7 @@ namespace Pridavex.Collector.Monitoring.Model
             if (ReferenceEquals(this, other)) return true;
             return other.Id.Equals(Id) && Equals(other.Name, Name) && Equals(other.IpAddress, IpAddress)
                    && Equals(other.MacAddress, MacAddress) && Equals(other.NicVendor, NicVendor) &&
-                   Equals(other.OS, OS) && Equals(other.Status, Status) &&
+                   (ReferenceEquals(other.OS, OS) || OS != null && other.OS != null && !OS.HasChangedFrom(other.OS)) && Equals(other.Status, Status) &&
                    other.IPServices.SequenceEqual(IPServices) &&
                    other.Services.SequenceEqual(Services) && Equals(other.ClassificationName, ClassificationName) &&
                    other.SnmpEnabled.Equals(SnmpEnabled) && Equals(other.SnmpCommunity, SnmpCommunity) &&

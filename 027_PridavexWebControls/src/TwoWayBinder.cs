@@ -236,8 +236,8 @@ namespace Pridavex.Web.Controls
                     throw new System.Exception(string.Format("Could not find matching property for control '{0}'", ctrl.ID));
                 }
                 
-                // Nested paths such as Agent.Org.Name need the intermediate objects to exist; a
-                // newly created target may hold null there.
+                // Nested paths such as Agent.Org.Name create intermediate objects that a newly
+                // created target holds as null.
                 Set(target, key, val);
             }
 
@@ -370,6 +370,12 @@ namespace Pridavex.Web.Controls
             // Walks to the object that owns the last segment; for "A.B.C" it gets A.B and sets C
             // on it.
             object targetValue = pos == -1 ? target : Get(target, propString.Substring(0, pos));
+            if (targetValue == null)
+            {
+                // A missing intermediate object is created and set on its owner first.
+                targetValue = System.Activator.CreateInstance(GetGetter(target.GetType(), propString.Substring(0, pos)).ReturnType);
+                Set(target, propString.Substring(0, pos), targetValue);
+            }
 
             ISetter setTemp = GetSetter(targetValue.GetType(), propString.Substring(pos + 1));
 

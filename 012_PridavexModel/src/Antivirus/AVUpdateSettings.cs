@@ -170,9 +170,9 @@ namespace Pridavex.Model.Antivirus
             this.UpdateUrlName = settings.UpdateUrlName;
         }
 
-        public virtual AVFileMonitorSettings Clone()
+        public virtual AVUpdateSettings Clone()
         {
-            return (AVFileMonitorSettings)MemberwiseClone();
+            return (AVUpdateSettings)MemberwiseClone();
         }
 
         /// <summary>

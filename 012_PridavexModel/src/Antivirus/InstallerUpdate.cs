@@ -158,6 +158,7 @@ namespace Pridavex.Model.Antivirus
 
         public void CheckForNewX64Installer(XmlReader r)
         {            
+            OldVersion = AvManager.AVGX64InstallerVersion;
             while (r.Name != "windows64" && !r.EOF)
             {
                 r.Read();

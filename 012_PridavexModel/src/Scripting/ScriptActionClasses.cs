@@ -969,6 +969,13 @@ namespace Pridavex.Model.Scripting
 			get { return null;}
 		}
 		#endregion
+		/// <summary>
+		/// A copy of this condition, so that each test keeps its own comparator and value.
+		/// </summary>
+		public virtual ScriptIfCondition Clone()
+		{
+			return (ScriptIfCondition)MemberwiseClone();
+		}
 		#region Descripiton
 		public virtual string Description
 		{

@@ -50,6 +50,7 @@ namespace Pridavex.Monitoring.Service.DatabaseChannel
             catch (MessagePublicationException e)
             {
                 Logger.Error("Error Publishing Message", e);
+                return;
             }
             repository.Delete(message.Id);
         }

@@ -415,51 +415,57 @@ namespace Pridavex.Service.Impl
                 criteria.Add(Restrictions.Le("TimeUTC", filterSpecification.MaxDate.Value.ToUniversalTime()));
             }
 
+            // The category filters are joined with OR: an event matching any enabled category is kept.
+            var categories = Restrictions.Disjunction();
+
             // install category check
             if (filterSpecification.EnableInstall)
             {
-                // The category filters are joined with AND, not OR. Turning on two categories
-                // keeps only events that match both patterns.
-                criteria.Add(Restrictions.Like("CodeText", "%Install%"));
+                categories.Add(Restrictions.Like("CodeText", "%Install%"));
             }
 
             // monitor category check
             if (filterSpecification.EnableMonitor)
             {
-                criteria.Add(Restrictions.Like("CodeText", "%Monitor%"));
+                categories.Add(Restrictions.Like("CodeText", "%Monitor%"));
             }
 
             // Update subcategory check
             if (filterSpecification.EnableUpdate)
             {
-                criteria.Add(Restrictions.Like("CodeText", "Update%"));
+                categories.Add(Restrictions.Like("CodeText", "Update%"));
             }
 
             // Scan subcategory check
             if (filterSpecification.EnableScan)
             {
-                criteria.Add(Restrictions.Like("CodeText", "%Scan%"));
+                categories.Add(Restrictions.Like("CodeText", "%Scan%"));
             }
 
             // Threat subcategory check
             if (filterSpecification.EnableThreat)
             {
-                criteria.Add(Restrictions.Like("CodeText", "Threat%"));
+                categories.Add(Restrictions.Like("CodeText", "Threat%"));
             }
 
             // Configure subcategory check
             if (filterSpecification.EnableConfigure)
             {
-                criteria.Add(Restrictions.Like("CodeText", "Configuration%"));
+                categories.Add(Restrictions.Like("CodeText", "Configuration%"));
             }
 
             // Engine subcategory check
             if (filterSpecification.EnableEngine)
             {
                 // All three patterns have to match together.
-                criteria.Add(Restrictions.Like("CodeText", "%AVG%"));
-                criteria.Add(Restrictions.Like("CodeText", "%Service%"));
-                criteria.Add(Restrictions.Like("CodeText", "Configuration%"));
+                categories.Add(Restrictions.Conjunction()
+                    .Add(Restrictions.Like("CodeText", "%AVG%"))
+                    .Add(Restrictions.Like("CodeText", "%Service%"))
+                    .Add(Restrictions.Like("CodeText", "Configuration%")));
+            }
+            if (filterSpecification.CategoryCount > 0)
+            {
+                criteria.Add(categories);
             }
 
             // filter by agentid

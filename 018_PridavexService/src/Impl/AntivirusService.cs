@@ -157,9 +157,7 @@ namespace Pridavex.Service.Impl {
         }
 
         public virtual IEnumerable GetAVUpdateContext(Pridavex.Model.Session.SessionFilterSettings filter, HydrateLevel hydrateLevel, Int32 startRowIndex, Int32 maximumRows) {
-            // Uses the ScanForMalware script id, the same as the scan context, but projects into
-            // ScheduledUpdateJob.
-            return (GetAgentsWithAVInstalledPlusSpecificAVJob((Int32)AVScriptIDLite.ScanForMalware, "ScheduledUpdateJob", filter, hydrateLevel, startRowIndex, maximumRows));
+            return (GetAgentsWithAVInstalledPlusSpecificAVJob((Int32)AVScript.Update, "ScheduledUpdateJob", filter, hydrateLevel, startRowIndex, maximumRows));
         }
 
         public virtual IEnumerable GetAgentsWithAVFeatureStatus(Pridavex.Model.Session.SessionFilterSettings filter, HydrateLevel hydrateLevel, Int32 startRowIndex, Int32 maximumRows) {

@@ -24,8 +24,8 @@ namespace Pridavex.Utilities.Memoization
             {
                 if (!hasValue)
                 {
-                    hasValue = true;
                     value = f();
+                    hasValue = true;
                 }
                 return value;
             };

@@ -98,14 +98,14 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
         {
             ifCondition.Comparator = AgentProcedureIfCondition.ComparatorType.Contains;
             ifCondition.CompareToValue = constant;
-            return new ConditionTest(ifCondition, SurfaceImplicitLHSVar(), null);
+            return new ConditionTest(ifCondition.Clone(), SurfaceImplicitLHSVar(), null);
         }
 
         private ConditionTest NewTest()
         {
             DefineVariableBaseAction rhs = rhsImplicitVar;
             rhsImplicitVar = null;
-            return new ConditionTest(IfCondition, SurfaceImplicitLHSVar(), rhs);
+            return new ConditionTest(IfCondition.Clone(), SurfaceImplicitLHSVar(), rhs);
         }
 
 

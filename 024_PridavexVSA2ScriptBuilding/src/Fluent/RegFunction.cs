@@ -19,15 +19,15 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
             {
                 // Transform any equals NULL/empty to a registry key absence check
                 IfRegistryKeyExistsCondition c = new IfRegistryKeyExistsCondition();
-                // Pass along the reg key from the replaced IfCondition
+                // Pass along the reg key from the value IfCondition
                 c.RegistryKey = ((IfRegistryValueCondition)IfCondition).RegistryKey;
                 c.Comparator = Pridavex.VSA2.ScriptBuilding.IfConditions.AgentProcedureIfCondition.ComparatorType.Absent;
-                IfCondition = c;
+                return new ConditionTest(c);
             } else {
                 IfCondition.Comparator = Pridavex.VSA2.ScriptBuilding.IfConditions.AgentProcedureIfCondition.ComparatorType.Equals;
                 IfCondition.CompareToValue = constant;
             }
-            return new ConditionTest(this.IfCondition);
+            return new ConditionTest(this.IfCondition.Clone());
         }
 
         protected override ConditionTest NEQ(string constant)
@@ -39,12 +39,12 @@ namespace Pridavex.VSA2.ScriptBuilding.Fluent
                 IfRegistryKeyExistsCondition c = new IfRegistryKeyExistsCondition();
                 c.RegistryKey = ((IfRegistryValueCondition)IfCondition).RegistryKey;
                 c.Comparator = Pridavex.VSA2.ScriptBuilding.IfConditions.AgentProcedureIfCondition.ComparatorType.Exists;
-                IfCondition = c;
+                return new ConditionTest(c);
             } else {
                 IfCondition.Comparator = Pridavex.VSA2.ScriptBuilding.IfConditions.AgentProcedureIfCondition.ComparatorType.NotEquals;
                 IfCondition.CompareToValue = constant;
             }
-            return new ConditionTest(this.IfCondition);
+            return new ConditionTest(this.IfCondition.Clone());
         }
 
         public override bool HasLHSShortcut

@@ -155,6 +155,14 @@ namespace Pridavex.VSA2.ScriptBuilding.IfConditions
 
 		#region methods
 
+		/// <summary>
+		///		A copy of this condition, so that each test keeps its own comparator and value.
+		/// </summary>
+		public virtual AgentProcedureIfCondition Clone()
+		{
+			return (AgentProcedureIfCondition) MemberwiseClone();
+		}
+
 		public static string ComparatorString(ComparatorType comparator)
 		{
 			switch (comparator)

@@ -83,6 +83,18 @@ namespace Pridavex.Tests.P009
             }
         }
 
+        [Fact]
+        public void SnapshotSeesAChangeOfTheDevicesOS()
+        {
+            var device = new Device { Name = "printer" };
+            device.OS.OSName = "Linux";
+            Device snapshot = device.Clone();
+            Assert.False(device.HasChangedFrom(snapshot));
+
+            device.OS.OSName = "Windows";
+            Assert.True(device.HasChangedFrom(snapshot));
+        }
+
         // fills every member the contract carries with a value other than its default
         private static object Sample(Type type, int depth)
         {

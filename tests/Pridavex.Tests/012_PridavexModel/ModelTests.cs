@@ -60,6 +60,20 @@ namespace Pridavex.Tests.P012
         }
 
         [Fact]
+        public void TwoComparisonsOfOneFunctionKeepTheirOwnTests()
+        {
+            ComparableFunction version = Get.SQL("select 1");
+            ConditionBuilder both = version > 1 & version < 5;
+            Assert.Equal(ScriptIfCondition.ComparatorType.GreaterThan, ((ConditionTest)both.Left).IfTest.Comparator);
+            Assert.Equal(ScriptIfCondition.ComparatorType.LessThan, ((ConditionTest)both.Right).IfTest.Comparator);
+
+            ComparableFunction key = Get.Reg(@"HKLM\k");
+            ConditionBuilder either = key == "" | key == "2";
+            Assert.IsType<IfRegistryKeyExists>(((ConditionTest)either.Left).IfTest);
+            Assert.Equal("2", Assert.IsType<IfRegistryValue>(((ConditionTest)either.Right).IfTest).CompareToValue);
+        }
+
+        [Fact]
         public void ComparisonsHandOnOnlyTheVariablesTheyDefine()
         {
             ComparableFunction sql = Get.SQL("select 1");
@@ -99,6 +113,13 @@ namespace Pridavex.Tests.P012
             Assert.Equal("7", doc.DocumentElement.GetAttribute("Id"));
             Assert.Equal("Servers", doc.DocumentElement.GetAttribute("Name"));
             Assert.NotNull(doc.DocumentElement.SelectSingleNode("QuarantineSettings"));
+        }
+
+        [Fact]
+        public void UpdateSettingsCopyKeepsTheServer()
+        {
+            var settings = new AVUpdateSettings { UpdateUrl = "http://updates.local/" };
+            Assert.Equal("http://updates.local/", settings.Clone().UpdateUrl);
         }
     }
 

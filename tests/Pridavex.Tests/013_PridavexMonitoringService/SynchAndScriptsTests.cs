@@ -117,6 +117,39 @@ namespace Pridavex.Tests.P013
             Assert.Single(Directory.GetFiles(fixture.QueueFolder("discovery.service"), "*.msg"));
         }
 
+        // a message row the bus has no owner for stays for the next run
+        [Fact]
+        public void DatabaseChannelKeepsAMessageItCannotPublish()
+        {
+            var id = System.Guid.NewGuid();
+            var serialized = fixture.Container.Resolve<ISerializer>().Serialize(new UnroutedMessage { Text = "x" });
+            using (var session = fixture.Factory.OpenSession())
+            using (var tx = session.BeginTransaction())
+            {
+                session.Save(new IncomingMessage(id, serialized));
+                tx.Commit();
+            }
+            try
+            {
+                fixture.Container.Resolve<BlockingJobRunner>().Execute("PollingChannelAdapterJob");
+                using (var session = fixture.Factory.OpenSession())
+                    Assert.NotNull(session.Get<IncomingMessage>(id));
+            }
+            finally
+            {
+                using (var session = fixture.Factory.OpenSession())
+                {
+                    session.Delete(session.Get<IncomingMessage>(id));
+                    session.Flush();
+                }
+            }
+        }
+
+        public class UnroutedMessage
+        {
+            public string Text { get; set; }
+        }
+
         // agent install requests become one collector-manager call each in an agent procedure
         [Fact]
         public void AgentInstallPackageCarriesEachStartRequest()

@@ -69,6 +69,25 @@ namespace Pridavex.Tests.P018
         }
 
         [Fact]
+        public void UpdateContext_ShowsTheAgentsUpdateJob()
+        {
+            Seed.Agent("p018-updatectx");
+            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<Agent>("p018-updatectx")
+                .ScheduleScript(UnitOfWork.CurrentSession.Load<Script>((int)AVScript.Update), new JobSchedule(DateTime.Now.AddHours(1))));
+            Pridavex.Model.Session.SessionFilterSettings filter = new Pridavex.Model.Session.SessionFilterSettings
+            {
+                AgentName = "*", GroupName = "*",
+                UnderlyingViewSpec = new Pridavex.Model.Session.AgentViewSpecification { EnableAgentNameFilter = true, AgentName = "p018-updatectx" }
+            };
+
+            using (UnitOfWork.Start(UnitOfWorkNestingOptions.CreateNewOrNestUnitOfWork))
+            {
+                Agent row = ServiceLocator.Instance.GetService<IAntivirusService>().GetAVUpdateContext(filter, HydrateLevel.Deep, 0, 10).Cast<Agent>().Single();
+                Assert.Equal((int)AVScript.Update, row.Antivirus.ScheduledUpdateJob.Script.Id);
+            }
+        }
+
+        [Fact]
         public void SeatLicences_WithoutPurchasedSeats_ExtendingIsRefused()
         {
             Seed.Agent("p018-seat");
@@ -107,6 +126,24 @@ namespace Pridavex.Tests.P018
 
             Assert.Contains("[Agent p018-events] : 1 entries", result);
             Assert.Equal(0, Seed.Read(s => s.CreateCriteria(typeof(AVClientEvent)).Add(NHibernate.Criterion.Restrictions.Eq("Processed", false)).List().Count));
+        }
+
+        [Fact]
+        public void EventLog_ShowsTheEventsOfEachEnabledCategory()
+        {
+            Seed.Agent("p018-log");
+            AntivirusModule.InTransaction(delegate
+            {
+                AVFeature av = UnitOfWork.CurrentSession.Get<Agent>("p018-log").Antivirus;
+                UnitOfWork.CurrentSession.Save(new AVHistoricalEvent(av, DateTime.Now, AVClientEventCode.InstallScriptFailed, "InstallScriptFailed", "m", null, null, null));
+                UnitOfWork.CurrentSession.Save(new AVHistoricalEvent(av, DateTime.Now, AVClientEventCode.ScanScriptFailed, "ScanScriptFailed", "m", null, null, null));
+            });
+            var filter = new EventFilterSpecification { AgentKey = "p018-log" };
+            filter.DisableAll();
+            filter.EnableInstall = true;
+            filter.EnableScan = true;
+
+            Assert.Equal(2, ServiceLocator.Instance.GetService<IAVLogService>().GetLogsCount(filter));
         }
 
         [Fact]

@@ -255,9 +255,15 @@ namespace Pridavex.Tests.P018
         {
             InstallersOnDisk();
             Seed.Agent("p018-installer");
-            AntivirusModule.InTransaction(() => UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).AVGInstallerVersion = "12.0.1.2");
+            AntivirusModule.InTransaction(delegate
+            {
+                UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).AVGInstallerVersion = "12.0.1.2";
+                UnitOfWork.CurrentSession.Get<AVManager>(AVManager.DefaultId).AVGX64InstallerVersion = "12.0.3.4";
+            });
             string xml = "<avg><windows32 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/i.exe\">12.0.1.2</windows32>"
-                + "<ese32 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/e.exe\">12.0.1.2</ese32></avg>";
+                + "<ese32 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/e.exe\">12.0.1.2</ese32>"
+                + "<windows64 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/i64.exe\">12.0.3.4</windows64>"
+                + "<ese64 build=\"0a1\" size=\"1\" link=\"http://127.0.0.1/e64.exe\">12.0.3.4</ese64></avg>";
             using (HttpListener listener = Serve(xml, out string url))
             {
                 AVUpdateService updates = (AVUpdateService)ServiceLocator.Instance.GetService<IAVUpdateService>();
@@ -265,6 +271,8 @@ namespace Pridavex.Tests.P018
                 OutsideTheRequest(() => WebRequest.Create(url));
 
                 Assert.Equal(new[] { "Exchange installer already exists or is current." }, updates.CheckForInstallerUpdate());
+                // the 64-bit installer is compared with its own recorded version
+                Assert.Equal(new[] { "Exchange X64 installer already exists or is current." }, updates.CheckForX64InstallerUpdate());
             }
         }
 
@@ -309,7 +317,8 @@ namespace Pridavex.Tests.P018
         private static void InstallersOnDisk()
         {
             InstallRoot();
-            foreach (string installer in new[] { "/ManagedFiles/VSAHiddenFiles/av/avgInstall.exe", @"\ManagedFiles\VSAHiddenFiles\av\avgExchangeInstall.exe" })
+            foreach (string installer in new[] { "/ManagedFiles/VSAHiddenFiles/av/avgInstall.exe", @"\ManagedFiles\VSAHiddenFiles\av\avgExchangeInstall.exe",
+                "/ManagedFiles/VSAHiddenFiles/av/avgX64Install.exe", @"\ManagedFiles\VSAHiddenFiles\av\avgExchangeX64Install.exe" })
             {
                 string path = VSAContext.Server.MapPath(installer);
                 Directory.CreateDirectory(Path.GetDirectoryName(path));

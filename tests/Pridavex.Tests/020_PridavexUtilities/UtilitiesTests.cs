@@ -116,5 +116,14 @@ namespace Pridavex.Tests.P020
             Assert.Equal(16, square(4));
             Assert.Equal(3, calls);
         }
+
+        [Fact]
+        public void AFailedFirstCallIsNotRemembered()
+        {
+            int calls = 0;
+            Func<int> answer = new Func<int>(() => { if (++calls == 1) throw new InvalidOperationException(); return 42; }).Memoize();
+            Assert.Throws<InvalidOperationException>(() => answer());
+            Assert.Equal(42, answer());
+        }
     }
 }

@@ -83,6 +83,16 @@ namespace Pridavex.Tests.P024
         }
 
         [Fact]
+        public void TwoComparisonsOfOneFunctionKeepTheirOwnTests()
+        {
+            ComparableFunction version = Get.Var("ver");
+            Assert.Equal("And (Variable 'ver' > '1', Variable 'ver' < '5')", (version > 1 & version < 5).ToString());
+
+            ComparableFunction key = Get.Reg(@"HKLM\k");
+            Assert.Equal(@"Or (Reg Key 'HKLM\k' Exists, Registry Value 'HKLM\k' == '2')", (key == "" | key == "2").ToString());
+        }
+
+        [Fact]
         public void ComparisonsHandOnOnlyTheVariablesTheyDefine()
         {
             ComparableFunction sql = Get.SQL("select 1");

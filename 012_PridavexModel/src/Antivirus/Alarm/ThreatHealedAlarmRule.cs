@@ -48,12 +48,12 @@ namespace Pridavex.Model.Antivirus.Alarm
             
             String sXMLData = HermesWebServiceHelpers.CreateHermesDataPayload(aa);
             
-            //Find the session ID
-            String sessionId = System.Web.HttpContext.Current.Request.Cookies["sessionId"].Value;
+            // Routing uses the agent's partition, as the other rules do.
+            String partitionId = theEvent.AVFeature.Agent.PartitionId.ToString();
             
             // The payload is sent as a "GeneralAlert" to the "AgentHandler" "Alerts" channel.
             HermesWebServiceHelpers.MakeMessageSysWSDuplexCall(sXMLData, "GeneralAlert", "AgentHandler",
-                "Alerts", 0, Convert.ToInt32(sessionId));
+                "Alerts", 0, 0, 0, partitionId);
         }
 
         public IList<int> ApplicableEventCodes

@@ -13,8 +13,8 @@ namespace Pridavex.Model.Scripting.Builder
 
 	/// <summary>
 	/// Base for values that can be compared inside a generated script. Each comparison operator
-	/// writes the comparator and compare value into one shared ScriptIfCondition and wraps it in a
-	/// ConditionTest, so comparing the same instance twice overwrites the earlier comparison.
+	/// writes the comparator and compare value into the instance's ScriptIfCondition and wraps a
+	/// copy of it in a ConditionTest, so comparing the same instance twice keeps both comparisons.
 	/// </summary>
 	public abstract class ComparableFunction
 	{
@@ -119,7 +119,7 @@ namespace Pridavex.Model.Scripting.Builder
         {
             _ifCondition.Comparator = ScriptIfCondition.ComparatorType.Contains;
             _ifCondition.CompareToValue = constant;
-            return new ConditionTest(_ifCondition, this.SurfaceImplicitLHSVar(), null);
+            return new ConditionTest(_ifCondition.Clone(), this.SurfaceImplicitLHSVar(), null);
         }
         public static ConditionTest operator ==(ComparableFunction expr, string constant)
         {
@@ -177,7 +177,7 @@ namespace Pridavex.Model.Scripting.Builder
         {
             DefineVariableBase rhs = rhsImplicitVar;
             rhsImplicitVar = null;
-            return new ConditionTest(IfCondition, this.SurfaceImplicitLHSVar(), rhs);
+            return new ConditionTest(IfCondition.Clone(), this.SurfaceImplicitLHSVar(), rhs);
         }
 
         /// <summary>

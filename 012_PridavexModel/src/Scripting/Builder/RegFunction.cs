@@ -15,7 +15,7 @@ namespace Pridavex.Model.Scripting.Builder
         }
 
         /// <summary>
-        /// An empty or null constant is turned into a test that the key is absent, replacing the
+        /// An empty or null constant is turned into a test that the key is absent instead of the
         /// value test.
         /// </summary>
         protected override ConditionTest EQ(string constant)
@@ -23,19 +23,16 @@ namespace Pridavex.Model.Scripting.Builder
             if (string.IsNullOrEmpty(constant))
             {
                 IfRegistryKeyExists condition = new IfRegistryKeyExists();
-                // Works only while IfCondition is still the IfRegistryValue set in the
-                // constructor. After an earlier EQ or NEQ with an empty constant, the as cast
-                // gives null and this line throws.
                 condition.RegistryKey = ((ScriptIfCondition)IfCondition as IfRegistryValue).RegistryKey;
                 condition.Comparator = ScriptIfCondition.ComparatorType.Absent;
-                IfCondition = condition;
+                return new ConditionTest(condition);
             }
             else
             {
                 IfCondition.Comparator = ScriptIfCondition.ComparatorType.Equals;
                 IfCondition.CompareToValue = constant;
             }
-            return new ConditionTest(IfCondition);
+            return new ConditionTest(IfCondition.Clone());
         }
 
         /// <summary>
@@ -51,14 +48,14 @@ namespace Pridavex.Model.Scripting.Builder
                 condition.RegistryKey =
                     ((ScriptIfCondition)IfCondition as IfRegistryValue).RegistryKey;
                 condition.Comparator = ScriptIfCondition.ComparatorType.Exists;
-                IfCondition = condition;
+                return new ConditionTest(condition);
             }
             else
             {
                 IfCondition.Comparator = ScriptIfCondition.ComparatorType.NotEquals;
                 IfCondition.CompareToValue = constant;
             }
-            test = new ConditionTest(IfCondition);
+            test = new ConditionTest(IfCondition.Clone());
             return test;
         }
 
